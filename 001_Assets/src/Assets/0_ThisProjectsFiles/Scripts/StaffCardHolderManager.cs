@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class StaffCardHolderManager : MonoBehaviour {
+
+	public void Unlock () {
+		StoreManager.staffNextTrigger = false;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class TurnOff : MonoBehaviour {
+
+	public void SwitchOff () 
+	{
+		gameObject.SetActive(false);
+	}
+}

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using DrabeLia.Core;
 
 namespace DrabeLia.Video
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Resources2DDL;
 using UnityEngine.Serialization;
 
 [System.Serializable]

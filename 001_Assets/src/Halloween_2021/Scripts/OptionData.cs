@@ -1,4 +1,5 @@
 using UnityEngine;
+using Resources2DDL;
 
 /// <summary>
 /// Contains all the options currently in the game.

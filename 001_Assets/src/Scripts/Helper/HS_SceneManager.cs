@@ -19,7 +19,7 @@ public class HS_SceneManager : MonoSingleton<HS_SceneManager>
             CurrentScene = scene.name;
             switch (scene.name)
             {
-                case "0_SuperstringLogo":
+                case "0_SeldavikLogo":
                     StartCoroutine(WI_HUD.Instance.SplashScreen.Initialize());
                     WI_HUD.Instance.CanPause = false;
                     break;

@@ -1,0 +1,26 @@
+using System;
+using System.IO;
+
+namespace Host
+{
+    /// <summary>
+    /// dotnet run --project Host -- [scene] [input file]: boots the game and reads input lines
+    /// (press KEY, hold KEY N, call Object.Method [args], wait N, text Name, quit) from the file or stdin.
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string scene = args.Length > 0 ? args[0] : SceneTable.Names[0];
+            TextReader input = args.Length > 1 ? new StreamReader(args[1]) : Console.In;
+            var player = new Player().Start(scene);
+            var commands = new Commands(player, Console.Out);
+            string line;
+            while (!player.Quit && (line = input.ReadLine()) != null)
+            {
+                if (!commands.Run(line)) break;
+            }
+            return 0;
+        }
+    }
+}

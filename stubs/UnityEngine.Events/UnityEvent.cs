@@ -1,0 +1,49 @@
+// Stand-in for the Unity engine's UnityEvent and UnityAction: listeners added in code or wired by the Host's scene table.
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+    public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
+
+    public class UnityEvent
+    {
+        readonly List<UnityAction> _Listeners = new List<UnityAction>();
+
+        public void AddListener(UnityAction call)
+        {
+            _Listeners.Add(call);
+        }
+
+        public void RemoveListener(UnityAction call)
+        {
+            _Listeners.Remove(call);
+        }
+
+        public void Invoke()
+        {
+            foreach (var call in _Listeners.ToArray()) call();
+        }
+    }
+
+    public class UnityEvent<T0>
+    {
+        readonly List<UnityAction<T0>> _Listeners = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call)
+        {
+            _Listeners.Add(call);
+        }
+
+        public void RemoveListener(UnityAction<T0> call)
+        {
+            _Listeners.Remove(call);
+        }
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (var call in _Listeners.ToArray()) call(arg0);
+        }
+    }
+}

@@ -1,0 +1,68 @@
+// Stand-in for the Unity engine's textures, materials, shaders and immediate-mode GUI: they keep the state that
+// scripts set and read back; nothing is drawn.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+        public virtual int width { get; set; }
+        public virtual int height { get; set; }
+    }
+
+    public class Texture2D : Texture
+    {
+        static Texture2D _Black;
+
+        public static Texture2D blackTexture
+        {
+            get { return _Black ?? (_Black = new Texture2D { name = "Black", width = 4, height = 4 }); }
+        }
+    }
+
+    public class RenderTexture : Texture
+    {
+        public RenderTexture(int width, int height, int depth)
+        {
+            this.width = width;
+            this.height = height;
+        }
+    }
+
+    public class Font : Object
+    {
+    }
+
+    public class Shader : Object
+    {
+    }
+
+    public class Material : Object
+    {
+        readonly Dictionary<string, object> _Properties = new Dictionary<string, object>();
+
+        public void SetTexture(string name, Texture value)
+        {
+            _Properties[name] = value;
+        }
+
+        public Texture GetTexture(string name)
+        {
+            return _Properties.TryGetValue(name, out var v) ? v as Texture : null;
+        }
+    }
+
+    public static class Graphics
+    {
+        public static void Blit(Texture source, RenderTexture dest)
+        {
+        }
+    }
+
+    public static class GUILayout
+    {
+        public static void Label(string text)
+        {
+        }
+    }
+}

@@ -22,5 +22,10 @@ namespace UnityEngine.EventSystems
         protected virtual void OnDestroy()
         {
         }
+
+        public virtual bool IsActive()
+        {
+            return isActiveAndEnabled;
+        }
     }
 }

@@ -40,6 +40,7 @@ namespace UnityEngine.Video
 
     public class VideoClip : Object
     {
+        public double length;
     }
 
     public sealed class VideoPlayer : Behaviour, ITick

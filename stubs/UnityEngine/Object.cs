@@ -216,6 +216,7 @@ namespace UnityEngine
                 copy.ResetEngineState();
                 go.Attach(copy);
                 map[c] = copy;
+                Engine.ComponentAdded(copy);
             }
             foreach (var child in source.transform.Children())
             {

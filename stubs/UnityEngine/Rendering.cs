@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's textures, materials, shaders and immediate-mode GUI: they keep the state that
-// scripts set and read back; nothing is drawn.
+// Stand-in for the Unity engine's textures, materials, shaders, renderers, lights and immediate-mode GUI: they
+// keep the state that scripts set and read back; nothing is drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -29,6 +29,21 @@ namespace UnityEngine
         }
     }
 
+    public class MovieTexture : Texture
+    {
+        public bool isPlaying { get; private set; }
+
+        public void Play()
+        {
+            isPlaying = true;
+        }
+    }
+
+    public class Sprite : Object
+    {
+        public Rect rect;
+    }
+
     public class Font : Object
     {
     }
@@ -41,6 +56,22 @@ namespace UnityEngine
     {
         readonly Dictionary<string, object> _Properties = new Dictionary<string, object>();
 
+        public Texture mainTexture
+        {
+            get { return GetTexture("_MainTex"); }
+            set { SetTexture("_MainTex", value); }
+        }
+
+        public void SetFloat(string name, float value)
+        {
+            _Properties[name] = value;
+        }
+
+        public float GetFloat(string name)
+        {
+            return _Properties.TryGetValue(name, out var v) && v is float f ? f : 0f;
+        }
+
         public void SetTexture(string name, Texture value)
         {
             _Properties[name] = value;
@@ -50,6 +81,23 @@ namespace UnityEngine
         {
             return _Properties.TryGetValue(name, out var v) ? v as Texture : null;
         }
+    }
+
+    public class Renderer : Component
+    {
+        public Material material;
+        public UnityEngine.Rendering.ShadowCastingMode shadowCastingMode;
+        public bool receiveShadows;
+    }
+
+    public class SpriteRenderer : Renderer
+    {
+        public Sprite sprite;
+    }
+
+    public class Light : Behaviour
+    {
+        public float intensity = 1f;
     }
 
     public static class Graphics
@@ -64,5 +112,16 @@ namespace UnityEngine
         public static void Label(string text)
         {
         }
+    }
+}
+
+namespace UnityEngine.Rendering
+{
+    public enum ShadowCastingMode
+    {
+        Off,
+        On,
+        TwoSided,
+        ShadowsOnly
     }
 }

@@ -5,6 +5,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using DrabeLia.Core;
 using DrabeLia.UI;
+using Resources2DDL;
 
 // Token: 0x020000EB RID: 235
 public class PauseHub : MonoBehaviour

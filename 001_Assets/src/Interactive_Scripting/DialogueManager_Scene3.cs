@@ -7,6 +7,7 @@ using InControl;
 using DrabeLia.Core;
 using DrabeLia.Localization;
 using UnityEngine.EventSystems;
+using Resources2DDL;
 
 public class DialogueManager_Scene3 : MonoBehaviour {
 

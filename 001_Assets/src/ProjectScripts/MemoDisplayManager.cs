@@ -4,6 +4,7 @@ using UnityEngine;
 using DrabeLia.UI;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using Resources2DDL;
 
 public class MemoDisplayManager : MonoBehaviour
 {

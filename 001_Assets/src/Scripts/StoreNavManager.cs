@@ -4,6 +4,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using DrabeLia.UI;
+using Resources2DDL;
 
 public class StoreNavManager : MonoBehaviour
 {

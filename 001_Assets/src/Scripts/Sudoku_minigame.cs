@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using DrabeLia.UI;
+using Resources2DDL;
 
 public class Sudoku_minigame : MonoBehaviour {
 

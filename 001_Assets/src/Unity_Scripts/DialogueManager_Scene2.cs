@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DrabeLia.UI;
 using DrabeLia.Localization;
+using Resources2DDL;
 
 public class DialogueManager_Scene2 : MonoBehaviour
 {

@@ -153,7 +153,7 @@ namespace DrabeLia.Video
             }
         }
 
-        public override void Open(string filename, bool autoPlay, bool loop)
+        public override void Open(string filename, bool autoPlay, bool loop = false)
         {
             Log(string.Format("Open: {0}, autoPlay: {1}, loop: {2}", filename, autoPlay, loop));
 

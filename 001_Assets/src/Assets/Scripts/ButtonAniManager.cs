@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using Resources2DDL;
 public class ButtonAniManager : MonoBehaviour
 {
     private Animator DiagButtonAni;

@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using DrabeLia.UI;
 using DrabeLia.Achievements;
+using Resources2DDL;
 
 public class Crossword_Minigame : MonoBehaviour {
     public EventSystem eventSystem;

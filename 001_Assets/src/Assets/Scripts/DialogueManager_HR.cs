@@ -9,6 +9,7 @@ using UnityEngine.EventSystems;
 using DrabeLia.Core;
 using DrabeLia.Localization;
 using DrabeLia.UI;
+using Resources2DDL;
 
 public class DialogueManager_HR : MonoBehaviour
 {

@@ -7,10 +7,10 @@ using UnityEngine.EventSystems;
 using DrabeLia.Save;
 using DrabeLia.Localization;
 using DrabeLia.UI;
-using DrabeLia.UI.Screens;
 using DrabeLia.Achievements;
 using DrabeLia.Core;
 using InControl;
+using Resources2DDL;
 
 public class DialogueManager_Hub : MonoBehaviour
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Resources2DDL;
 
 public class MouseManager : MonoBehaviour
 {

@@ -9,6 +9,7 @@ using DrabeLia.UI;
 using DrabeLia.Input;
 using DrabeLia.Core;
 using DrabeLia.Localization;
+using Resources2DDL;
 
 public class OverworldManager : MonoBehaviour {
 

@@ -13,6 +13,7 @@ using DrabeLia.Localization;
 using DrabeLia.Save;
 using DrabeLia.Achievements;
 using DrabeLia.Video;
+using Resources2DDL;
 
 
 

@@ -9,6 +9,7 @@ using UnityEngine.SceneManagement;
 using DrabeLia.UI;
 using DrabeLia.Core;
 using UnityEngine.Video;
+using Resources2DDL;
 
 public class TaskDisplayManager : MonoBehaviour
 {

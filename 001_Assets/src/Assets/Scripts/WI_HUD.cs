@@ -13,6 +13,7 @@ using DrabeLia.Video;
 using DrabeLia.Save;
 using DrabeLia.Achievements;
 using UnityEngine.EventSystems;
+using Resources2DDL;
 
 /// <summary>
 /// Manages the heads up display elements i.e  Menu, Pause

@@ -7,6 +7,7 @@ using DrabeLia.Achievements;
 using DrabeLia.UI;
 using InControl;
 using DrabeLia.Localization;
+using Resources2DDL;
 
 public class DialogueManager_StaffRoom : MonoBehaviour
 {

@@ -6,6 +6,7 @@ using UnityEngine.UI;
 using DrabeLia.UI;
 using DrabeLia.Achievements;
 using DrabeLia.Localization;
+using Resources2DDL;
 
 public class DialogueManager_Toilet : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System;
 using UnityEngine;
-using Resources.Scripts;
 using UnityEngine.SceneManagement;
 using DrabeLia.Save;
 using DrabeLia.Core;

@@ -18,7 +18,7 @@ namespace Resources2DDL
 
             CHAR_DIAG_MANAGER = DialogueSystemManager.GetComponent<CharacterDialogueManager>();
 
-            if (CHAR_DIAG_MANAGER.DorterelMedia == true)
+            if (CHAR_DIAG_MANAGER.CalroLia == true)
             {
                 Destroy(gameObject);
             }
@@ -28,16 +28,16 @@ namespace Resources2DDL
         
         void Update () {
             timer += Time.deltaTime;
-            if (CHAR_DIAG_MANAGER.ZalreZoGames == false && CharacterDialogueManager.GameStage == 0 && timer >= 1.5) 
+            if (CHAR_DIAG_MANAGER.TelneVex == false && CharacterDialogueManager.GameStage == 0 && timer >= 1.5) 
             {
                 ZalreZoGames.SetActive(true);
-                CHAR_DIAG_MANAGER.ZalreZoGames = true;
+                CHAR_DIAG_MANAGER.TelneVex = true;
             }
 
-            if (CHAR_DIAG_MANAGER.DorterelMedia == false && CharacterDialogueManager.GameStage == 0 && timer >= 8)
+            if (CHAR_DIAG_MANAGER.CalroLia == false && CharacterDialogueManager.GameStage == 0 && timer >= 8)
             {
                 DorterelMedia.SetActive(true);
-                CHAR_DIAG_MANAGER.DorterelMedia = true;
+                CHAR_DIAG_MANAGER.CalroLia = true;
             }
 
 

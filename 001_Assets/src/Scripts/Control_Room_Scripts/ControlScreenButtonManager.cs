@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using DrabeLia.UI;
+using Resources2DDL;
 
 public class ControlScreenButtonManager : MonoBehaviour
 {

@@ -6,6 +6,7 @@ using DrabeLia.Save;
 using DrabeLia.Core;
 using DrabeLia.UI;
 using DrabeLia.Achievements;
+using Resources2DDL;
 
 public class StoreManager : MonoBehaviour {
     [HideInInspector]

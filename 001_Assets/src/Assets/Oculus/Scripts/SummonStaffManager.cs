@@ -2,6 +2,7 @@ using UnityEngine;
 using DrabeLia.Localization;
 using DrabeLia.Core;
 using DrabeLia.UI;
+using Resources2DDL;
 
 public class SummonStaffManager : MonoBehaviour {
 

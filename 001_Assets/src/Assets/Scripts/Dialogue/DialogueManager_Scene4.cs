@@ -9,6 +9,7 @@ using Spine.Unity;
 using DrabeLia.Core;
 using DrabeLia.UI;
 using DrabeLia.Localization;
+using Resources2DDL;
 
 public class DialogueManager_Scene4 : MonoBehaviour
 {

@@ -7,6 +7,7 @@ using UnityEngine.EventSystems;
 using DrabeLia.Core;
 using DrabeLia.UI;
 using DrabeLia.Localization;
+using Resources2DDL;
 
 public class DialogueManager_Scene8 : MonoBehaviour
 {

@@ -6,6 +6,7 @@ using InControl;
 using DrabeLia.Core;
 using DrabeLia.Localization;
 using DrabeLia.UI;
+using Resources2DDL;
 
 
 public class DialogueManagerTedsRoom : MonoBehaviour {

@@ -12,6 +12,7 @@ using DrabeLia.Core;
 using DrabeLia.Localization;
 using DrabeLia.UI;
 using DrabeLia.Video;
+using Resources2DDL;
 
 
 public class DialogueManager_DreamTheatre : MonoBehaviour

@@ -9,6 +9,7 @@ using System;
 using DrabeLia.UI;
 using DrabeLia.Core;
 using DrabeLia.Localization;
+using Resources2DDL;
 
 public class DialogueManager_Imaginarium : MonoBehaviour
 {

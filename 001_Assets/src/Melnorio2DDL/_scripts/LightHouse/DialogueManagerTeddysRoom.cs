@@ -7,6 +7,7 @@ using UnityEngine.UI;
 using DrabeLia.Core;
 using DrabeLia.Localization;
 using DrabeLia.UI;
+using Resources2DDL;
 
 public class DialogueManagerTeddysRoom : MonoBehaviour
 {

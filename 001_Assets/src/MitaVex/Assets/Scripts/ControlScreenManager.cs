@@ -4,6 +4,7 @@ using UnityEngine.UI;
 using DrabeLia.Core;
 using DrabeLia.UI;
 using InControl;
+using Resources2DDL;
 
 public class ControlScreenManager : MonoBehaviour
 {

@@ -8,6 +8,7 @@ using UnityEngine.EventSystems;
 using DrabeLia.Localization;
 using Spine.Unity;
 using DrabeLia.Video;
+using Resources2DDL;
 
 public class DialogueManager_Scene7 : MonoBehaviour
 {

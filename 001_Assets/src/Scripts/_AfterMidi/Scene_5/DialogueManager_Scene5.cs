@@ -9,6 +9,7 @@ using InControl;
 using UnityEngine.EventSystems;
 using DrabeLia.Localization;
 using DrabeLia.Achievements;
+using Resources2DDL;
 
 public class DialogueManager_Scene5 : MonoBehaviour
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Resources2DDL;
 
 public class minigameClickCircle_manager : MonoBehaviour {
 

@@ -6,6 +6,7 @@ using UnityEngine.EventSystems;
 using DrabeLia.UI;
 using DrabeLia.Localization;
 using DrabeLia.Core;
+using Resources2DDL;
 
 public class DialogueManager_Scene1 : MonoBehaviour
 {

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using DrabeLia.Core;
 using System;
+using Resources2DDL;
 
 public class OptionPanel : BasePanel
 {

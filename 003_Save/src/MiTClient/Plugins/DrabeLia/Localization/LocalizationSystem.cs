@@ -41,7 +41,10 @@ namespace DrabeLia.Localization
             }
         }
 
-        public string GetText(string id)
+        /// <summary>
+        /// The text of an id in the current language, its {0}… filled from the arguments when there are any.
+        /// </summary>
+        public string GetText(string id, params object[] args)
         {
             if (_File == null)
             {
@@ -49,7 +52,11 @@ namespace DrabeLia.Localization
             }
 
             string text;
-            return _File.TryGetText(id, out text) ? text : id;
+            if (!_File.TryGetText(id, out text))
+            {
+                text = id;
+            }
+            return args != null && args.Length > 0 ? string.Format(text, args) : text;
         }
 
         public Font GetFont(string id)

@@ -5,6 +5,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using DrabeLia.UI;
 using InControl;
+using Resources2DDL;
 
 public class DialogueManager_Scene6 : MonoBehaviour
 {

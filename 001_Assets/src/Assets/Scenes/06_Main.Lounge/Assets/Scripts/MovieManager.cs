@@ -6,7 +6,6 @@ using Resources2DDL;
 using UnityEngine;
 
 using InControl;
-using HS_ControllerConfig;
 
 using DrabeLia.Input;
 using DrabeLia.Video;

@@ -10,6 +10,7 @@ using DrabeLia.Subtitles;
 using DrabeLia.Input;
 using DrabeLia.Achievements;
 using DrabeLia.Localization;
+using Resources2DDL;
 
 public class DialogueManager_Bar : MonoBehaviour
 {

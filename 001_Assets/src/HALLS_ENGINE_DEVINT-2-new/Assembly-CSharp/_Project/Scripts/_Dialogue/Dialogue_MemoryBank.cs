@@ -9,6 +9,7 @@ using DrabeLia.Achievements;
 using DrabeLia.Localization;
 using DrabeLia.UI;
 using DrabeLia.Save;
+using Resources2DDL;
 
 public class Dialogue_MemoryBank : MonoBehaviour
 {

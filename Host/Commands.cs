@@ -27,6 +27,11 @@ namespace Host
         {
             var parts = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             if (parts.Length == 0 || parts[0].StartsWith("#")) return true;
+            if ((parts[0] == "press" || parts[0] == "hold") && (parts.Length < 2 || !Enum.TryParse(parts[1], true, out KeyCode _)))
+            {
+                _Out.WriteLine("Unknown key: " + line);
+                return true;
+            }
             switch (parts[0])
             {
                 case "press":
@@ -46,7 +51,8 @@ namespace Host
                     _Player.Frames(1);
                     return true;
                 case "text":
-                    _Out.WriteLine(parts[1] + ": " + Text(string.Join(" ", parts.Skip(1))));
+                    var name = string.Join(" ", parts.Skip(1));
+                    _Out.WriteLine(name + ": " + Text(name));
                     return true;
                 case "quit":
                     return false;

@@ -6,6 +6,7 @@ namespace Host
     /// <summary>
     /// dotnet run --project Host -- [scene] [input file]: boots the game and reads input lines
     /// (press KEY, hold KEY N, call Object.Method [args], wait N, text Name, quit) from the file or stdin.
+    /// The newsletter form posts to a list server that the Host starts on loopback, or to NEWSLETTER_URL when set.
     /// </summary>
     public static class Program
     {
@@ -13,6 +14,8 @@ namespace Host
         {
             string scene = args.Length > 0 ? args[0] : SceneTable.Names[0];
             TextReader input = args.Length > 1 ? new StreamReader(args[1]) : Console.In;
+            using var listServer = new ListServer.ListServer();
+            SceneTable.NewsletterUrl = Environment.GetEnvironmentVariable("NEWSLETTER_URL") ?? listServer.Url;
             var player = new Player().Start(scene);
             var commands = new Commands(player, Console.Out);
             string line;

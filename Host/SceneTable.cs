@@ -1,11 +1,16 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
+using UnityEngine.Events;
 
 namespace Host
 {
     /// <summary>
     /// For each scene that the code loads, the GameObjects it holds (by the names that Find and tags look up)
-    /// and their scripts. Serialized fields that the table doesn't set get fresh objects (see Fill).
+    /// and their scripts. Serialized fields that the table doesn't set get fresh objects of the field's type
+    /// (see Fill); object arrays get the length that the code indexes (ArrayLengths).
     /// </summary>
     public static partial class SceneTable
     {
@@ -18,8 +23,128 @@ namespace Host
             "7_NewDayTransition", "8_Credits", "ToiletLeft", "Lower_Cortex_Overworld",
         };
 
+        static readonly Dictionary<string, Action> _Scenes = new Dictionary<string, Action>
+        {
+            { "0_SeldavikLogo", Logo },
+            { "1_MainMenu", MainMenu },
+            { "2_SaveInfoScreen", SaveInfoScreen },
+            { "8_Credits", Credits },
+        };
+
+        /// <summary>Lengths of object arrays that the code indexes, by "Type.field".</summary>
+        static readonly Dictionary<string, int> ArrayLengths = new Dictionary<string, int>
+        {
+        };
+
+        static readonly List<Component> _Built = new List<Component>();
+
         public static void Build(string scene)
         {
+            _Built.Clear();
+            // Started at a later scene, the player still has what the logo scene keeps.
+            if (!WI_HUD.Instance && scene != Names[0]) Hud();
+            if (_Scenes.TryGetValue(scene, out var build)) build();
+            else Scene();
+            Fill();
+        }
+
+        // ---------------------------------------------------------------- building
+
+        static GameObject Obj(string name, GameObject parent = null, string tag = null, bool active = true)
+        {
+            var go = new GameObject(name, typeof(RectTransform));
+            if (parent != null) go.transform.SetParent(parent.transform, false);
+            if (tag != null) go.tag = tag;
+            if (!active) go.SetActive(false);
+            return go;
+        }
+
+        static T Add<T>(this GameObject go, Action<T> set = null) where T : Component
+        {
+            var c = go.AddComponent<T>();
+            _Built.Add(c);
+            set?.Invoke(c);
+            return c;
+        }
+
+        static T With<T>(string name, GameObject parent = null, Action<T> set = null) where T : Component
+        {
+            return Obj(name, parent).Add(set);
+        }
+
+        static AudioSource Sound(string name, GameObject parent = null, string tag = null)
+        {
+            return Obj(name, parent, tag).Add<AudioSource>();
+        }
+
+        /// <summary>What every scene has: the camera.</summary>
+        static void Scene()
+        {
+            With<CameraControls>("Main Camera");
+        }
+
+        static void Wire(UnityEvent e, params UnityAction[] calls)
+        {
+            foreach (var call in calls) e.AddListener(call);
+        }
+
+        // ---------------------------------------------------------------- filling
+
+        /// <summary>
+        /// Gives every serialized field of the built scripts that the table left empty what Unity would:
+        /// a fresh object of the field's type (named "Owner.field", under the owner), "" for a string,
+        /// an empty list or array, a new serializable object.
+        /// </summary>
+        static void Fill()
+        {
+            var game = typeof(WI_HUD).Assembly;
+            for (int i = 0; i < _Built.Count; i++)
+            {
+                var c = _Built[i];
+                for (var t = c.GetType(); t != null && t.Assembly == game; t = t.BaseType)
+                {
+                    foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute)) || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+                        if (f.GetValue(c) is object value && !(value is UnityEngine.Object o && !o)) continue;
+                        bool hidden = f.GetCustomAttribute<HideInInspector>() != null;
+                        var fresh = Fresh(c, f.Name, f.FieldType, t.Name + "." + f.Name, hidden);
+                        if (fresh != null) f.SetValue(c, fresh);
+                    }
+                }
+            }
+        }
+
+        static object Fresh(Component owner, string name, Type type, string key, bool hidden)
+        {
+            if (type == typeof(string)) return "";
+            if (type.IsArray)
+            {
+                var element = type.GetElementType();
+                int length = typeof(UnityEngine.Object).IsAssignableFrom(element) && ArrayLengths.TryGetValue(key, out var n) ? n : 0;
+                var array = Array.CreateInstance(element, length);
+                for (int i = 0; i < length; i++) array.SetValue(Fresh(owner, name + i, element, key, hidden), i);
+                return array;
+            }
+            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
+            if (!typeof(UnityEngine.Object).IsAssignableFrom(type))
+            {
+                return type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && type.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(type) : null;
+            }
+            if (hidden || type.IsAbstract) return null;
+            if (type == typeof(GameObject)) return Obj(owner.name + "." + name, owner.gameObject);
+            if (typeof(Component).IsAssignableFrom(type))
+            {
+                var go = Obj(owner.name + "." + name, owner.gameObject);
+                if (type == typeof(Transform) || type == typeof(RectTransform)) return go.transform;
+                var c = go.AddComponent(type);
+                _Built.Add(c);
+                return c;
+            }
+            if (typeof(ScriptableObject).IsAssignableFrom(type)) return ScriptableObject.CreateInstance(type);
+            var asset = type.GetConstructor(Type.EmptyTypes) != null ? (UnityEngine.Object)Activator.CreateInstance(type) : null;
+            if (asset != null) asset.name = name;
+            return asset;
         }
     }
 }

@@ -33,6 +33,11 @@ namespace UnityEngine.SceneManagement
     {
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
+        internal static void Reset()
+        {
+            sceneLoaded = null;
+        }
+
         internal static void RaiseSceneLoaded(Scene scene)
         {
             sceneLoaded?.Invoke(scene, LoadSceneMode.Single);

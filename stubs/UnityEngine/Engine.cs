@@ -79,6 +79,7 @@ namespace UnityEngine
             _SceneIndex = -1;
             Time.Reset();
             Input.Reset();
+            SceneManager.Reset();
         }
 
         /// <summary>Every object of the scenes, active or not.</summary>

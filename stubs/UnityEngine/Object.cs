@@ -120,7 +120,10 @@ namespace UnityEngine
                     if (type.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)) list.Add(c);
                 }
             }
-            return list.ToArray();
+            // An array of the type asked for, as Unity returns.
+            var result = (Object[])Array.CreateInstance(type, list.Count);
+            list.CopyTo(result);
+            return result;
         }
 
         // ---------------------------------------------------------------- instantiate

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's legacy WWW and WWWForm: a WWW with a form makes a real HTTP POST
-// (the fields url-encoded) in the background; a coroutine that yields it waits until it is done.
+// (the fields url-encoded); the frame waits for the answer, as the Host's frames keep game time, not real time.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -27,7 +27,7 @@ namespace UnityEngine
 
         public WWW(string url, WWWForm form)
         {
-            Task.Run(() => Post(url, form));
+            Post(url, form).GetAwaiter().GetResult();
         }
 
         public bool isDone

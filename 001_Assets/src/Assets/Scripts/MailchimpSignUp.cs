@@ -11,6 +11,7 @@ public class MailchimpSignUp : MonoBehaviour {
     public Text emailInputText;
     public Text defaultText;
     public Text responseText;
+    public string URL = "http://newsletter.example/subscribe/post?u=YOUR_USER_ID&id=YOUR_LIST_ID";
 
 
             
@@ -55,7 +56,7 @@ public class MailchimpSignUp : MonoBehaviour {
 
 
         //This is the URL to your form.
-        WWW w = new WWW("http://newsletter.example/subscribe/post?u=YOUR_USER_ID&id=YOUR_LIST_ID", form);
+        WWW w = new WWW(URL, form);
         yield return w;
 
         if (!string.IsNullOrEmpty(w.error))

@@ -6,8 +6,9 @@ using DrabeLia.Save;
 using UnityEngine;
 
 /// <summary>
-/// Saves and loads the game: the state of the game's managers (their public static fields) goes into
-/// HS_SaveManager's game data under "Manager.Field", and the options into their own file.
+/// Saves and loads the game: the state of the game's managers (their public fields, static ones and those
+/// of the manager in the scene) goes into HS_SaveManager's game data under "Manager.Field", and the options
+/// into their own file.
 /// GameData is null while there is no save.
 /// </summary>
 public class SaveLoad : MonoSingleton<SaveLoad>
@@ -74,10 +75,11 @@ public class SaveLoad : MonoSingleton<SaveLoad>
 
         foreach (var manager in _Managers)
         {
-            foreach (var field in StateFields(manager))
+            var instance = FindObjectOfType(manager);
+            foreach (var field in StateFields(manager, instance))
             {
                 string key = manager.Name + "." + field.Name;
-                object value = field.GetValue(null);
+                object value = field.GetValue(instance);
                 if (value is bool)
                     GameData.SetBool(key, (bool)value);
                 else if (value is int)
@@ -107,18 +109,19 @@ public class SaveLoad : MonoSingleton<SaveLoad>
 
         foreach (var manager in _Managers)
         {
-            foreach (var field in StateFields(manager))
+            var instance = FindObjectOfType(manager);
+            foreach (var field in StateFields(manager, instance))
             {
                 string key = manager.Name + "." + field.Name;
                 var type = field.FieldType;
                 if (type == typeof(bool))
-                    field.SetValue(null, GameData.GetBool(key, (bool)field.GetValue(null)));
+                    field.SetValue(instance, GameData.GetBool(key, (bool)field.GetValue(instance)));
                 else if (type == typeof(int))
-                    field.SetValue(null, GameData.GetInt(key, (int)field.GetValue(null)));
+                    field.SetValue(instance, GameData.GetInt(key, (int)field.GetValue(instance)));
                 else if (type == typeof(float))
-                    field.SetValue(null, GameData.GetFloat(key, (float)field.GetValue(null)));
+                    field.SetValue(instance, GameData.GetFloat(key, (float)field.GetValue(instance)));
                 else if (type == typeof(string))
-                    field.SetValue(null, GameData.GetString(key, (string)field.GetValue(null)));
+                    field.SetValue(instance, GameData.GetString(key, (string)field.GetValue(instance)));
                 else
                 {
                     string json = GameData.GetString(key, null);
@@ -126,7 +129,7 @@ public class SaveLoad : MonoSingleton<SaveLoad>
                         continue;
                     var box = BoxOf(type, null);
                     JsonUtility.FromJsonOverwrite(json, box);
-                    field.SetValue(null, box.GetType().GetField("Value").GetValue(box));
+                    field.SetValue(instance, box.GetType().GetField("Value").GetValue(box));
                 }
             }
         }
@@ -153,9 +156,10 @@ public class SaveLoad : MonoSingleton<SaveLoad>
         WI_HUD.Instance.ResetManagers();
     }
 
-    private static FieldInfo[] StateFields(Type manager)
+    private static FieldInfo[] StateFields(Type manager, UnityEngine.Object instance)
     {
-        return Array.FindAll(manager.GetFields(BindingFlags.Public | BindingFlags.Static), field =>
+        var flags = BindingFlags.Public | BindingFlags.Static | BindingFlags.DeclaredOnly | (instance ? BindingFlags.Instance : 0);
+        return Array.FindAll(manager.GetFields(flags), field =>
             !field.IsInitOnly && !field.IsLiteral &&
             !typeof(UnityEngine.Object).IsAssignableFrom(field.FieldType) &&
             !typeof(Delegate).IsAssignableFrom(field.FieldType));

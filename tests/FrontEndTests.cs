@@ -204,10 +204,10 @@ namespace Tests
                 Assert.True(WI_HUD.Instance.FrontendMusic.mute);
 
                 boot.Run("call MAIN_ELEMENTS.CreditsClicked").Until("8_Credits");
-                Assert.All(Object.FindObjectsOfType<AudioSource>(), a => Assert.True(a.mute));
+                Assert.All((AudioSource[])Object.FindObjectsOfType(typeof(AudioSource)), a => Assert.True(a.mute));
 
                 boot.Run("call SoundManager.ToggleAudio");
-                Assert.All(Object.FindObjectsOfType<AudioSource>(), a => Assert.False(a.mute));
+                Assert.All((AudioSource[])Object.FindObjectsOfType(typeof(AudioSource)), a => Assert.False(a.mute));
             }
         }
     }

@@ -14,11 +14,6 @@ namespace InControl
         /// <summary>The device that is active when no other is: it does nothing.</summary>
         public static readonly InputDevice Null = new InputDevice("None");
 
-        public InputDevice()
-            : this("")
-        {
-        }
-
         public InputDevice(string name)
         {
             Name = name;

@@ -21,11 +21,6 @@ namespace InControl
             _Bindings.AddRange(KeyCodes.Of(key));
         }
 
-        public void AddDefaultBinding(Mouse control)
-        {
-            _Bindings.AddRange(KeyCodes.Of(control));
-        }
-
         public bool WasPressed
         {
             get { return _Bindings.Exists(Input.GetKeyDown); }
@@ -36,19 +31,9 @@ namespace InControl
             get { return _Bindings.Exists(Input.GetKey); }
         }
 
-        public bool WasReleased
-        {
-            get { return _Bindings.Exists(Input.GetKeyUp); }
-        }
-
         public float Value
         {
             get { return IsPressed ? 1f : 0f; }
-        }
-
-        public static implicit operator bool(PlayerAction action)
-        {
-            return action.IsPressed;
         }
 
         public static implicit operator float(PlayerAction action)

@@ -3,9 +3,6 @@ namespace InControl
 {
     public abstract class PlayerActionSet
     {
-        protected PlayerActionSet()
-        {
-        }
 
         public PlayerAction CreatePlayerAction(string name)
         {

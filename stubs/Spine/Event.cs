@@ -3,21 +3,11 @@ namespace Spine
 {
     public class Event
     {
-        public Event(EventData data)
-        {
-            Data = data;
-        }
-
-        public EventData Data { get; }
+        public EventData Data;
     }
 
     public class EventData
     {
-        public EventData(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; }
+        public string Name;
     }
 }

@@ -12,10 +12,5 @@ namespace UnityEngine.Audio
             _Values[name] = value;
             return true;
         }
-
-        public bool GetFloat(string name, out float value)
-        {
-            return _Values.TryGetValue(name, out value);
-        }
     }
 }

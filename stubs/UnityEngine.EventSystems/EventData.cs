@@ -14,21 +14,10 @@ namespace UnityEngine.EventSystems
     public class BaseEventData
     {
         readonly EventSystem _EventSystem;
-        bool _Used;
 
         public BaseEventData(EventSystem eventSystem)
         {
             _EventSystem = eventSystem;
-        }
-
-        public bool used
-        {
-            get { return _Used; }
-        }
-
-        public void Use()
-        {
-            _Used = true;
         }
 
         /// <summary>The selection of the EventSystem; setting it selects through that EventSystem.</summary>

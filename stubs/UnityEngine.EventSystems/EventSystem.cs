@@ -7,8 +7,6 @@ namespace UnityEngine.EventSystems
     public class EventSystem : UIBehaviour
     {
         static readonly List<EventSystem> _Systems = new List<EventSystem>();
-
-        GameObject m_FirstSelected;
         GameObject _Selected;
         bool _Selecting;
 
@@ -16,12 +14,6 @@ namespace UnityEngine.EventSystems
         public static EventSystem current
         {
             get { return _Systems.Count > 0 ? _Systems[_Systems.Count - 1] : null; }
-        }
-
-        public GameObject firstSelectedGameObject
-        {
-            get { return m_FirstSelected; }
-            set { m_FirstSelected = value; }
         }
 
         public GameObject currentSelectedGameObject

@@ -16,11 +16,6 @@ namespace UnityEngine.Events
             _Listeners.Add(call);
         }
 
-        public void RemoveListener(UnityAction call)
-        {
-            _Listeners.Remove(call);
-        }
-
         public void Invoke()
         {
             foreach (var call in _Listeners.ToArray()) call();
@@ -30,16 +25,6 @@ namespace UnityEngine.Events
     public class UnityEvent<T0>
     {
         readonly List<UnityAction<T0>> _Listeners = new List<UnityAction<T0>>();
-
-        public void AddListener(UnityAction<T0> call)
-        {
-            _Listeners.Add(call);
-        }
-
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            _Listeners.Remove(call);
-        }
 
         public void Invoke(T0 arg0)
         {

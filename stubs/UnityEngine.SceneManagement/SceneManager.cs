@@ -5,9 +5,7 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single,
-        Additive
-    }
+        Single    }
 
     public struct Scene
     {
@@ -22,11 +20,6 @@ namespace UnityEngine.SceneManagement
 
         public string name { get; }
         public int buildIndex { get; }
-
-        public bool IsValid()
-        {
-            return name != null;
-        }
     }
 
     public static class SceneManager

@@ -4,7 +4,6 @@ namespace UnityEngine.UI
 {
     public class Image : MaskableGraphic
     {
-        float _FillAmount = 1f;
         Sprite _OverrideSprite;
 
         public Sprite sprite { get; set; }
@@ -17,12 +16,6 @@ namespace UnityEngine.UI
         }
 
         public bool preserveAspect { get; set; }
-
-        public float fillAmount
-        {
-            get { return _FillAmount; }
-            set { _FillAmount = Mathf.Clamp01(value); }
-        }
 
         public virtual float preferredWidth
         {

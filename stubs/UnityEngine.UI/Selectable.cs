@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
 {
-    public class Selectable : UIBehaviour, IMoveHandler, IPointerDownHandler, IPointerUpHandler, IPointerEnterHandler, IPointerExitHandler, ISelectHandler, IDeselectHandler
+    public class Selectable : UIBehaviour, IMoveHandler, ISelectHandler, IDeselectHandler
     {
         static readonly List<Selectable> _Enabled = new List<Selectable>();
 
@@ -24,12 +24,6 @@ namespace UnityEngine.UI
         {
             get { return _Interactable; }
             set { _Interactable = value; }
-        }
-
-        public Graphic targetGraphic
-        {
-            get { return _TargetGraphic; }
-            set { _TargetGraphic = value; }
         }
 
         public Image image
@@ -144,21 +138,7 @@ namespace UnityEngine.UI
             if (target != null && target.IsActive()) eventData.selectedObject = target.gameObject;
         }
 
-        public virtual void OnPointerDown(PointerEventData eventData)
-        {
-            var es = EventSystem.current;
-            if (IsInteractable() && _Navigation.mode != Navigation.Mode.None && es != null) es.SetSelectedGameObject(gameObject, eventData);
-        }
-
-        public virtual void OnPointerUp(PointerEventData eventData)
-        {
-        }
-
         public virtual void OnPointerEnter(PointerEventData eventData)
-        {
-        }
-
-        public virtual void OnPointerExit(PointerEventData eventData)
         {
         }
 

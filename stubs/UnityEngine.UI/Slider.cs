@@ -19,34 +19,16 @@ namespace UnityEngine.UI
         float _Value;
         SliderEvent _OnValueChanged = new SliderEvent();
 
-        public float minValue
-        {
-            get { return _MinValue; }
-            set { _MinValue = value; Set(_Value); }
-        }
-
         public float maxValue
         {
             get { return _MaxValue; }
             set { _MaxValue = value; Set(_Value); }
         }
 
-        public bool wholeNumbers
-        {
-            get { return _WholeNumbers; }
-            set { _WholeNumbers = value; Set(_Value); }
-        }
-
         public virtual float value
         {
             get { return _Value; }
             set { Set(value); }
-        }
-
-        public SliderEvent onValueChanged
-        {
-            get { return _OnValueChanged; }
-            set { _OnValueChanged = value; }
         }
 
         void Set(float input)

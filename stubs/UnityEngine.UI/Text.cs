@@ -12,6 +12,5 @@ namespace UnityEngine.UI
         }
 
         public Font font { get; set; }
-        public int fontSize { get; set; } = 14;
     }
 }

@@ -7,36 +7,21 @@ namespace UnityEngine.Video
 {
     public enum VideoSource
     {
-        VideoClip,
         Url
     }
 
     public enum VideoRenderMode
     {
-        CameraFarPlane,
-        CameraNearPlane,
-        RenderTexture,
-        MaterialOverride,
-        APIOnly
-    }
+        RenderTexture    }
 
     public enum VideoAspectRatio
     {
-        NoScaling,
-        FitVertically,
         FitHorizontally,
-        FitInside,
-        FitOutside,
-        Stretch
-    }
+        FitInside    }
 
     public enum VideoAudioOutputMode
     {
-        None,
-        AudioSource,
-        Direct,
-        APIOnly
-    }
+        AudioSource    }
 
     public class VideoClip : Object
     {

@@ -9,12 +9,6 @@ namespace UnityEngine
         readonly HashSet<string> _Set = new HashSet<string>();
         readonly List<string> _History = new List<string>();
 
-        /// <summary>Every trigger set, in order (not part of Unity; for the Host and the tests).</summary>
-        public IReadOnlyList<string> triggerHistory
-        {
-            get { return _History; }
-        }
-
         public void SetTrigger(string name)
         {
             _Set.Add(name);
@@ -24,12 +18,6 @@ namespace UnityEngine
         public void ResetTrigger(string name)
         {
             _Set.Remove(name);
-        }
-
-        /// <summary>Whether a trigger is set (Unity reads trigger parameters through GetBool too).</summary>
-        public bool GetBool(string name)
-        {
-            return _Set.Contains(name);
         }
     }
 }

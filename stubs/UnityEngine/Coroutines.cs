@@ -62,52 +62,6 @@ namespace UnityEngine
         }
     }
 
-    public class WaitForSecondsRealtime : CustomYieldInstruction
-    {
-        public float waitTime;
-        readonly float _Start = Time.unscaledTime;
-
-        public WaitForSecondsRealtime(float time)
-        {
-            waitTime = time;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return Time.unscaledTime - _Start < waitTime; }
-        }
-    }
-
-    public sealed class WaitUntil : CustomYieldInstruction
-    {
-        readonly Func<bool> _Predicate;
-
-        public WaitUntil(Func<bool> predicate)
-        {
-            _Predicate = predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return !_Predicate(); }
-        }
-    }
-
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> _Predicate;
-
-        public WaitWhile(Func<bool> predicate)
-        {
-            _Predicate = predicate;
-        }
-
-        public override bool keepWaiting
-        {
-            get { return _Predicate(); }
-        }
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal string SceneName;

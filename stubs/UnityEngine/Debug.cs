@@ -6,8 +6,6 @@ namespace UnityEngine
     public enum LogType
     {
         Error,
-        Assert,
-        Warning,
         Log,
         Exception
     }
@@ -28,19 +26,9 @@ namespace UnityEngine
             Write(LogType.Log, message?.ToString() ?? "Null");
         }
 
-        public static void Log(object message, Object context)
-        {
-            Log(message);
-        }
-
         public static void LogFormat(string format, params object[] args)
         {
             Write(LogType.Log, string.Format(format, args));
-        }
-
-        public static void LogWarning(object message)
-        {
-            Write(LogType.Warning, message?.ToString());
         }
 
         public static void LogError(object message)

@@ -14,11 +14,6 @@ namespace UnityEngine
         public static int height { get; private set; } = 1080;
         public static bool fullScreen { get; set; } = true;
 
-        public static Resolution currentResolution
-        {
-            get { return new Resolution { width = width, height = height }; }
-        }
-
         public static Resolution[] resolutions
         {
             get
@@ -42,16 +37,12 @@ namespace UnityEngine
 
     public enum CursorMode
     {
-        Auto,
-        ForceSoftware
-    }
+        Auto    }
 
     public enum CursorLockMode
     {
         None,
-        Locked,
-        Confined
-    }
+        Locked    }
 
     public static class Cursor
     {

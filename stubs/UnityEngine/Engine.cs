@@ -1,6 +1,6 @@
 // Stand-in for the Unity player loop: the live objects, script messages in Unity's order
 // (Awake, OnEnable, Start, Update, coroutines, LateUpdate, end of frame, OnDisable, OnDestroy),
-// coroutines, Invoke, delayed Destroy, scene loading and 2D trigger overlaps. The Host drives it.
+// coroutines, delayed Destroy, scene loading and 2D trigger overlaps. The Host drives it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,7 +33,6 @@ namespace UnityEngine
 
         static readonly List<GameObject> _Objects = new List<GameObject>();
         static readonly List<Coroutine> _Coroutines = new List<Coroutine>();
-        static readonly List<InvokeEntry> _Invokes = new List<InvokeEntry>();
         static readonly List<(Object obj, float time)> _Destroys = new List<(Object, float)>();
         static readonly List<MonoBehaviour> _AwakeQueue = new List<MonoBehaviour>();
         static readonly Dictionary<(Type, string), MethodInfo> _Methods = new Dictionary<(Type, string), MethodInfo>();
@@ -55,19 +54,12 @@ namespace UnityEngine
             get { return new Scene(_SceneName, _SceneIndex, _SceneHandle); }
         }
 
-        internal static Scene SceneOf(GameObject go)
-        {
-            if (go.transform.root.gameObject.m_DontDestroy) return new Scene("DontDestroyOnLoad", -1, -1);
-            return go.m_Scene == _SceneHandle ? ActiveScene : default(Scene);
-        }
-
         /// <summary>Clears every object and all engine state (a fresh start of the player).</summary>
         public static void Reset()
         {
             foreach (var go in _Objects.ToArray()) DestroyNow(go);
             _Objects.Clear();
             _Coroutines.Clear();
-            _Invokes.Clear();
             _Destroys.Clear();
             _AwakeQueue.Clear();
             _Contacts.Clear();
@@ -92,20 +84,13 @@ namespace UnityEngine
         {
             foreach (var go in _Objects.ToArray())
             {
-                if (!go.m_Destroyed && !go.m_IsPrefab) yield return go;
+                if (!go.m_Destroyed) yield return go;
             }
         }
 
         internal static void Register(GameObject go)
         {
             _Objects.Add(go);
-        }
-
-        /// <summary>Marks an object as a prefab: kept out of every scene, its scripts never run, Instantiate copies it.</summary>
-        public static void MakePrefab(GameObject go)
-        {
-            go.m_IsPrefab = true;
-            go.transform.DetachFromParent();
         }
 
         // ---------------------------------------------------------------- messages
@@ -223,7 +208,6 @@ namespace UnityEngine
 
         internal static void ActiveChanged(GameObject go, List<Behaviour> before)
         {
-            if (go.m_IsPrefab || go.transform.root.gameObject.m_IsPrefab) return;
             bool active = go.activeInHierarchy;
             foreach (var mb in go.GetComponentsInChildren<MonoBehaviour>(true))
             {
@@ -303,7 +287,6 @@ namespace UnityEngine
         {
             if (!(c is MonoBehaviour mb)) return;
             _Coroutines.RemoveAll(x => x.Owner == mb);
-            _Invokes.RemoveAll(x => x.Owner == mb);
         }
 
         // ---------------------------------------------------------------- coroutines
@@ -400,42 +383,6 @@ namespace UnityEngine
             return !mb.m_Destroyed && mb.m_GameObject != null && mb.m_GameObject.activeInHierarchy;
         }
 
-        // ---------------------------------------------------------------- invoke
-
-        class InvokeEntry
-        {
-            public MonoBehaviour Owner;
-            public string Method;
-            public float Time;
-            public float Repeat;
-        }
-
-        internal static void AddInvoke(MonoBehaviour owner, string method, float delay, float repeat)
-        {
-            _Invokes.Add(new InvokeEntry { Owner = owner, Method = method, Time = Time.time + delay, Repeat = repeat });
-        }
-
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            _Invokes.RemoveAll(x => x.Owner == owner && (method == null || x.Method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return _Invokes.Exists(x => x.Owner == owner && x.Method == method);
-        }
-
-        static void RunInvokes()
-        {
-            foreach (var inv in _Invokes.ToArray())
-            {
-                if (Time.time < inv.Time || !_Invokes.Contains(inv)) continue;
-                if (inv.Repeat > 0) inv.Time += inv.Repeat;
-                else _Invokes.Remove(inv);
-                if (!inv.Owner.m_Destroyed && inv.Owner.m_GameObject.activeInHierarchy) CallByName(inv.Owner, inv.Method, null);
-            }
-        }
-
         // ---------------------------------------------------------------- scenes
 
         internal static void LoadScene(string name)
@@ -460,7 +407,7 @@ namespace UnityEngine
             Console.Out.Flush();
             foreach (var go in _Objects.ToArray())
             {
-                if (!go.m_Destroyed && go.transform.parent == null && !go.m_DontDestroy && !go.m_IsPrefab) DestroyNow(go);
+                if (!go.m_Destroyed && go.transform.parent == null && !go.m_DontDestroy) DestroyNow(go);
             }
             _Contacts.Clear();
             _SceneHandle++;
@@ -557,7 +504,6 @@ namespace UnityEngine
                 }
             }
             RunMessage("Update");
-            RunInvokes();
             RunCoroutines(false);
             RunStarts();
             RunMessage("LateUpdate");

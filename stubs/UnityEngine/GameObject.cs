@@ -10,16 +10,11 @@ namespace UnityEngine
         internal readonly List<Component> m_Components = new List<Component>();
         internal bool m_ActiveSelf = true;
         internal bool m_DontDestroy;
-        internal bool m_IsPrefab;
         internal int m_Scene;
         Transform _Transform;
 
         public string tag = "Untagged";
         public int layer;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name) : this(name, false)
         {
@@ -47,16 +42,6 @@ namespace UnityEngine
             get { return _Transform; }
         }
 
-        public GameObject gameObject
-        {
-            get { return this; }
-        }
-
-        public Scene scene
-        {
-            get { return Engine.SceneOf(this); }
-        }
-
         public bool activeSelf
         {
             get { return m_ActiveSelf; }
@@ -66,18 +51,13 @@ namespace UnityEngine
         {
             get
             {
-                if (m_Destroyed || m_IsPrefab) return false;
+                if (m_Destroyed) return false;
                 for (var t = _Transform; t != null; t = t.parent)
                 {
                     if (!t.gameObject.m_ActiveSelf) return false;
                 }
-                return !RootPrefab();
+                return true;
             }
-        }
-
-        bool RootPrefab()
-        {
-            return _Transform.root.gameObject.m_IsPrefab;
         }
 
         public void SetActive(bool value)
@@ -86,11 +66,6 @@ namespace UnityEngine
             var before = Engine.ActiveBehaviours(this);
             m_ActiveSelf = value;
             Engine.ActiveChanged(this, before);
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
         }
 
         internal void Attach(Component c)
@@ -139,15 +114,6 @@ namespace UnityEngine
             return null;
         }
 
-        public Component GetComponent(string type)
-        {
-            foreach (var c in m_Components)
-            {
-                if (!c.m_Destroyed && c.GetType().Name == type) return c;
-            }
-            return null;
-        }
-
         public T[] GetComponents<T>()
         {
             var list = new List<T>();
@@ -156,12 +122,6 @@ namespace UnityEngine
                 if (!c.m_Destroyed && c is T t) list.Add(t);
             }
             return list.ToArray();
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            var all = GetComponentsInChildren<T>(includeInactive);
-            return all.Length > 0 ? all[0] : default(T);
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -188,14 +148,6 @@ namespace UnityEngine
             return default(T);
         }
 
-        public void SendMessage(string methodName)
-        {
-            foreach (var c in m_Components.ToArray())
-            {
-                if (c is MonoBehaviour mb) Engine.CallByName(mb, methodName, null);
-            }
-        }
-
         // ---------------------------------------------------------------- find
 
         public static GameObject Find(string name)
@@ -219,11 +171,6 @@ namespace UnityEngine
                 t = t.parent;
             }
             return true;
-        }
-
-        public static GameObject FindWithTag(string tag)
-        {
-            return FindGameObjectWithTag(tag);
         }
 
         public static GameObject FindGameObjectWithTag(string tag)

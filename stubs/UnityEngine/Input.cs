@@ -5,7 +5,6 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None,
         Backspace,
         Tab,
         Return,
@@ -15,16 +14,11 @@ namespace UnityEngine
         DownArrow,
         RightArrow,
         LeftArrow,
-        A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        F1, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
+        A, D, E, F, H, I, J, K, L, P, Q, R, S, T, W,
+        F1,
         LeftShift,
         RightShift,
-        LeftControl,
-        RightControl,
-        Mouse0,
-        Mouse1,
-        Mouse2
+        Mouse0
     }
 
     public static class Input
@@ -32,7 +26,6 @@ namespace UnityEngine
         static readonly Dictionary<KeyCode, int> _Pending = new Dictionary<KeyCode, int>();
         static HashSet<KeyCode> _Held = new HashSet<KeyCode>();
         static HashSet<KeyCode> _Down = new HashSet<KeyCode>();
-        static HashSet<KeyCode> _Up = new HashSet<KeyCode>();
 
         /// <summary>Holds a key down from the next frame on, for the given number of frames (the Host's part).</summary>
         public static void Press(KeyCode key, int frames = 1)
@@ -51,8 +44,6 @@ namespace UnityEngine
             }
             _Down = new HashSet<KeyCode>(held);
             _Down.ExceptWith(_Held);
-            _Up = new HashSet<KeyCode>(_Held);
-            _Up.ExceptWith(held);
             _Held = held;
         }
 
@@ -61,15 +52,10 @@ namespace UnityEngine
             _Pending.Clear();
             _Held.Clear();
             _Down.Clear();
-            _Up.Clear();
         }
 
         static KeyCode Parse(string name)
         {
-            if (name == "space") return KeyCode.Space;
-            if (name == "return" || name == "enter") return KeyCode.Return;
-            if (name == "escape") return KeyCode.Escape;
-            if (name == "tab") return KeyCode.Tab;
             if (System.Enum.TryParse(name, true, out KeyCode key)) return key;
             throw new System.ArgumentException("Input Key named: " + name + " is unknown");
         }
@@ -87,11 +73,6 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key)
         {
             return _Held.Contains(key);
-        }
-
-        public static bool GetKeyUp(KeyCode key)
-        {
-            return _Up.Contains(key);
         }
 
         public static bool GetMouseButtonDown(int button)

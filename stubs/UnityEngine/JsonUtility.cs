@@ -28,15 +28,6 @@ namespace UnityEngine
             return System.Text.Encoding.UTF8.GetString(stream.ToArray());
         }
 
-        public static T FromJson<T>(string json)
-        {
-            var obj = typeof(ScriptableObject).IsAssignableFrom(typeof(T))
-                ? (object)ScriptableObject.CreateInstance(typeof(T))
-                : Activator.CreateInstance(typeof(T), true);
-            FromJsonOverwrite(json, obj);
-            return (T)obj;
-        }
-
         public static void FromJsonOverwrite(string json, object objectToOverwrite)
         {
             using (var doc = JsonDocument.Parse(json))

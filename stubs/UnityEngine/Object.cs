@@ -9,8 +9,6 @@ namespace UnityEngine
 {
     public class Object
     {
-        static int _NextId = 1;
-        readonly int _Id = _NextId++;
         string _Name;
         internal bool m_Destroyed;
 
@@ -18,11 +16,6 @@ namespace UnityEngine
         {
             get { return _Name; }
             set { _Name = value; }
-        }
-
-        public int GetInstanceID()
-        {
-            return _Id;
         }
 
         public override string ToString()
@@ -39,7 +32,7 @@ namespace UnityEngine
 
         public override int GetHashCode()
         {
-            return _Id;
+            return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this);
         }
 
         static bool IsNull(Object o)
@@ -77,12 +70,6 @@ namespace UnityEngine
             Engine.QueueDestroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj)
-        {
-            if (IsNull(obj)) return;
-            Engine.DestroyNow(obj);
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             var go = target as GameObject ?? (target as Component)?.gameObject;
@@ -99,13 +86,6 @@ namespace UnityEngine
         {
             foreach (var o in FindObjectsOfType(type)) return o;
             return null;
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            var list = new List<T>();
-            foreach (var o in FindObjectsOfType(typeof(T))) list.Add((T)o);
-            return list.ToArray();
         }
 
         public static Object[] FindObjectsOfType(Type type)
@@ -138,39 +118,9 @@ namespace UnityEngine
             return (T)Clone(original, parent, false, null);
         }
 
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Clone(original, parent, worldPositionStays, null);
-        }
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             return (T)Clone(original, null, true, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Clone(original, parent, true, position, rotation);
-        }
-
-        public static Object Instantiate(Object original)
-        {
-            return Clone(original, null, false, null);
-        }
-
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Clone(original, parent, false, null);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Clone(original, null, true, position, rotation);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            return Clone(original, parent, true, position, rotation);
         }
 
         static Object Clone(Object original, Transform parent, bool worldPositionStays, Vector3? position, Quaternion? rotation = null)

@@ -67,11 +67,6 @@ namespace UnityEngine
             _Properties[name] = value;
         }
 
-        public float GetFloat(string name)
-        {
-            return _Properties.TryGetValue(name, out var v) && v is float f ? f : 0f;
-        }
-
         public void SetTexture(string name, Texture value)
         {
             _Properties[name] = value;
@@ -119,9 +114,5 @@ namespace UnityEngine.Rendering
 {
     public enum ShadowCastingMode
     {
-        Off,
-        On,
-        TwoSided,
-        ShadowsOnly
-    }
+        On    }
 }

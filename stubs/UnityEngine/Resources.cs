@@ -6,15 +6,6 @@ namespace UnityEngine
     {
         readonly string _Text;
 
-        public TextAsset() : this("")
-        {
-        }
-
-        public TextAsset(string text)
-        {
-            _Text = text ?? "";
-        }
-
         public string text
         {
             get { return _Text; }

@@ -10,17 +10,11 @@ namespace UnityEngine
         public static float unscaledTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
         public static int frameCount { get; private set; }
-        public static float fixedDeltaTime = 0.02f;
         internal static float timeSinceLevelLoadStart;
 
         public static int renderedFrameCount
         {
             get { return frameCount; }
-        }
-
-        public static float timeSinceLevelLoad
-        {
-            get { return time - timeSinceLevelLoadStart; }
         }
 
         internal static void Advance(float step)

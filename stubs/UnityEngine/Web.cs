@@ -30,21 +30,10 @@ namespace UnityEngine
             Post(url, form).GetAwaiter().GetResult();
         }
 
-        public bool isDone
-        {
-            get { return _Done; }
-        }
-
         /// <summary>Null on success, the message of what went wrong otherwise.</summary>
         public string error
         {
             get { return _Done ? _Error : null; }
-        }
-
-        /// <summary>The body of the response.</summary>
-        public string text
-        {
-            get { return _Done ? _Text : ""; }
         }
 
         public override bool keepWaiting

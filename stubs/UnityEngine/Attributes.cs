@@ -29,7 +29,6 @@ namespace UnityEngine
     public class RequireComponent : Attribute
     {
         internal readonly Type m_Type0;
-        internal readonly Type m_Type1;
 
         public RequireComponent(Type requiredComponent)
         {

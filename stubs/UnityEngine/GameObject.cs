@@ -87,10 +87,7 @@ namespace UnityEngine
             Attach(c);
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (var t in new[] { req.m_Type0, req.m_Type1 })
-                {
-                    if (t != null && GetComponent(t) == null) AddComponent(t);
-                }
+                if (GetComponent(req.m_Type0) == null) AddComponent(req.m_Type0);
             }
             Engine.ComponentAdded(c);
             return c;

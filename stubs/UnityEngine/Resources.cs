@@ -1,15 +1,10 @@
 // Stand-in for the Unity engine's Resources and TextAsset: there are no packed assets; a TextAsset holds the
-// text it is made with.
+// text it is given.
 namespace UnityEngine
 {
     public class TextAsset : Object
     {
-        readonly string _Text;
-
-        public string text
-        {
-            get { return _Text; }
-        }
+        public string text = "";
     }
 
     public static class Resources

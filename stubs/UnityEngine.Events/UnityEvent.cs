@@ -21,14 +21,4 @@ namespace UnityEngine.Events
             foreach (var call in _Listeners.ToArray()) call();
         }
     }
-
-    public class UnityEvent<T0>
-    {
-        readonly List<UnityAction<T0>> _Listeners = new List<UnityAction<T0>>();
-
-        public void Invoke(T0 arg0)
-        {
-            foreach (var call in _Listeners.ToArray()) call(arg0);
-        }
-    }
 }

@@ -261,7 +261,6 @@ namespace UnityEngine
             return current + Sign(target - current) * maxDelta;
         }
         public static float Log10(float f) { return (float)Math.Log10(f); }
-        public static float Round(float f) { return (float)Math.Round(f); }
         public static int RoundToInt(float f) { return (int)Math.Round(f); }
 
         public static float Sign(float f) { return f >= 0F ? 1F : -1F; }

@@ -117,7 +117,13 @@ namespace Tests
                 Assert.Equal(1, Time.timeScale);
                 Assert.False(Find("MenuScreen").activeSelf);
 
-                boot.Run("wait 5", "press Escape", "press DownArrow", "press DownArrow", "press Return").Until("1_MainMenu");
+                boot.Run("wait 5", "press Escape", "press DownArrow", "press Return");
+                Assert.True(Find("Options").activeInHierarchy);
+                boot.Run("press Return");
+                Assert.True(Find("PauseMenu").activeInHierarchy);
+                Assert.Equal(0, Time.timeScale);
+
+                boot.Run("press DownArrow", "press DownArrow", "press Return").Until("1_MainMenu");
                 Assert.True(File.Exists(SaveFile(boot)));
                 Assert.Equal(1, Time.timeScale);
             }

@@ -16,31 +16,19 @@ namespace UnityEngine.UI
             Clamped
         }
 
-        MovementType _MovementType = MovementType.Elastic;
-        Vector2 _NormalizedPosition;
-
-        public MovementType movementType
-        {
-            get { return _MovementType; }
-            set { _MovementType = value; }
-        }
-
-        public Vector2 normalizedPosition
-        {
-            get { return _NormalizedPosition; }
-            set { _NormalizedPosition = value; }
-        }
+        public MovementType movementType = MovementType.Elastic;
+        public Vector2 normalizedPosition;
 
         public float horizontalNormalizedPosition
         {
-            get { return _NormalizedPosition.x; }
-            set { _NormalizedPosition.x = value; }
+            get { return normalizedPosition.x; }
+            set { normalizedPosition.x = value; }
         }
 
         public float verticalNormalizedPosition
         {
-            get { return _NormalizedPosition.y; }
-            set { _NormalizedPosition.y = value; }
+            get { return normalizedPosition.y; }
+            set { normalizedPosition.y = value; }
         }
 
         public virtual void OnBeginDrag(PointerEventData eventData)

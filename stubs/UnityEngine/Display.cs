@@ -37,24 +37,22 @@ namespace UnityEngine
 
     public enum CursorMode
     {
-        Auto    }
+        Auto
+    }
 
     public enum CursorLockMode
     {
         None,
-        Locked    }
+        Locked
+    }
 
     public static class Cursor
     {
         public static bool visible { get; set; } = true;
         public static CursorLockMode lockState { get; set; }
 
-        /// <summary>The texture last given to SetCursor (not part of Unity; for the tests).</summary>
-        public static Texture2D texture { get; private set; }
-
         public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode)
         {
-            Cursor.texture = texture;
         }
     }
 }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Host
 {
-    /// <summary>The overworld rooms that Ted walks through.</summary>
+    /// <summary>The overworld rooms that Ted walks through, and R&amp;D, where he walks too.</summary>
     public static partial class SceneTable
     {
         static void Atrium()
@@ -41,6 +41,11 @@ namespace Host
         }
 
         static void LowerCortexOverworld()
+        {
+            Scene();
+        }
+
+        static void RandD()
         {
             Scene();
         }

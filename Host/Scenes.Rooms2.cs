@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Host
 {
-    /// <summary>The staff room, restroom, Reverie bar, Dream Theatre, Imaginarium, memory bank and R&amp;D.</summary>
+    /// <summary>The staff room, restroom, Reverie bar, Dream Theatre, Imaginarium and memory bank.</summary>
     public static partial class SceneTable
     {
         static void StaffRoom()
@@ -36,11 +36,6 @@ namespace Host
         }
 
         static void MemoryBankRepaired()
-        {
-            Scene();
-        }
-
-        static void RandD()
         {
             Scene();
         }

@@ -150,7 +150,7 @@ public class DialogueManager_Scene9_DreamTheatre : MonoBehaviour {
     public LocationManager LOCATION_MANAGER;
     DialogueManager_DreamTheatre DREAM_DIAG;
 
-    bool _Once;
+    bool _Once = true;
 
 
     // Use this for initialization

@@ -176,7 +176,7 @@ public class TedManager : MonoBehaviour
         //Code that triggers him leaving the screen to another scene
         if (ControlScreenManager.LeaveRoom == true || DialogueManager_HR.LeaveRoom == true || ExitScene.LeaveRoom == true || DialogueManagerTedsRoom.LeaveRoom == true ||
             DialogueManager_Bar.LeaveRoom == true || Dialogue_MemoryBank.LeaveRoom == true || DialogueManager_DreamTheatre.LeaveRoom == true || DialogueManager_Imaginarium.LeaveRoom == true ||
-            DialogueManager_StaffRoom.LeaveRoom == true)
+            DialogueManager_StaffRoom.LeaveRoom == true || DialogueManager_Scene9_DreamTheatre.LeaveRoom == true)
         {
             this.gameObject.GetComponent<Animator>().enabled = false;
             LeaveScreenLeft();

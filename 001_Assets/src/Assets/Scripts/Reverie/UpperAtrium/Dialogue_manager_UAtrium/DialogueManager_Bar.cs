@@ -742,6 +742,7 @@ public class DialogueManager_Bar : MonoBehaviour
 
         allowClicking = false;
         gossip = true;
+        StoreTextLine = 30;
 
         if (randomGossipNumber == 1)
         {

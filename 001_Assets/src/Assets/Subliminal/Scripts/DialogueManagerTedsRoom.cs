@@ -481,7 +481,7 @@ public class DialogueManagerTedsRoom : MonoBehaviour {
 						MonoSingleton<HS_SceneManager>.Instance.LoadScene("5a_MemoryBankRepaired");
 						LOCATION_MANAGER.InLeftHemisphereBottomFromTedsRoom = true;
 						RennovationManager.ServerRoomScenePlayed = true;
-					} else {
+					} else if (fastTravel == false) {
 						_Once = false;
 						MonoSingleton<HS_SceneManager>.Instance.LoadScene("6_LeftHemisphereBottom");
 						LOCATION_MANAGER.InLeftHemisphereBottomFromTedsRoom = true;
@@ -1033,7 +1033,7 @@ public class DialogueManagerTedsRoom : MonoBehaviour {
 	{
 		DialogueBoxes.SetActive(true);
 
-		if (TimeManager.DayOfTheWeek == "SUNDAY") {
+		if (TimeManager.DayOfTheWeek == "S U N D A Y ") {
 			TedsRoomLine = 16;
 		}
 		else if (TimeManager.DaysPassedStat == 1) {

@@ -68,6 +68,42 @@ namespace Host
         static void TeddysRoom()
         {
             Gameplay();
+            RoomKit();
+            Sound("Music", null, "Music").loop = true;
+            Obj("Stop", tag: "Stop").Add<Collider2D>();
+            var ted = Spine("TED_Spine");
+            ted.transform.position = new Vector3(6, 0, 0);
+            ted.gameObject.Add<TedManager>();
+            var teddy = Spine("TEDDY_Spine").gameObject.Add<TeddyAnimations>();
+            var leave = LeaveDisplay();
+            Obj("TeddysRoomSceneManager").Add<TeddysRoomSceneManager>(m => m.TeddySpine = teddy.gameObject);
+
+            var manager = Obj("DialogueManager_TeddysRoom");
+            manager.Add<AudioSource>();
+            manager.Add<DialogueManagerTeddysRoom>(d =>
+            {
+                d.Teddy = teddy.gameObject;
+                d.TEDDY_CONTROL = teddy;
+                d.LEAVE_ROOM = leave;
+                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
+                d.RENNOVATION_MANAGER = Kept<RennovationManager>("Renovation Manager");
+                d.DialogueBoxes = With<Animator>("DialogueBoxes").gameObject;
+                d.TedDialogue = Obj("TedDialogue", d.DialogueBoxes);
+                d.DialogueLoc = With<DrabeLia.UI.LocalizedText>("TedText", d.TedDialogue);
+                d.TeddyDialogue = Obj("TeddyDialogue", d.DialogueBoxes);
+                d.DialogueChar2Loc = With<DrabeLia.UI.LocalizedText>("TeddyText", d.TeddyDialogue);
+                d.SceneTransition = With<Animator>("SceneTransition").gameObject;
+                d.LeaveDisplay = leave.gameObject;
+                d.ButtonGuide = With<Animator>("ButtonGuide").gameObject;
+                d.Typing2 = Sound("Typing2", manager).gameObject;
+                d.Typing3 = Sound("Typing3", manager).gameObject;
+                d.YesNoButtons = Obj("YesNoButtons", active: false);
+                d.YesButtonObject = RoomButton("YesButton", d.YesNoButtons, d.YesClicked).gameObject;
+                RoomButton("NoButton", d.YesNoButtons, d.NoClicked);
+                d.exitButton = RoomButton("ExitButton", leave.gameObject, d.ExploreClicked);
+                d.TedsTie = RoomButton("TedsTie", null, d.TedsTieDialogue).gameObject;
+            });
         }
 
         static void HrOffice()

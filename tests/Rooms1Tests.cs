@@ -144,5 +144,74 @@ namespace Tests
                 Assert.Equal("Dialogue_TedsRoom16", Text("TedText"));
             }
         }
+
+        // ---------------------------------------------------------------- J28 Teddy's room
+
+        /// <summary>Presses Submit through a conversation until it is done (at most some lines).</summary>
+        static void Talk(Boot boot, Func<bool> done, int lines = 40)
+        {
+            for (int i = 0; i < lines && !done(); i++) Next(boot);
+            Assert.True(done(), "the conversation did not end");
+        }
+
+        /// <summary>Teddy's room at night, from day 2 (Teddy is in).</summary>
+        static void Night()
+        {
+            TimeManager.DaysPassedStat = 2;
+            TimeManager.DayCounter = 3;
+            TimeManager.timeCounter = 22;
+        }
+
+        [Fact]
+        public void TeddysRoom_APresentForTeddy_RunsItsThreeStepsAndGivesTheBowTie()
+        {
+            using (var boot = Enter("5_TeddysRoom", Night))
+            {
+                Assert.True(Commands.Find("TEDDY_Spine").activeSelf);
+                boot.Run("wait 40");
+                Assert.Equal("Dialogue_TeddyRoom8", Text("TeddyText"));
+                Talk(boot, () => JobManager.t014_APresentForTeddy_started);
+                Assert.Equal("Dialogue_TeddyRoom33", Text("TedText"));
+            }
+            using (var boot = Enter("5_TeddysRoom", () => { Night(); RennovationManager.ComicBought = true; JobManager.t014_APresentForTeddy_started = true; CharacterDialogueManager.TeddyRoomScene1 = true; }))
+            {
+                Talk(boot, () => JobManager.t014_APresentForTeddyPhase2_started);
+                Assert.Equal("Dialogue_TeddyRoom56", Text("TedText"));
+            }
+            TieManager.bowtie3_collected = false;
+            using (var boot = Enter("5_TeddysRoom", () =>
+            {
+                Night();
+                RennovationManager.Comic2Bought = true;
+                JobManager.t014_APresentForTeddy_started = JobManager.t014_APresentForTeddyPhase2_started = true;
+                CharacterDialogueManager.TeddyRoomScene1 = true;
+            }))
+            {
+                Talk(boot, () => JobManager.t014_APresentForTeddy_complete);
+                Assert.Equal("Dialogue_TeddyRoom71", Text("TedText"));
+                Assert.True(TieManager.bowtie3_collected);
+                Assert.Equal(1, StatManager.NumberOfTiesCollected);
+            }
+        }
+
+        [Fact]
+        public void TeddysRoom_TheTieAndLeaving()
+        {
+            TieManager.tie3_collected = false;
+            using (var boot = Enter("5_TeddysRoom"))
+            {
+                Assert.False(Commands.Find("TEDDY_Spine").activeSelf);
+                Talk(boot, () => DialogueManagerTeddysRoom.AllowInteractionTeddyRoom);
+                boot.Run("wait 30", "call DialogueManager_TeddysRoom.TedsTieDialogue");
+                Talk(boot, () => TieManager.tie3_collected);
+                Assert.False(Commands.Find("TedsTie").activeSelf);
+
+                boot.Run("wait 30", "press Backspace", "wait 30");
+                Assert.Equal("Dialogue_TeddyRoom3", Text("TedText"));
+                Assert.True(Commands.Find("YesNoButtons").activeSelf);
+                boot.Run("call DialogueManager_TeddysRoom.YesClicked").Until("6_RightHemisphereBottom", 200);
+                Assert.True(Commands.Find("LocationManager").GetComponent<LocationManager>().InRightHemisphereBottomFromTeddysRoom);
+            }
+        }
     }
 }

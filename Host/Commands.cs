@@ -47,7 +47,9 @@ namespace Host
                     _Player.Frames(int.Parse(parts[1]));
                     return true;
                 case "call":
-                    Call(parts[1], parts.Skip(2).ToArray());
+                    // The object's name may hold spaces ("SCREEN MANAGER"): it runs to the word with the method.
+                    int m = Math.Max(1, Array.FindIndex(parts, 1, p => p.Contains('.')));
+                    Call(string.Join(" ", parts, 1, m), parts.Skip(m + 1).ToArray());
                     _Player.Frames(1);
                     return true;
                 case "text":

@@ -32,6 +32,8 @@ public class ActivityManager : MonoBehaviour
     public GameObject CrosswordGame;
     public GameObject DexterityGame;        // exercise
     public GameObject SudokuGame;
+    public GameObject NapGame;
+    public GameObject MeditationGame;
 
     public GameObject MeditationLocked;     // the lock over the meditate button
 
@@ -52,22 +54,15 @@ public class ActivityManager : MonoBehaviour
         }
     }
 
-    // Starts what ActivityCounter names or, when nothing is set, the activity chosen on the screen
-    // (DialogueManager_Hub.ActivityChoice).
+    // Starts the activity chosen on the screen (DialogueManager_Hub.ActivityChoice, until its question closes),
+    // unless patience is still refilling.
     public void ActivityClicked()
     {
-        if (ActivityCounter == 0)
+        if (!AllowActivity || DialogueManager_Hub.ActivityChoice == 0)
         {
-            if (!AllowActivity)
-            {
-                return;
-            }
-            ChooseActivity(DialogueManager_Hub.ActivityChoice);
-            if (ActivityCounter == 0)
-            {
-                return;
-            }
+            return;
         }
+        ChooseActivity(DialogueManager_Hub.ActivityChoice);
 
         PlayMovie = true;
         if (IsActivity(ActivityCounter))
@@ -77,6 +72,10 @@ public class ActivityManager : MonoBehaviour
             ShowMinigame(ActivityCounter);
         }
         MOVIE_MANAGER.PlayActivity();
+        if (ActivityCounter == 3 || ActivityCounter == 13)
+        {
+            MOVIE_MANAGER.LaunchNap();
+        }
     }
 
     public void ResetActivityType()
@@ -84,9 +83,15 @@ public class ActivityManager : MonoBehaviour
         CurrentActivityType = "";
     }
 
+    // Clears the chosen activity when its question closes (DialogueManager_Hub.Clear) or the screen is left;
+    // an activity that has started runs on until patience runs out.
     public void CancelActivity()
     {
-        ActivityInProgress = false;
+        DialogueManager_Hub.ActivityChoice = 0;
+        if (ActivityInProgress)
+        {
+            return;
+        }
         PlayMovie = false;
         ShowMinigame(0);
     }
@@ -174,6 +179,8 @@ public class ActivityManager : MonoBehaviour
         SetActive(CrosswordGame, counter == 6);
         SetActive(DexterityGame, counter == 7);
         SetActive(SudokuGame, counter == 8);
+        SetActive(NapGame, counter == 3 || counter == 13);
+        SetActive(MeditationGame, counter == 10);
     }
 
     static void SetActive(GameObject go, bool state)

@@ -17,8 +17,8 @@ namespace Host
             var room = new Rooms2.Room("DialogueManager_StaffRoom");
             room.Manager.Add<DialogueManager_StaffRoom>(d =>
             {
-                d.CHAR_DIAG_MANAGER = Rooms2.Found<CharacterDialogueManager>("Character Dialogue Manager");
-                d.LOCATION_MANAGER = Rooms2.Found<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
+                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
                 d.LEAVE_ROOM = room.LeaveRoom;
                 d.DialogueBoxes = room.DialogueBoxes;
                 d.SceneTransition = room.SceneTransition;
@@ -37,9 +37,9 @@ namespace Host
             var room = new Rooms2.Room("DialogueManager_Toilet");
             room.Manager.Add<DialogueManager_Toilet>(d =>
             {
-                d.LOCATION_MANAGER = Rooms2.Found<LocationManager>("LocationManager");
-                d.CHAR_DIAG_MANAGER = Rooms2.Found<CharacterDialogueManager>("Character Dialogue Manager");
-                d.RENNOVATION_MANAGER = Rooms2.Found<RennovationManager>("Renovation Manager");
+                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
+                d.RENNOVATION_MANAGER = Kept<RennovationManager>("Renovation Manager");
                 d.LEAVE_ROOM = room.LeaveRoom;
                 d.DialogueBoxes = room.DialogueBoxes;
                 d.SceneTransition = room.SceneTransition;
@@ -60,15 +60,16 @@ namespace Host
         static void ReverieBar()
         {
             Gameplay();
-            var score = With<SPDisplay>("SCORE DISPLAY");
+            RoomKit();
+            var score = Kept<SPDisplay>("SCORE DISPLAY");
             var room = new Rooms2.Room("DialogueManager_Bar");
             room.Manager.Add<DialogueManager_Bar>(d =>
             {
                 d.eventSystem = Rooms2.HudEvents();
-                d.LOCATION_MANAGER = Rooms2.Found<LocationManager>("LocationManager");
-                d.CHAR_DIAG_MANAGER = Rooms2.Found<CharacterDialogueManager>("Character Dialogue Manager");
-                d.STAFF_MANAGER = Rooms2.Found<StaffManager>("StaffManager");
-                d.JOB_MANAGER = Rooms2.Found<JobManager>("JobList");
+                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
+                d.STAFF_MANAGER = Kept<StaffManager>("StaffManager");
+                d.JOB_MANAGER = Kept<JobManager>("JobList");
                 d.TED_MANAGER = room.Ted;
                 d.SP_DISPLAY = score;
                 d.LEAVE_ROOM = room.LeaveRoom;
@@ -81,6 +82,13 @@ namespace Host
                 d.PoolTable = Obj("PoolTable", active: false);
                 d.Cat = Obj("Cat", active: false);
                 d.DennisAndRoger = Obj("DennisAndRoger", active: false);
+                foreach (var name in new[] { "Dennis", "Roger" })
+                {
+                    var staff = Obj(name, d.DennisAndRoger, tag: name);
+                    staff.Add<SkeletonAnimation>();
+                    staff.Add<AudioSource>();
+                    staff.Add<Staff_Male_Manager>();
+                }
                 // Tess's menu: a drink, gossip, or done talking.
                 d.TessBarOptions = Obj("TessBarOptions", active: false);
                 d.TessBarOptions.Add<Animator>();
@@ -101,7 +109,7 @@ namespace Host
         static void DreamTheatre()
         {
             Gameplay();
-            var video = With<VideoManager>("VideoManager", null, v =>
+            With<VideoManager>("VideoManager", null, v =>
             {
                 v.ID = LevelID.ControlMainStory;
                 v.FullScreenVideo = With<VideoTexture>("FullScreenVideo");
@@ -113,14 +121,14 @@ namespace Host
             {
                 m.DreamTheatreDialogueManager = room.Manager;
                 m.SceneQueue = new string[26];
-                for (int i = 0; i < m.SceneQueue.Length; i++) m.SceneQueue[i] = "DreamTheatre_" + i;
+                for (int i = 0; i < m.SceneQueue.Length; i++) m.SceneQueue[i] = "5_DreamTheatre_" + i;
             });
             var exit = room.Exit(movie.LeaveDreamTheatre);
-            movie.DREAM_DIAG =             room.Manager.Add<DialogueManager_DreamTheatre>(d =>
+            movie.DREAM_DIAG = room.Manager.Add<DialogueManager_DreamTheatre>(d =>
             {
                 d.eventSystem = Rooms2.HudEvents();
-                d.CHAR_DIAG_MANAGER = Rooms2.Found<CharacterDialogueManager>("Character Dialogue Manager");
-                d.LOCATION_MANAGER = Rooms2.Found<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
+                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
                 d.DialogueBoxes = room.DialogueBoxes;
                 d.SceneTransition = room.SceneTransition;
                 d.LeaveDisplay = room.LeaveDisplay;
@@ -136,8 +144,8 @@ namespace Host
             });
             movie.DIAG_MANAGER_SCENE9 = scenes.Add<DialogueManager_Scene9_DreamTheatre>(d =>
             {
-                d.CHAR_DIAG_MANAGER = Rooms2.Found<CharacterDialogueManager>("Character Dialogue Manager");
-                d.LOCATION_MANAGER = Rooms2.Found<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
+                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
                 d.DreamTheatreDialogueManager = room.Manager;
                 d.DialogueBoxes = With<Animator>("Scene9DialogueBoxes").gameObject;
                 d.SceneTransition = room.SceneTransition;
@@ -166,8 +174,8 @@ namespace Host
             var room = new Rooms2.Room("DialogueManager_Imaginarium");
             room.Manager.Add<DialogueManager_Imaginarium>(d =>
             {
-                d.CHAR_DIAG_MANAGER = Rooms2.Found<CharacterDialogueManager>("Character Dialogue Manager");
-                d.LOCATION_MANAGER = Rooms2.Found<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
+                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
                 d.DialogueBoxes = room.DialogueBoxes;
                 d.SceneTransition = room.SceneTransition;
                 d.LeaveDisplay = room.LeaveDisplay;
@@ -182,7 +190,8 @@ namespace Host
         static void MemoryBank()
         {
             Gameplay();
-            var score = With<SPDisplay>("SCORE DISPLAY");
+            RoomKit();
+            var score = Kept<SPDisplay>("SCORE DISPLAY");
             Sound("MemoryMusic");
             var room = new Rooms2.Room("DialogueManager_MemoryBank");
             var axiom = Obj("Axiom", tag: "Axiom");
@@ -195,7 +204,7 @@ namespace Host
             var bank = monitor.Add<MemoryBankManager>(m =>
             {
                 m.eventSystem = Rooms2.HudEvents();
-                m.CHAR_DIAG_MANAGER = Rooms2.Found<CharacterDialogueManager>("Character Dialogue Manager");
+                m.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
                 m.FileElements = Obj("FileElements", monitor);
                 m.FileElements.Add<CanvasGroup>();
                 m.MemoryDetailView = Obj("MemoryDetailView", monitor);
@@ -238,6 +247,7 @@ namespace Host
                     m.UnlockMemory8, m.UnlockMemory9, m.UnlockMemory10, m.UnlockMemory11, m.UnlockMemory12, m.UnlockMemory13,
                     m.UnlockMemory14, m.UnlockMemory15,
                 };
+                // Each memory's slot: its image, its "not found" cover and its button (fields m1_Image … m15_Button).
                 var type = typeof(MemorySearchManager);
                 for (int i = 1; i <= unlock.Length; i++)
                 {
@@ -253,16 +263,16 @@ namespace Host
 
             var exit = Obj("ExitScene").Add<ExitScene>(e =>
             {
-                e.LOCATION_MANAGER = Rooms2.Found<LocationManager>("LocationManager");
-                e.RENNOVATION_MANAGER = Rooms2.Found<RennovationManager>("Renovation Manager");
+                e.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
+                e.RENNOVATION_MANAGER = Kept<RennovationManager>("Renovation Manager");
                 e.SceneTransition = room.SceneTransition;
                 e.Ted = room.Ted.gameObject;
             });
-            room.Manager.Add<Dialogue_MemoryBank>(d =>
+            var talk = room.Manager.Add<Dialogue_MemoryBank>(d =>
             {
                 d.MemBankManager = bank;
                 d.eventSystem = Rooms2.HudEvents();
-                d.CHAR_DIAG_MANAGER = Rooms2.Found<CharacterDialogueManager>("Character Dialogue Manager");
+                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
                 d.LEAVE_ROOM = room.LeaveRoom;
                 d.DialogueBoxes = room.DialogueBoxes;
                 d.LeaveDisplay = room.LeaveDisplay;
@@ -285,10 +295,10 @@ namespace Host
                 d.interactAxiomButton = With<Button>("InteractAxiom", axiom);
                 Wire(d.interactAxiomButton.onClick, d.GenericHello);
             });
-            exit.YesNoButtons = room.Manager.GetComponent<Dialogue_MemoryBank>().YesNoButtons;
+            exit.YesNoButtons = talk.YesNoButtons;
             exit.TedDialogueBox = room.DialogueBoxes;
-            exit.BlackOverlay = room.Manager.GetComponent<Dialogue_MemoryBank>().BlackOverlay;
-            bank.DIAG_MEMORY_BANK = room.Manager.GetComponent<Dialogue_MemoryBank>();
+            exit.BlackOverlay = talk.BlackOverlay;
+            bank.DIAG_MEMORY_BANK = talk;
         }
 
         static void MemoryBankRepaired()
@@ -316,23 +326,16 @@ namespace Host
                     Manager.Add<AudioSource>();
                     Typing2 = Sound("Typing2", Manager).gameObject;
                     Typing3 = Sound("Typing3", Manager).gameObject;
-                    Sound("Music");
+                    Sound("Music", null, "Music").loop = true;
                     // Ted walks in from the left and stops at the marker, which he takes away.
-                    var ted = Obj("TED_Spine ");
+                    var ted = Spine("TED_Spine ");
                     ted.transform.position = new Vector3(-4, 0, 0);
-                    ted.Add<SkeletonAnimation>();
-                    ted.Add<Animator>();
-                    ted.Add<Collider2D>();
-                    Ted = ted.Add<TedManager>();
+                    Ted = ted.gameObject.Add<TedManager>();
                     Obj("Stop", tag: "Stop").Add<Collider2D>();
                     DialogueBoxes = With<Animator>("DialogueBoxes").gameObject;
                     SceneTransition = With<Animator>("SceneTransition").gameObject;
-                    LeaveDisplay = With<Animator>("LEAVE DISPLAY").gameObject;
-                    LeaveRoom = LeaveDisplay.Add<LeaveRoom>(l =>
-                    {
-                        l.LeaveButton = With<Animator>("LeaveButton", LeaveDisplay).gameObject;
-                        l.XboxLeaveIcon = With<Animator>("XboxLeaveIcon", LeaveDisplay).gameObject;
-                    });
+                    LeaveRoom = SceneTable.LeaveDisplay();
+                    LeaveDisplay = LeaveRoom.gameObject;
                 }
 
                 /// <summary>The Yes/No pair (hidden until asked); Yes is a ButtonControl, as the managers select it.</summary>
@@ -353,12 +356,6 @@ namespace Host
                     Wire(exit.onClick, leave);
                     return exit;
                 }
-            }
-
-            /// <summary>A manager that the HUD keeps, for the fields that a script also fills by finding it.</summary>
-            public static T Found<T>(string name) where T : Component
-            {
-                return GameObject.Find(name).GetComponent<T>();
             }
 
             /// <summary>The HUD's event system, which the scripts' own eventSystem fields name.</summary>

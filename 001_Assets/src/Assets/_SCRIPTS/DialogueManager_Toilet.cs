@@ -426,8 +426,8 @@ public class DialogueManager_Toilet : MonoBehaviour
                 typing3.PlayOneShot(typeClip3);
             }
 
-            yield return new WaitForSeconds(0.05f);
             AllowTalkingAnimation = true;
+            yield return new WaitForSeconds(0.05f);
         }
     }
 

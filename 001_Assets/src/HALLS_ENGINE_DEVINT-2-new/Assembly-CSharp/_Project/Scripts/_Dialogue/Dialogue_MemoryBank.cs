@@ -560,6 +560,7 @@ public class Dialogue_MemoryBank : MonoBehaviour
                     LeaveDisplayAni.SetTrigger("PopIn");
                     SceneEndTrigger = false;
                     JobManager.RepairServerRoomComplete = true;
+                    CharacterDialogueManager.ReturnToControlRoom = true;
 
                     StaffManager.StaffData ARNOLD = new StaffManager.StaffData();
 

@@ -8,7 +8,7 @@ using UnityEngine;
 namespace Host
 {
     /// <summary>
-    /// One input line: press KEY, hold KEY N, call Object.Method [args], wait N, text Name, quit.
+    /// One input line: press KEY, hold KEY N, call Object.Method [args], click Name, wait N, text Name, quit.
     /// A "#" line is a comment.
     /// </summary>
     public class Commands
@@ -50,6 +50,10 @@ namespace Host
                     // The object's name may hold spaces ("SCREEN MANAGER"): it runs to the word with the method.
                     int m = Math.Max(1, Array.FindIndex(parts, 1, p => p.Contains('.')));
                     Call(string.Join(" ", parts, 1, m), parts.Skip(m + 1).ToArray());
+                    _Player.Frames(1);
+                    return true;
+                case "click":
+                    Click(string.Join(" ", parts.Skip(1)));
                     _Player.Frames(1);
                     return true;
                 case "text":
@@ -103,6 +107,25 @@ namespace Host
                 return;
             }
             _Out.WriteLine("No method " + target);
+        }
+
+        /// <summary>A mouse click on the named button: its onClick runs when it is active and interactable.</summary>
+        void Click(string name)
+        {
+            var go = Find(name);
+            var button = go != null ? go.GetComponent<UnityEngine.UI.Button>() : null;
+            if (button == null) _Out.WriteLine("No button " + name);
+            else
+            {
+                try
+                {
+                    button.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(UnityEngine.EventSystems.EventSystem.current));
+                }
+                catch (Exception e)
+                {
+                    UnityEngine.Debug.LogException(e);
+                }
+            }
         }
 
         static object Convert(string value, Type type)

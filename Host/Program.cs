@@ -5,7 +5,7 @@ namespace Host
 {
     /// <summary>
     /// dotnet run --project Host -- [scene] [input file]: boots the game and reads input lines
-    /// (press KEY, hold KEY N, call Object.Method [args], wait N, text Name, quit) from the file or stdin.
+    /// (press KEY, hold KEY N, call Object.Method [args], click Name, wait N, text Name, quit) from the file or stdin.
     /// The newsletter form posts to a list server that the Host starts on loopback, or to NEWSLETTER_URL when set.
     /// </summary>
     public static class Program

@@ -132,6 +132,7 @@ namespace Host
             });
 
             var d = hub.Dialogue;
+            d.ShiftInProgressInspector = true;
             d.DialogueLoc = hub.TedText.GetComponent<LocalizedText>();
             d.DialogueChar2Loc = With<LocalizedText>("TeddyText", teddyDialogue);
             d.Ted = ted;
@@ -538,8 +539,8 @@ namespace Host
             Wire(buttons.MeditateActivity.GetComponent<Button>().onClick, d.Activity_Meditation);
 
             // Yes answers whichever question is up: start the shift, leave or go to bed, start the chosen activity.
-            Wire(d.YesButton.GetComponent<Button>().onClick, d.ClickYes, c.YesClicked, a.ActivityClicked, d.FadeYesNoOut, d.Clear);
-            Wire(hub.NoButton.onClick, c.NoClicked, d.FadeYesNoOut, d.Clear);
+            Wire(d.YesButton.GetComponent<Button>().onClick, d.ClickYes, c.YesClicked, a.ActivityClicked, d.Clear, d.FadeYesNoOut);
+            Wire(hub.NoButton.onClick, c.NoClicked, d.Clear, d.FadeYesNoOut);
 
             c.MOVIE_MANAGER = m;
             c.DIAG_HUB = d;

@@ -54,5 +54,232 @@ namespace Tests
                 Assert.Equal(8, TimeManager.timeCounter);
             }
         }
+    
+        static void MidShift()
+        {
+            DayStarts();
+            StatManager.ShiftInProgress = true;
+            TimeManager.timeCounter = 14;
+            StressManager.RefillStress = false;
+        }
+
+        /// <summary>Chooses an activity on the activities screen and answers yes.</summary>
+        static Boot Activity(Boot boot, string activity)
+        {
+            return boot.Run("wait 70", "press E", "wait 10", "call DialogueManagerHub.Activity_" + activity, "wait 30", "click YesButton", "wait 5");
+        }
+
+        /// <summary>The vowel that the crossword's words miss: the word list that holds the across word.</summary>
+        static string Vowel()
+        {
+            string across = Text("AcrossWord") + Text("AcrossWord2");
+            foreach (var file in Directory.GetFiles(Path.Combine(Player.GameFolder, "Data", "Crossword"), "Seven*"))
+            {
+                if (Array.IndexOf(File.ReadAllLines(file), across) >= 0) return Path.GetFileNameWithoutExtension(file).Substring(Path.GetFileNameWithoutExtension(file).Length - 1);
+            }
+            throw new InvalidOperationException("no list holds " + across);
+        }
+
+        [Fact]
+        public void Screens_ShoulderButtonsSwitch_BedEndsTheDay_LeaveLoadsTheRepairedMemoryBank()
+        {
+            using (var boot = Hub(MidShift))
+            {
+                var screens = Commands.Find("SCREEN MANAGER").GetComponent<ControlScreenManager>();
+                boot.Run("wait 70", "press E");
+                Assert.True(screens.ActivityScreenActive);
+                Assert.True(Commands.Find("ACTIVITIES").activeSelf);
+                boot.Run("wait 70", "press E");
+                Assert.True(screens.LiveScreenActive);
+                Assert.False(Commands.Find("ACTIVITIES").activeSelf);
+                boot.Run("wait 70", "press E");
+                Assert.True(screens.FinanceScreenActive);
+                Assert.True(Commands.Find("FINANCE_ACTIVE").activeSelf);
+                boot.Run("wait 70", "press Q");
+                Assert.True(screens.LiveScreenActive);
+                boot.Run("wait 70", "press Q", "wait 70", "press Q");
+                Assert.True(screens.DiagnosticsScreenActive);
+                Assert.True(Commands.Find("DIAGNOSTICS_BRAIN").activeSelf);
+
+                boot.Run("click GoToBedButton");
+                Assert.Equal("Time to hit the hay?", Text("TedText"));
+                boot.Run("click YesButton");
+                Assert.True(Commands.Find("EndOfTheDay").activeSelf);
+                Assert.Equal(15, TimeManager.timeCounter);
+
+                boot.Run("wait 60", "press Backspace", "wait 120");
+                Assert.Equal("Dialogue_ControlHub6", Text("TedText"));
+                boot.Run("click YesButton").Until("5a_MemoryBankRepaired", 120);
+                Assert.True(RennovationManager.ServerRoomScenePlayed);
+            }
+        }
+
+        [Fact]
+        public void Activity_RunsUntilPatienceIsOut_BarsAndScoreFollow_ThenRefills()
+        {
+            using (var boot = Hub(MidShift))
+            {
+                StatManager.Sudoku_unlocked = true;
+                Activity(boot, "Sudoku");
+                Assert.True(ActivityManager.ActivityInProgress);
+                Assert.True(Commands.Find("SudokuGame").activeSelf);
+                Assert.Contains("[VideoTexture] Open: 5_ControlRoomHub_9, autoPlay: True, loop: False", boot.Log);
+
+                boot.Run("wait 120");
+                var patience = Commands.Find("PatienceSliderLeft").GetComponent<UnityEngine.UI.Slider>();
+                Assert.InRange(StatManager.patience, 20f, 27f);
+                Assert.Equal(StatManager.patience, patience.value);
+                StatManager.GM += 250;
+                Commands.Find("SCORE DISPLAY").GetComponent<SPDisplay>().UpdateScoreDisplay();
+                Assert.Equal("600", Text("ScoreText"));
+
+                boot.Run("wait 900");
+                Assert.False(ActivityManager.ActivityInProgress);
+                Assert.True(ActivityManager.ActivityComplete);
+                Assert.False(ActivityManager.AllowActivity);
+                boot.Run("call DialogueManagerHub.Activity_Sudoku", "wait 30");
+                Assert.Equal("Dialogue_ControlHub24", Text("TedText"));
+                boot.Run("wait 500");
+                Assert.True(ActivityManager.AllowActivity);
+                Assert.Equal(StatManager.maxPatience, patience.value);
+                Assert.True(Playing("PatienceFull"));
+            }
+        }
+
+        [Fact]
+        public void Crossword_RightGuessAddsGM_WrongOneStress()
+        {
+            using (var boot = Hub(MidShift))
+            {
+                StatManager.Crossword_unlocked = true;
+                Activity(boot, "Crossword");
+                Assert.True(Commands.Find("CrosswordGame").activeSelf);
+                int gm = StatManager.GM;
+                boot.Run("click Guess" + Vowel());
+                Assert.Equal(gm + StatManager.ConcentrateValue * 2, StatManager.GM);
+                Assert.Equal(1, Crossword_Minigame.CrosswordScore);
+                Assert.Equal(": 1", Text("CrosswordHighScoreText"));
+
+                float stress = StatManager.stress;
+                boot.Run("click NewWords", "click Guess" + (Vowel() == "A" ? "E" : "A"));
+                Assert.Equal(stress + 20, StatManager.stress);
+                Assert.True(Playing("Cancel"));
+            }
+        }
+
+        [Fact]
+        public void Sums_RightAddsGM_WrongCostsGMPatienceAndStress()
+        {
+            using (var boot = Hub(MidShift))
+            {
+                StatManager.Sudoku_unlocked = true;
+                Activity(boot, "Sudoku");
+                int sum = int.Parse(Text("Number1")) + int.Parse(Text("Number2"));
+                string right = Text("NumberAnswer1") == "" + sum ? "A" : Text("NumberAnswer2") == "" + sum ? "B" : "C";
+                int gm = StatManager.GM;
+                boot.Run("click Option" + right);
+                Assert.Equal(gm + StatManager.ConcentrateValue, StatManager.GM);
+                Assert.Equal(1, Sudoku_minigame.SudokuScore);
+                Assert.True(Playing("Choice Made"));
+
+                sum = int.Parse(Text("Number1")) + int.Parse(Text("Number2"));
+                string wrong = Text("NumberAnswer1") != "" + sum ? "A" : "B";
+                gm = StatManager.GM;
+                float stress = StatManager.stress, patience = StatManager.patience;
+                boot.Run("click Option" + wrong);
+                Assert.Equal(gm - 100, StatManager.GM);
+                Assert.Equal(stress + 2, StatManager.stress);
+                Assert.InRange(StatManager.patience, patience - 1.1f, patience - 1f);
+            }
+        }
+
+        [Fact]
+        public void Nap_AHitSpawnsTheNextCircle_AMissPlaysCancel()
+        {
+            using (var boot = Hub(MidShift))
+            {
+                Activity(boot, "Nap");
+                Assert.True(Commands.Find("NAP").activeSelf);
+                Assert.Contains("HIT!", boot.Log);
+                boot.Run("press Return");
+                Assert.True(Playing("MiniGameClick"));
+                boot.Run("wait 70");
+                Assert.Single(Commands.Find("NAP").GetComponentsInChildren<NapCircleMinigame>());
+
+                Commands.Find("TargetCircle").transform.localPosition = new Vector3(5f, 0f, 0f);
+                boot.Run("wait 2");
+                Assert.Contains("EXIT!", boot.Log);
+                boot.Run("press Return");
+                Assert.True(Playing("Cancel"));
+                Assert.Single(Commands.Find("NAP").GetComponentsInChildren<NapCircleMinigame>());
+            }
+        }
+
+        [Fact]
+        public void Meditation_HitsAddGMAndNC_AMissKeepsTheHighScore()
+        {
+            using (var boot = Hub(MidShift))
+            {
+                StatManager.MeditationAvailable = true;
+                Activity(boot, "Meditation");
+                Assert.True(Commands.Find("MeditateElements").activeSelf);
+                boot.Run("wait 35");
+                int gm = StatManager.GM, nc = StatManager.Cumulative_NC;
+                boot.Run("click ClickCircle(Clone)");
+                Assert.Equal(gm + StatManager.ConcentrateValue, StatManager.GM);
+                Assert.Equal(nc + StatManager.ConcentrateValue, StatManager.Cumulative_NC);
+                Assert.Equal(1, minigameClickCircle.currentMeditateScore);
+
+                boot.Run("press Return");
+                Assert.Equal(1, StatManager.MeditationHighScore);
+                Assert.Equal(0, minigameClickCircle.currentMeditateScore);
+            }
+        }
+
+        [Fact]
+        public void Exercise_FullBarsAddGMAndStress_AndSwap()
+        {
+            using (var boot = Hub(MidShift))
+            {
+                StatManager.Weight_unlocked = true;
+                Activity(boot, "Excercise");
+                Assert.True(Commands.Find("ButtonTop").activeSelf);
+                int gm = StatManager.GM;
+                float stress = StatManager.stress;
+                for (int i = 0; i < 4; i++) boot.Run("press R");
+                Assert.Equal(4, Commands.Find("SliderTop").GetComponent<UnityEngine.UI.Slider>().value);
+                boot.Run("press R");
+                Assert.Equal(gm + StatManager.ConcentrateValue, StatManager.GM);
+                Assert.Equal(stress + 1, StatManager.stress);
+                Assert.False(Commands.Find("ButtonTop").activeSelf);
+                Assert.True(Commands.Find("ButtonBottom").activeSelf);
+
+                for (int i = 0; i < 6; i++) boot.Run("click ButtonBottom");
+                Assert.Equal(gm + 2 * StatManager.ConcentrateValue, StatManager.GM);
+                Assert.True(Commands.Find("ButtonTop").activeSelf);
+            }
+        }
+
+        [Fact]
+        public void Concentrate_AHitInTheZoneScores_AMissRecordsTheHighScore()
+        {
+            using (var boot = Hub(MidShift))
+            {
+                Activity(boot, "Book");
+                Assert.True(Commands.Find("ConcentrateGame").activeSelf);
+                boot.Run("wait 75");
+                Assert.True(Commands.Find("HotspotBG").activeSelf);
+                int gm = StatManager.GM, nc = StatManager.Cumulative_NC;
+                float stress = StatManager.stress;
+                boot.Run("press Return");
+                Assert.Equal(gm + StatManager.ConcentrateValue * StatManager.StressMultiplier, StatManager.GM);
+                Assert.Equal(nc + StatManager.ConcentrateValue * StatManager.StressMultiplier, StatManager.Cumulative_NC);
+                Assert.Equal(stress + 1, StatManager.stress);
+
+                boot.Run("wait 90", "press Return");
+                Assert.Equal(1, StatManager.ConcentrateHighScore);
+                Assert.True(Playing("Cancel"));
+            }
+        }
     }
 }

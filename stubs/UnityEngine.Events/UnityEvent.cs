@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine's UnityEvent and UnityAction: listeners added in code or wired by the Host's scene table.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
@@ -9,7 +10,7 @@ namespace UnityEngine.Events
 
     public class UnityEvent
     {
-        readonly List<UnityAction> _Listeners = new List<UnityAction>();
+        List<UnityAction> _Listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call)
         {
@@ -19,6 +20,19 @@ namespace UnityEngine.Events
         public void Invoke()
         {
             foreach (var call in _Listeners.ToArray()) call();
+        }
+
+        /// <summary>An instantiated copy's event: a listener on an object of the copied hierarchy calls its copy.</summary>
+        internal UnityEvent Copy(Func<object, object> map)
+        {
+            var copy = (UnityEvent)MemberwiseClone();
+            copy._Listeners = new List<UnityAction>();
+            foreach (var call in _Listeners)
+            {
+                var target = map(call.Target);
+                copy._Listeners.Add(target == call.Target ? call : (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), target, call.Method));
+            }
+            return copy;
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's UnityEngine.Object: names, lifetime (null and false once destroyed),
-// Instantiate (a copy of a hierarchy with its components, references inside it pointed at the copy) and Destroy.
+// Instantiate (a copy of a hierarchy with its components, references and event listeners inside it pointed at the
+// copy) and Destroy.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -190,6 +191,10 @@ namespace UnityEngine
                     if (value is Object o)
                     {
                         if (map.TryGetValue(o, out var mapped)) f.SetValue(c, mapped);
+                    }
+                    else if (value is Events.UnityEvent ev)
+                    {
+                        f.SetValue(c, ev.Copy(x => x is Object xo && map.TryGetValue(xo, out var xm) ? xm : x));
                     }
                     else if (value is Array arr && typeof(Object).IsAssignableFrom(arr.GetType().GetElementType()))
                     {

@@ -161,7 +161,8 @@ namespace Tests
                 Assert.Equal(": 1", Text("CrosswordHighScoreText"));
 
                 float stress = StatManager.stress;
-                boot.Run("click NewWords", "click Guess" + (Vowel() == "A" ? "E" : "A"));
+                boot.Run("click NewWords");
+                boot.Run("click Guess" + (Vowel() == "A" ? "E" : "A"));
                 Assert.Equal(stress + 20, StatManager.stress);
                 Assert.True(Playing("Cancel"));
             }
@@ -279,6 +280,27 @@ namespace Tests
                 boot.Run("wait 90", "press Return");
                 Assert.Equal(1, StatManager.ConcentrateHighScore);
                 Assert.True(Playing("Cancel"));
+            }
+        }
+    
+        [Fact]
+        public void Concentrate_TheSliderTurnsAtTheEnds_AndMovesAgainInTheNextReading()
+        {
+            using (var boot = Hub(MidShift))
+            {
+                Activity(boot, "Book");
+                var slider = Commands.Find("ConcentrateSlider").transform;
+                boot.Run("wait 240");
+                Assert.InRange(slider.localPosition.x, 2f, 6f);
+                boot.Run("wait 1500");
+                Assert.False(ActivityManager.ActivityInProgress);
+                boot.Run("wait 700");
+                Assert.True(ActivityManager.AllowActivity);
+
+                Activity(boot, "Book");
+                float x = slider.localPosition.x;
+                boot.Run("wait 30");
+                Assert.NotEqual(x, slider.localPosition.x);
             }
         }
     }

@@ -169,6 +169,13 @@ namespace UnityEngine
                 lhs.w * rhs.z + lhs.z * rhs.w + lhs.x * rhs.y - lhs.y * rhs.x,
                 lhs.w * rhs.w - lhs.x * rhs.x - lhs.y * rhs.y - lhs.z * rhs.z);
         }
+
+        // Rotates a point.
+        public static Vector3 operator *(Quaternion q, Vector3 v)
+        {
+            var r = q * new Quaternion(v.x, v.y, v.z, 0F) * new Quaternion(-q.x, -q.y, -q.z, q.w);
+            return new Vector3(r.x, r.y, r.z);
+        }
     }
 
     public struct Color

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's Transform and RectTransform: the hierarchy and positions
-// (a child's world position is its parent's plus its local one; rotation and scale are kept, not composed).
+// (a child's world position is its parent's plus its local one; rotation and scale are kept, not composed;
+// Translate moves along the object's own axes).
 using System.Collections;
 using System.Collections.Generic;
 
@@ -81,9 +82,10 @@ namespace UnityEngine
             set { localRotation = value; }
         }
 
+        // Along the object's own axes, as Unity's default Space.Self.
         public void Translate(float x, float y, float z)
         {
-            localPosition += new Vector3(x, y, z);
+            localPosition += localRotation * new Vector3(x, y, z);
         }
 
         public void Rotate(Vector3 eulers)

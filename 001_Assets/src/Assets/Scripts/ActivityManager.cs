@@ -69,6 +69,7 @@ public class ActivityManager : MonoBehaviour
         {
             ActivityInProgress = true;
             ActivityComplete = false;
+            ShowMinigame(0);    // the minigame opens afresh
             ShowMinigame(ActivityCounter);
         }
         MOVIE_MANAGER.PlayActivity();

@@ -47,7 +47,7 @@ public class Concentrate_miniGame : MonoBehaviour
         failCounter = 1;
         leftToRight = true;
         isSlowTiming = false;
-        speed = StatManager.ConcentrationSpeed;
+        if (StatManager.ConcentrationSpeed > 0) speed = StatManager.ConcentrationSpeed;
 
         stressExceeded = false;
         RoomBG_Ani = RoomBG.GetComponent<Animator>();
@@ -67,6 +67,8 @@ public class Concentrate_miniGame : MonoBehaviour
     void OnEnable()
     {
         currentScore = 0;
+        isSlowTiming = false;
+        StatManager.ConcentrationSpeed = speed;
         HighScoreText.text = ":  " + StatManager.ConcentrateHighScore;
         HighScore.SetActive(true);
     }

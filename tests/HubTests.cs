@@ -28,8 +28,19 @@ namespace Tests
             return Commands.Find(sound).GetComponent<AudioSource>().isPlaying;
         }
 
+        /// <summary>What the new game's reset leaves from an earlier one: the night, a nap's stress relief, an activity.</summary>
+        static void Awake()
+        {
+            TimeManager.Sleeping = false;
+            StressManager.RefillStress = false;
+            ActivityManager.ActivityInProgress = false;
+            ActivityManager.ActivityComplete = false;
+            ActivityManager.AllowActivity = true;
+        }
+
         static void DayStarts()
         {
+            Awake();
             TutorialManager.CortexOverviewTut = true;
             TutorialManager.CortexStaffTut = true;
             RennovationManager.MemoryBankFixed = true;
@@ -60,7 +71,6 @@ namespace Tests
             DayStarts();
             StatManager.ShiftInProgress = true;
             TimeManager.timeCounter = 14;
-            StressManager.RefillStress = false;
         }
 
         /// <summary>Chooses an activity on the activities screen and answers yes.</summary>
@@ -301,6 +311,82 @@ namespace Tests
                 float x = slider.localPosition.x;
                 boot.Run("wait 30");
                 Assert.NotEqual(x, slider.localPosition.x);
+            }
+        }
+    
+        [Fact]
+        public void FirstTutorial_TedAndTeddyTalk_AndWaitForTheActivitiesScreen()
+        {
+            using (var boot = Hub(() =>
+            {
+                Awake();
+                StatManager.SceneNumber = 2;
+            }))
+            {
+                boot.Run("wait 60");
+                Assert.Equal("Dialogue_ControlHub26", Text("TedText"));
+                Assert.Contains("[Steam] SetAchievement H01_RISE_AND_SHINE", boot.Log);
+                Assert.True(StatManager.ShiftInProgress);
+                boot.Run("press Return", "wait 60");
+                Assert.Equal("Dialogue_ControlHub27", Text("TeddyText"));
+                for (int line = 28; line <= 44; line++) boot.Run("press Return", "wait 60");
+                Assert.Equal("Dialogue_ControlHub44", Text("TeddyText"));
+                boot.Run("press Return", "wait 60");
+                Assert.Equal("Dialogue_ControlHub44", Text("TeddyText"));
+
+                boot.Run("press E", "wait 60");
+                Assert.True(Commands.Find("ACTIVITIES").activeSelf);
+                Assert.Equal("Dialogue_ControlHub45", Text("TeddyText"));
+            }
+        }
+
+        [Fact]
+        public void Night_EndsTheShift_AndLeavingAsksFirst()
+        {
+            using (var boot = Hub(() =>
+            {
+                MidShift();
+                RennovationManager.MemoryBankFixed = false;
+                TimeManager.timeCounter = 24;
+                TimeManager.Sleeping = true;
+                TimeManager.DaysPassedStat = 2;
+                TimeManager.DayCounter = 3;
+            }))
+            {
+                boot.Run("wait 60");
+                Assert.True(TimeManager.Sleeping);
+                Assert.Equal("Dialogue_ControlHub11", Text("TedText"));
+                Assert.Equal("Task_Title_ReturnQuarters", TaskManager.MainTaskTitle);
+                Assert.Equal(2, boot.Log.FindAll(l => l == "[SaveLoad] Save").Count);
+
+                boot.Run("press Return", "wait 30");
+                Assert.Equal("Shift_Notifier_End", Text("ShiftText"));
+                Assert.False(StatManager.ShiftInProgress);
+                Assert.True(StatManager.ShiftOver);
+
+                boot.Run("press Backspace", "wait 60");
+                Assert.Equal("Dialogue_ControlHub7", Text("TedText"));
+                boot.Run("click NoButton", "wait 60");
+                Assert.Equal("5_ControlRoomHub", Boot.Scene);
+                boot.Run("press Backspace", "wait 60", "click YesButton").Until("6_Bridge", 120);
+            }
+        }
+
+        [Fact]
+        public void BrainButton_StartsTheShiftOnlyWhenTeddyAsks()
+        {
+            using (var boot = Hub(MidShift))
+            {
+                boot.Run("wait 60", "click ThalamusButton", "wait 260");
+                Assert.False(TimeManager.BootUpAnimationHasPlayed);
+                Assert.Equal(14, TimeManager.timeCounter);
+            }
+            using (var boot = Hub(DayStarts))
+            {
+                boot.Run("wait 60", "click ThalamusButton", "wait 260");
+                Assert.True(TimeManager.BootUpAnimationHasPlayed);
+                Assert.Equal("Shift_Notifier_Begin", Text("ShiftText"));
+                Assert.Equal(8, TimeManager.timeCounter);
             }
         }
     }

@@ -389,5 +389,16 @@ namespace Tests
                 Assert.Equal(8, TimeManager.timeCounter);
             }
         }
+    
+        [Fact]
+        public void CrosswordLists_HoldAWordForEveryPick()
+        {
+            foreach (var file in Directory.GetFiles(Path.Combine(Player.GameFolder, "Data", "Crossword")))
+            {
+                // The first shape picks among 15 words, the second among 18.
+                int picks = file.Contains("Sixth") || file.Contains("Third") ? 15 : 18;
+                Assert.True(File.ReadAllLines(file).Length >= picks, file);
+            }
+        }
     }
 }

@@ -231,7 +231,8 @@ namespace Host
                 s.StressMuiltiplierRight = With<Text>("StressMultiplierRight", s.MultiplierRight);
             });
 
-            // The GM of the score display counts up ("ScoreText"); the sliders' manager fades it with the bars.
+            // The GM of the score display (Gameplay's, or the hub's own until the kit has one) counts up ("ScoreText");
+            // the sliders' manager fades it with the bars.
             var score = GameObject.Find("SCORE DISPLAY") ?? With<SPDisplay>("SCORE DISPLAY").gameObject;
             var gm = Obj("ScoreText", score);
             gm.Add<Animator>();

@@ -312,6 +312,17 @@ namespace Tests
                 boot.Run("wait 30");
                 Assert.NotEqual(x, slider.localPosition.x);
             }
+            // Back in the hub after a reading ended on an earlier visit.
+            using (var boot = Hub(() =>
+            {
+                MidShift();
+                StatManager.ConcentrationSpeed = 0;
+            }))
+            {
+                Activity(boot, "Book");
+                boot.Run("wait 30");
+                Assert.True(Commands.Find("ConcentrateSlider").transform.localPosition.x > 0);
+            }
         }
     
         [Fact]

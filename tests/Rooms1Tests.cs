@@ -213,5 +213,74 @@ namespace Tests
                 Assert.True(Commands.Find("LocationManager").GetComponent<LocationManager>().InRightHemisphereBottomFromTeddysRoom);
             }
         }
+
+        // ---------------------------------------------------------------- J29 the HR office and its store
+
+        /// <summary>Clicks a button of the scene: selects it and submits it, as its onClick is wired.</summary>
+        static void Click(Boot boot, string button)
+        {
+            boot.Run("call " + button + ".Select", "press Return", "wait 40");
+        }
+
+        [Fact]
+        public void HrOffice_TheaTalksOpensTheStoreAndSellsTheMemoryBank()
+        {
+            using (var boot = Enter("5_HR_Office"))
+            {
+                boot.Run("wait 40");
+                Assert.Equal("Dialogue_HR0", Text("TedText"));
+                Talk(boot, () => DialogueManager_HR.monitorOnScreen);
+                Assert.True(StoreNavManager.AllowNav);
+                Assert.True(CharacterDialogueManager.EngineerIntroDiag);
+
+                Click(boot, "MemoryBankButton");
+                Assert.Equal("Dialogue_HR25", Text("TheaText"));
+                Click(boot, "YesButton");
+                Assert.Equal("Dialogue_HR26", Text("TheaText"));
+                Assert.Equal(50, StatManager.GM);
+                Assert.True(RennovationManager.MemoryBankPurchased);
+                Assert.Contains(JobManager.Tasks, t => t.Name == "Task_Title_RepairMB");
+                Assert.Equal(2, CharacterDialogueManager.GameStage);
+
+                boot.Run("press Return", "wait 30");
+                Assert.True(Commands.Find("StaffButton").GetComponent<UnityEngine.UI.Button>().interactable);
+                Click(boot, "CloseButton");
+                Assert.False(DialogueManager_HR.monitorOnScreen);
+                Click(boot, "Thea");
+                Assert.True(DialogueManager_HR.monitorOnScreen);
+            }
+        }
+
+        [Fact]
+        public void HrOffice_HiringStaffThenLeavingLoadsTheBridge()
+        {
+            using (var boot = Enter("5_HR_Office", () =>
+            {
+                CharacterDialogueManager.EngineerIntroDiag = true;
+                RennovationManager.MemoryBankPurchased = true;
+            }))
+            {
+                Talk(boot, () => DialogueManager_HR.monitorOnScreen);
+                boot.Run("press E", "wait 5");
+                Assert.True(Commands.Find("Staff").activeSelf);
+
+                Click(boot, "StaffPurchaseButton");
+                Click(boot, "YesButton");
+                Assert.Equal("Dialogue_HR62", Text("TheaText"));
+                Assert.Equal(2, StaffManager.Staff.Count);
+                Assert.Equal("Staff_Name6", StaffManager.Staff[1].Name);
+                Assert.True(StaffManager.Frank_Hired);
+                Assert.Equal(300, StatManager.GM);
+                boot.Run("press Return", "wait 30");
+
+                boot.Run("call DialogueManager_HR.LeaveEngineering");
+                Talk(boot, () => CharacterDialogueManager.CortexTabletTutorial);
+                boot.Run("wait 30", "call DialogueManager_HR.LeaveEngineering", "wait 40");
+                Assert.Equal("Dialogue_HR67", Text("TedText"));
+                Click(boot, "YesButton");
+                boot.Until("6_Bridge", 200);
+                Assert.Equal(5, LocationManager.LastDoorLeft);
+            }
+        }
     }
 }

@@ -449,8 +449,6 @@ public class DialogueManager_HR : MonoBehaviour
             buttonTimer += Time.deltaTime;
             if (buttonTimer >= 0.25f)
             {
-                isButtonTiming = false;
-                buttonTimer = 0;
                 allowMonitorClear = true;
             }
             if (buttonTimer >= 0.25f)

@@ -231,15 +231,14 @@ namespace Host
                 s.StressMuiltiplierRight = With<Text>("StressMultiplierRight", s.MultiplierRight);
             });
 
-            // The GM of the score display (Gameplay's, or the hub's own until the kit has one) counts up ("ScoreText");
-            // the sliders' manager fades it with the bars.
-            var score = GameObject.Find("SCORE DISPLAY") ?? With<SPDisplay>("SCORE DISPLAY").gameObject;
+            // The GM of the score display counts up ("ScoreText"); the sliders' manager fades it with the bars.
+            var score = GameObject.Find("SCORE DISPLAY");
             var gm = Obj("ScoreText", score);
             gm.Add<Animator>();
             var gmText = gm.Add<Text>();
             hub.GM = gm.Add<GM_CountUp_Animation>();
             hub.Sliders.ScoreText = gm;
-            if (score.GetComponent<SPDisplay>() is SPDisplay display) display.GM_Display = gmText;
+            score.GetComponent<SPDisplay>().GM_Display = gmText;
 
             var screens = Obj("SCREEN MANAGER");
             hub.Screens = screens.Add<ControlScreenManager>(c =>

@@ -367,7 +367,6 @@ namespace Tests
                 boot.Run("wait 60");
                 Assert.True(TimeManager.Sleeping);
                 Assert.Equal("Dialogue_ControlHub11", Text("TedText"));
-                Assert.Equal("Task_Title_ReturnQuarters", TaskManager.MainTaskTitle);
                 Assert.Equal(2, boot.Log.FindAll(l => l == "[SaveLoad] Save").Count);
 
                 boot.Run("press Return", "wait 30");

@@ -132,6 +132,7 @@ namespace Host
             });
 
             var d = hub.Dialogue;
+            d.ShiftInProgressInspector = true;
             d.DialogueLoc = hub.TedText.GetComponent<LocalizedText>();
             d.DialogueChar2Loc = With<LocalizedText>("TeddyText", teddyDialogue);
             d.Ted = ted;
@@ -231,13 +232,13 @@ namespace Host
             });
 
             // The GM of the score display counts up ("ScoreText"); the sliders' manager fades it with the bars.
-            var score = GameObject.Find("SCORE DISPLAY") ?? With<SPDisplay>("SCORE DISPLAY").gameObject;
+            var score = GameObject.Find("SCORE DISPLAY");
             var gm = Obj("ScoreText", score);
             gm.Add<Animator>();
             var gmText = gm.Add<Text>();
             hub.GM = gm.Add<GM_CountUp_Animation>();
             hub.Sliders.ScoreText = gm;
-            if (score.GetComponent<SPDisplay>() is SPDisplay display) display.GM_Display = gmText;
+            score.GetComponent<SPDisplay>().GM_Display = gmText;
 
             var screens = Obj("SCREEN MANAGER");
             hub.Screens = screens.Add<ControlScreenManager>(c =>
@@ -538,8 +539,8 @@ namespace Host
             Wire(buttons.MeditateActivity.GetComponent<Button>().onClick, d.Activity_Meditation);
 
             // Yes answers whichever question is up: start the shift, leave or go to bed, start the chosen activity.
-            Wire(d.YesButton.GetComponent<Button>().onClick, d.ClickYes, c.YesClicked, a.ActivityClicked, d.FadeYesNoOut, d.Clear);
-            Wire(hub.NoButton.onClick, c.NoClicked, d.FadeYesNoOut, d.Clear);
+            Wire(d.YesButton.GetComponent<Button>().onClick, d.ClickYes, c.YesClicked, a.ActivityClicked, d.Clear, d.FadeYesNoOut);
+            Wire(hub.NoButton.onClick, c.NoClicked, d.Clear, d.FadeYesNoOut);
 
             c.MOVIE_MANAGER = m;
             c.DIAG_HUB = d;

@@ -60,7 +60,6 @@ namespace Host
         static void ReverieBar()
         {
             Gameplay();
-            RoomKit();
             var score = Kept<SPDisplay>("SCORE DISPLAY");
             var room = new Rooms2.Room("DialogueManager_Bar");
             room.Manager.Add<DialogueManager_Bar>(d =>
@@ -190,7 +189,6 @@ namespace Host
         static void MemoryBank()
         {
             Gameplay();
-            RoomKit();
             var score = Kept<SPDisplay>("SCORE DISPLAY");
             Sound("MemoryMusic");
             var room = new Rooms2.Room("DialogueManager_MemoryBank");

@@ -54,6 +54,13 @@ namespace Tests
             return last;
         }
 
+        /// <summary>Clicks through the task-complete screen, as long as it shows.</summary>
+        static void Dismiss(Boot boot)
+        {
+            boot.Run("wait 30");
+            for (int i = 0; i < 5 && TaskManager.TaskCompleteScreenActive; i++) boot.Run("press Mouse0", "wait 10");
+        }
+
         /// <summary>A mouse click on a button of the scene.</summary>
         static void Click(Boot boot, string button)
         {
@@ -82,6 +89,7 @@ namespace Tests
                 Assert.Equal("Dialogue_StaffRoom1", Next(boot, "DialogueManager_StaffRoom"));
                 boot.Run("press Return", "wait 15");
                 Assert.True(JobManager.RepairStaffRoomComplete);
+                Dismiss(boot);
                 Assert.True(RennovationManager.StaffRoomFixed);
 
                 boot.Run("press Backspace");
@@ -97,6 +105,7 @@ namespace Tests
                 boot.Run("press Return", "wait 60");
                 Assert.True(RennovationManager.RestroomsFixed);
                 Assert.True(JobManager.RepairRestroomsComplete);
+                Dismiss(boot);
 
                 boot.Run("press Backspace");
                 Assert.Equal("Dialogue_Restroom16", Said(boot, "DialogueManager_Toilet"));
@@ -137,6 +146,7 @@ namespace Tests
                 boot.Run("press Return", "wait 15");
                 Assert.True(CharacterDialogueManager.BarkeepIntro);
                 Assert.True(JobManager.RepairReverieBarComplete);
+                Dismiss(boot);
                 Assert.Contains(StaffManager.Staff, s => s.Name == "Staff_Name14" && s.Number == 5);
                 Assert.Equal(staff + 1, StaffManager.Staff.Count);
 
@@ -154,7 +164,7 @@ namespace Tests
                 Assert.Equal(700, StatManager.GM);
                 Assert.Equal(20, StatManager.stress);
                 Assert.True(StatManager.TedDrunk);
-                Assert.Equal("700", Commands.Text("SCORE DISPLAY.GM_Display"));
+                Assert.Equal("700", Commands.Find("SCORE DISPLAY").GetComponent<SPDisplay>().GM_Display.text);
 
                 boot.Run("call DialogueManager_Bar.BarkeepGossip");
                 Assert.Equal("Dialogue_Bar89", Said(boot, "DialogueManager_Bar"));
@@ -256,6 +266,7 @@ namespace Tests
                 Assert.False(JobManager.RepairDreamTheatreComplete);
                 boot.Run("press Return", "wait 15");
                 Assert.True(JobManager.RepairDreamTheatreComplete);
+                Dismiss(boot);
 
                 boot.Run("press Backspace");
                 Assert.Equal("Dialogue_DreamTheatre3", Said(boot, "DialogueManager_DreamTheatre"));
@@ -279,6 +290,7 @@ namespace Tests
                 boot.Run("press Return", "wait 15");
                 Assert.True(RennovationManager.ImaginariumFixed);
                 Assert.True(JobManager.RepairImaginariumComplete);
+                Dismiss(boot);
 
                 boot.Run("wait 30", "press Backspace");
                 Assert.Equal("Dialogue_Imaginarium53", Said(boot, "DialogueManager_Imaginarium"));
@@ -327,6 +339,7 @@ namespace Tests
                 boot.Run("press Return", "wait 30");
                 Assert.True(CharacterDialogueManager.AxiomIntroDiag);
                 Assert.True(JobManager.RepairServerRoomComplete);
+                Dismiss(boot);
                 Assert.Contains(StaffManager.Staff, s => s.Name == "Staff_Name1" && s.Number == 14);
                 Assert.Equal(staff + 1, StaffManager.Staff.Count);
 

@@ -10,7 +10,7 @@ namespace Host
     public static partial class SceneTable
     {
         /// <summary>
-        /// The camera, "SCORE DISPLAY", the location banner, "NOTIFICATIONS" (TaskManager with its pop-up and
+        /// The camera, "SCORE DISPLAY", the clock ("TIME DISPLAY"), the location banner, "NOTIFICATIONS" (TaskManager with its pop-up and
         /// task-complete screen) and the tablet (TaskDisplayManager on the Task key, "The Tablet" buttons, its pages).
         /// An overworld scene sets the returned TaskManager's Ted to its "Ted_Spine".
         /// </summary>
@@ -19,7 +19,12 @@ namespace Host
             Scene();
             string scene = SceneManager.GetActiveScene().name;
 
-            var score = With<SPDisplay>("SCORE DISPLAY");
+            var score = With<SPDisplay>("SCORE DISPLAY", null, d =>
+            {
+                d.GM_Display = With<Text>("GM_Display", d.gameObject);
+                d.RestorationDisplay = With<Text>("RestorationDisplay", d.gameObject);
+            });
+            With<TimeDisplayManager>("TIME DISPLAY", null, t => t.TimeText = With<Text>("TimeText", t.gameObject));
             With<LocationDisplay>("LOCATION DISPLAY", null, l => l.LOCATION_MANAGER = Found<LocationManager>("LocationManager"));
             // TaskManager looks the task prompt up outside the story scene and the hub.
             if (scene != "5_ControlMainStory2" && scene != "5_ControlRoomHub") With<InteractIconManager>("Button Prompt Task");
@@ -35,15 +40,18 @@ namespace Host
             // TaskManager finds the hub's staff screen and activities there ("STAFF", "ACTIVITIES"); its references
             // hold inactive ones until then, so that a construction or research ending elsewhere has them to call.
             var hubOnly = Obj("NOTIFICATIONS.HubScreens", notifications, active: false);
-            ArrayLengths["StaffDisplayManager.StaffProfileSprites"] = 14;
             var tasks = notifications.Add<TaskManager>(t =>
             {
                 t.TaskDisplay = With<Animator>("TaskDisplay", notifications).gameObject;
+                t.TaskTitle = With<LocalizedText>("TaskTitle", t.TaskDisplay);
+                t.NewTaskorTaskCompleted = With<LocalizedText>("NewTaskorTaskCompleted", t.TaskDisplay);
+                t.TaskTitleComplete = With<LocalizedText>("TaskTitleComplete", complete);
+                t.TaskTitle_complete = With<LocalizedText>("TaskTitle_complete", complete);
                 t.TaskCompleteScreen = complete;
                 t.CPValue = cpValue;
                 t.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
                 t.SP_DISPLAY = score;
-                t.STAFF_DISPLAY = hubOnly.Add<StaffDisplayManager>();
+                t.STAFF_DISPLAY = hubOnly.Add<StaffDisplayManager>(s => s.StaffProfileSprites.AddRange(new Sprite[15]));
                 t.ACTIVITY_MANAGER = hubOnly.AddComponent<ActivityManager>();     // its own references stay empty
             });
 
@@ -72,18 +80,31 @@ namespace Host
             var completed = Obj("CompletedTaskScrollRect", panels).Add<TaskPanel>();
             var staff = Obj("StaffScrollRect", panels).Add<TaskPanel>();
             var scrollBar = With<Scrollbar>("TaskScrollBar", screen).gameObject;
-            tablet.Add<TaskScrollManager>(s => s.ScrollBar = scrollBar);
+            // The tablet's own event system, kept off (TaskDisplayManager switches it off every frame): the HUD's stays current.
+            var customEvents = Obj("EventSystemCustom", tablet, active: false);
+            customEvents.Add<UnityEngine.EventSystems.EventSystem>();
+            tablet.Add<TaskScrollManager>(s =>
+            {
+                s.ScrollBar = scrollBar;
+                s.EventSystemCustom = customEvents;
+                s.eventSystemCustom = customEvents.GetComponent<UnityEngine.EventSystems.EventSystem>();
+            });
 
             tablet.Add<TaskDisplayManager>(d =>
             {
                 d.PanelManager = manager;
                 d.TaskScreen = screen;
                 d.ScrollBar = scrollBar;
+                d.EventSystemCustom = customEvents;
                 d.TASK_MANAGER = notifications.GetComponent<TaskManager>();
                 d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
                 d.STAFF_MANAGER = Found<StaffManager>("StaffManager");
                 d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
                 d.BUTTON_MANAGER = tablet.GetComponent<TaskScreenButtonManager>();
+                d.PageTitle = With<LocalizedText>("PageTitle", screen);
+                d.TaskName_Box = With<LocalizedText>("TaskName_Box", screen);
+                d.TaskStatus = With<LocalizedText>("TaskStatus", screen);
+                d.TaskDescription = With<LocalizedText>("TaskDescription", screen);
                 d.SceneTransitionOverlay = With<Animator>("SceneTransitionOverlay", tablet).gameObject;
                 d.MapElements = Obj("MapElements", screen);
                 d.ControlRoomFastTravel = With<ButtonControl>("ControlRoomFastTravel", d.MapElements).gameObject;

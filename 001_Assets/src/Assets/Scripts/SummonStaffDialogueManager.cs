@@ -1217,7 +1217,7 @@ public class SummonStaffDialogueManager : MonoBehaviour
 
 			if (RennovationManager.MemoryBankJobAssigned)
 			{
-				StaffManager.Staff[StaffManager.StaffMemberHighlighted].Task = "Staff_Job_Repairing15";
+				StaffManager.Staff[StaffManager.StaffMemberHighlighted].Task = "Staff_Job_Repairing16";
 				StaffManager.Staff[StaffManager.StaffMemberHighlighted].OnJob = true;
 
 				for (int i = 0; i < JobManager.Tasks.Count; i++)
@@ -1238,7 +1238,7 @@ public class SummonStaffDialogueManager : MonoBehaviour
 
 		if(AssignedJobText == "REPAIR THE R&D LAB" || AssignedJobText == "Task_Title_RepairRnD")
 		{
-			StaffManager.Staff[StaffManager.StaffMemberHighlighted].Task = "Staff_Job_Repairing12";
+			StaffManager.Staff[StaffManager.StaffMemberHighlighted].Task = "Staff_Job_Repairing13";
 			StaffManager.Staff[StaffManager.StaffMemberHighlighted].OnJob = true;
 
 			for (int i = 0; i < JobManager.Tasks.Count; i++)
@@ -1330,7 +1330,7 @@ public class SummonStaffDialogueManager : MonoBehaviour
 
 			if (RennovationManager.MemoryBankJobAssigned)
 			{
-				StaffManager.Staff[StaffManager.StaffMemberHighlighted].Task = "Staff_Job_Repairing13";
+				StaffManager.Staff[StaffManager.StaffMemberHighlighted].Task = "Staff_Job_Repairing14";
 				StaffManager.Staff[StaffManager.StaffMemberHighlighted].OnJob = true;
 
 				for (int i = 0; i < JobManager.Tasks.Count; i++)
@@ -1344,7 +1344,7 @@ public class SummonStaffDialogueManager : MonoBehaviour
 
 
 				RennovationManager.RestroomsConstruction = true;
-				RennovationManager.ReverieBarConstructionTimer = 240;
+				RennovationManager.RestroomsConstructionTimer = 240;
 			}
 		}
 
@@ -1411,7 +1411,7 @@ public class SummonStaffDialogueManager : MonoBehaviour
 
 		if (AssignedJobText == "REPAIR THE RIGHT HEMISPHERE" || AssignedJobText == "Task_Title_RepairRHemi")
 		{
-			StaffManager.Staff[StaffManager.StaffMemberHighlighted].Task = "Staff_Job_Repairing14";
+			StaffManager.Staff[StaffManager.StaffMemberHighlighted].Task = "Staff_Job_Repairing15";
 			StaffManager.Staff[StaffManager.StaffMemberHighlighted].OnJob = true;
 
 			for (int i = 0; i < JobManager.Tasks.Count; i++)

@@ -1818,7 +1818,7 @@ public class TaskDisplayManager : MonoBehaviour
 
     public void DisplayCompleteTask19()
     {
-        if (JobManager.RepairAtriumTopComplete == true)
+        if (RennovationManager.AtriumTopFixed == true)
         {
             TaskName_Box.LocalizationId = "Task_Title_RepairBridge";
             TaskStatus.LocalizationId = "Task_Completed";
@@ -1835,7 +1835,7 @@ public class TaskDisplayManager : MonoBehaviour
 
     public void DisplayCompleteTask20()
     {
-        if (JobManager.RepairLivingQuartersComplete == true)
+        if (RennovationManager.LivingQuartersFixed == true)
         {
             TaskName_Box.LocalizationId = "Task_Title_RepairLQ";
             TaskStatus.LocalizationId = "Task_Completed";
@@ -1852,7 +1852,7 @@ public class TaskDisplayManager : MonoBehaviour
 
     public void DisplayCompleteTask21()
     {
-        if (JobManager.RepairRightHemTopComplete == true)
+        if (RennovationManager.RightHemTopFixed == true)
         {
             TaskName_Box.LocalizationId = "Task_Title_RepairRHemi";
             TaskStatus.LocalizationId = "Task_Completed";
@@ -1869,7 +1869,7 @@ public class TaskDisplayManager : MonoBehaviour
 
     public void DisplayCompleteTask22()
     {
-        if (JobManager.RepairLeftHemTopComplete == true)
+        if (RennovationManager.LeftHemTopFixed == true)
         {
             TaskName_Box.LocalizationId = "Task_Title_RepairLHemi";
             TaskStatus.LocalizationId = "Task_Completed";
@@ -1886,7 +1886,7 @@ public class TaskDisplayManager : MonoBehaviour
 
     public void DisplayCompleteTask23()
     {
-        if (JobManager.RepairAtriuMBottomComplete == true)
+        if (RennovationManager.AtriumBottomFixed == true)
         {
             TaskName_Box.LocalizationId = "Task_Title_RepairAtrium";
             TaskStatus.LocalizationId = "Task_Completed";
@@ -1990,7 +1990,7 @@ public class TaskDisplayManager : MonoBehaviour
     {
         if (StatManager.NewDecorItems == true)
         {
-            TaskName_Box.LocalizationId = "Research_Task1";
+            TaskName_Box.LocalizationId = "Research_Task2";
             TaskStatus.LocalizationId = "Task_Completed";
             TaskDescription.text = "My team have devised new items for the store - I should head to HR to check them out sometime.";
             Rewards.SetActive(true);

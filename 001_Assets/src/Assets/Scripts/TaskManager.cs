@@ -2087,7 +2087,7 @@ public class TaskManager : MonoBehaviour
 			//turn off task
             for (int i = 0; i < JobManager.Tasks.Count; i++)
             {
-                if (JobManager.Tasks[i].Name == "Task_Title_APickUp")
+                if (JobManager.Tasks[i].Name == "Task_Title_PickUp")
                 {
                     JobManager.Tasks.RemoveAt(i);
                 }

@@ -79,6 +79,7 @@ public class TimeManager : MonoBehaviour
 		if (!dontAllow)
 		{
 			UpdateTime();
+			WI_HUD.Instance.RennovationManager.UpdateConstruction();
 		}
 	}
 	

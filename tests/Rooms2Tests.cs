@@ -174,6 +174,7 @@ namespace Tests
                 boot.Run("press Return").Until("6_Atrium", 120);
                 Assert.True(Location.InLowerAtriumFromRight);
             }
+            StatManager.TedDrunk = false;   // only a night's sleep sobers Ted up; a new game doesn't, so later tests start sober
         }
 
         [Fact]

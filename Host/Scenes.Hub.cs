@@ -9,8 +9,8 @@ namespace Host
 {
     /// <summary>
     /// The control room hub: the day (dialogue, Ted and Teddy, music, door, shift banner), the control screens,
-    /// the activities with the live view, and the six minigames. The finance and staff screens are only what
-    /// the hub's own scripts reach ("STAFF", the summon-staff dialogue).
+    /// the activities with the live view, the six minigames, the finance screen, and the staff screen with the
+    /// summoned staff member's dialogue.
     /// </summary>
     public static partial class SceneTable
     {
@@ -24,10 +24,12 @@ namespace Host
             public StressManager Stress;
             public DiagnosticsManager Diagnostics;
             public ActivityManager Activities;
+            public ControlScreenButtonManager ActivityButtons;
             public MovieManager Movies;
             public GM_CountUp_Animation GM;
             public StaffDisplayManager Staff;
-            public GameObject SummonStaffDialogue, SummonStaff1Button, ConcentrateBonusButton;
+            public GameObject SummonStaffDialogue, SummonStaff1Button, ConcentrateBonusButton, StaffScrollRect;
+            public PanelManager StaffPanels;
             public Button NoButton;
             public Concentrate_miniGame ConcentrateGame;
             public NapCircleMinigame NapCircle;
@@ -48,6 +50,7 @@ namespace Host
             HubScreens(hub);
             HubActivities(hub);
             HubMinigames(hub);
+            HubFinance(hub);
             HubStaff(hub);
             HubWire(hub);
         }
@@ -287,7 +290,8 @@ namespace Host
 
             var activities = Obj("ACTIVITIES", hub.ScreenItems);
             hub.Activities = activities.Add<ActivityManager>();
-            activities.Add<ControlScreenButtonManager>(b =>
+            // Its Start must have run when a summoned staff member leaves, whether or not the activities were shown.
+            hub.ActivityButtons = Obj("ActivityButtonManager", hub.Monitor).Add<ControlScreenButtonManager>(b =>
             {
                 b.IdleActivity = HubControl("IdleActivity", activities).gameObject;
                 b.ReadActivity = HubControl("ReadActivity", activities).gameObject;
@@ -447,44 +451,203 @@ namespace Host
             return circle;
         }
 
-        // ---------------------------------------------------------------- staff and finance
+        // ---------------------------------------------------------------- finance and staff
 
         /// <summary>
-        /// Only what the hub's own scripts reach: "STAFF" (the staff screen), the summon-staff dialogue that the
-        /// dialogue manager switches off, and the first buttons of the staff and finance screens that the screens select.
+        /// The finance screen: AutosystemsManager on FINANCE_ACTIVE (its lock shown below 5 CP) with its texts, its
+        /// buttons on FINANCE_BUTTONS (concentration bonus, hourly rate, stress relief, and the neuron purchase once
+        /// the research allows it).
+        /// </summary>
+        static void HubFinance(HubParts hub)
+        {
+            var screen = hub.Screens.FINANCE_ACTIVE;
+            var buttons = hub.Screens.FINANCE_BUTTONS;
+            var concentrate = HubControl("ConcentrateBonusPurchaseButton", buttons);
+            hub.ConcentrateBonusButton = concentrate.gameObject;
+            var hourly = HubControl("HourlyRateButton", buttons);
+            var stress = HubControl("ReduceStressButton", buttons);
+            var purchaseCP = Obj("PurchaseCP", buttons, active: false);
+            purchaseCP.Add<CanvasGroup>();
+            var neuron = HubControl("AddNeuronButton", purchaseCP);
+            var finance = screen.Add<AutosystemsManager>(a =>
+            {
+                foreach (var f in typeof(AutosystemsManager).GetFields())
+                {
+                    if (f.FieldType == typeof(Text)) f.SetValue(a, With<Text>(f.Name, screen));
+                }
+                a.FinanceLocked = Obj("FinanceLocked", screen);
+                a.ConcentrateButton = concentrate.gameObject;
+                a.HourlyButton = hourly.gameObject;
+                a.StressButton = stress.gameObject;
+                a.StressButton2 = stress;
+                a.PurchaseCPButton = purchaseCP;
+                a.CPButton = neuron.gameObject;
+                a.Purchase_CP_Button = neuron;
+                a.SP_DISPLAY = Found<SPDisplay>("SCORE DISPLAY");
+                a.GM_ANI = hub.GM;
+            });
+            Wire(concentrate.onClick, finance.Raise_NC_Bonus);
+            Wire(hourly.onClick, finance.Raise_HourlyActivityRate);
+            Wire(stress.onClick, finance.ReduceStress);
+            Wire(neuron.onClick, finance.AddNeuron);
+        }
+
+        /// <summary>
+        /// The staff screen ("STAFF": a card for each of 13 staff members in its scroll panel, the morale bars), the
+        /// summon-staff manager with the staff prefabs that walk in and stop at the colliders, and the summoned staff
+        /// member's dialogue with its options (talk, assign a job, dismiss) and the job list.
         /// </summary>
         static void HubStaff(HubParts hub)
         {
             var staff = Obj("STAFF", hub.Monitor);
             staff.Add<CanvasGroup>();
-            hub.Staff = staff.Add<StaffDisplayManager>(s =>
-            {
-                s.eventSystem = HudEvents();
-                s.StaffProfileSprites.AddRange(new Sprite[13]);
-            });
-            hub.SummonStaff1Button = HubControl("SummonStaff1Button", staff).gameObject;
-            hub.ConcentrateBonusButton = HubControl("ConcentrateBonusPurchaseButton", hub.Screens.FINANCE_BUTTONS).gameObject;
+            hub.StaffPanels = staff.Add<PanelManager>();
+            hub.StaffScrollRect = Obj("StaffScrollRect", staff);
+            var cards = hub.StaffScrollRect.Add<TaskPanel>();
 
+            var screenLock = Obj("ScreenLock", hub.Monitor, active: false);
             var summon = Obj("Summon Staff");
             summon.Add<AudioSource>();
+            ArrayLengths["SummonStaffManager.staffAnnouncementsClips"] = 15;
             var summonManager = summon.Add<SummonStaffManager>();
             var summonDialogue = hub.SummonStaffDialogue = Obj("Summon Staff Dialogue");
             summonDialogue.Add<AudioSource>();
             var events = HudEvents().GetComponent<SetCurrentEventObject>();
+            var boxes = With<Animator>("StaffDialogueBoxes", summonDialogue).gameObject;
+            var tedBox = Obj("StaffConvoTed", boxes, active: false);
+            var staffBox = Obj("StaffConvoStaff", boxes, active: false);
+            var options = With<Animator>("StaffOptionButtons", summonDialogue).gameObject;
+            options.SetActive(false);
+            var talk = HubControl("TalkButton", options);
+            var assign = HubControl("AssignJobButton", options);
+            var dismiss = HubControl("DismissButton", options);
+            options.Add<StaffButtonAnimations>(b =>
+            {
+                b.TalkButton = talk.gameObject;
+                b.AssignJobButton = assign.gameObject;
+                b.DismissButton = dismiss.gameObject;
+            });
+            var jobs = Obj("JobElements", summonDialogue, active: false);
+            var jobNavigation = Obj("JobNavigation", jobs);
+            var mouseNav = Obj("MouseNavButtons", jobNavigation);
+            var confirm = HubControl("ConfirmTaskButton", jobs);
+            var cancel = HubControl("CancelTaskButton", jobs);
+            jobs.Add<AssignJobButtoManager>(j =>
+            {
+                j.ConfirmButton = confirm.gameObject;
+                j.CancelButton = cancel.gameObject;
+                j.MouseNavButtons = mouseNav;
+                j.ControllerNavButtons = Obj("ControllerNavButtons", jobNavigation);
+            });
+
             summonManager.DIAG_HUB = hub.Dialogue;
             summonManager.EVENT_MANAGER = events;
-            summonManager.SUMMON_DIAG = summonDialogue.Add<SummonStaffDialogueManager>(s =>
+            summonManager.EventSystem = events.gameObject;
+            summonManager.StaffDialogueManager = summonDialogue;
+            summonManager.ScreenLock = screenLock;
+            summonManager.StaffName = With<LocalizedText>("StaffNameText", staffBox);
+            summonManager.MaleStaff = HubStaffMember(hub, "SummonedStaff").Add<Staff_Male_Manager>().gameObject;
+            summonManager.FemaleStaff = HubStaffMember(hub, "Cortex_Staff_Female").Add<Staff_Female_Manager>().gameObject;
+            var talking = summonManager.SUMMON_DIAG = summonDialogue.Add<SummonStaffDialogueManager>(s =>
             {
                 s.Typing2 = Sound("Typing2", summonDialogue).gameObject;
                 s.Typing3 = Sound("Typing3", summonDialogue).gameObject;
-                s.ButtonManager = hub.Activities.GetComponent<ControlScreenButtonManager>();
+                s.ButtonManager = hub.ActivityButtons;
                 s.DIAG_HUB = hub.Dialogue;
                 s.SUMMON_STAFF = summonManager;
                 s.EVENT_MANAGER = events;
+                s.EventSystem = events.gameObject;
                 s.CHAR_DIAG_MANAGER = hub.Dialogue.CHAR_DIAG_MANAGER;
-                s.DialogueBoxes = With<Animator>("StaffDialogueBoxes", summonDialogue).gameObject;
-                s.StaffOptionButtons = With<Animator>("StaffOptionButtons", summonDialogue).gameObject;
+                s.ScreenLock = screenLock;
+                s.Ted = hub.Ted;
+                s.ScreenItems = hub.ScreenItems;
+                s.BlackOverlay = hub.BlackOverlay;
+                s.YesNoButtons = hub.YesNoButtons;
+                s.exitButton = hub.Dialogue.exitButton;
+                s.DialogueBoxes = boxes;
+                s.TedDialogue = tedBox;
+                s.StaffDialogue = staffBox;
+                s.TeddyDialogue = hub.Dialogue.TeddyDialogue;
+                s.Dialogue = With<LocalizedText>("StaffConvoTedText", tedBox);
+                s.StaffDialogueText = With<LocalizedText>("StaffConvoStaffText", staffBox);
+                s.NextTransform = Obj("StaffNextTransform", tedBox).transform;
+                s.NextTransform2 = Obj("StaffNextTransform2", staffBox).transform;
+                s.NextArrow1 = HubPrefab(hub, "StaffNextArrow1");
+                s.NextArrow2 = HubPrefab(hub, "StaffNextArrow2");
+                s.StaffOptionButtons = options;
+                s.TalkButtonText = With<Text>("TalkButtonText", talk.gameObject);
+                s.AssignStaffJobButton = assign;
+                s.AssignStaffJobButtonObj = assign.gameObject;
+                s.StaffDismissButton = dismiss;
+                s.JobElements = jobs;
+                s.NavigationButtons = jobNavigation;
+                s.ConfirmTaskButtonObj = confirm.gameObject;
+                s.CancelTaskButtonObj = cancel.gameObject;
+                s.JobAvailableText = With<LocalizedText>("JobAvailableText", jobs);
+                s.NumberOfJobsAvailable = With<Text>("NumberOfJobsAvailable", jobs);
+                s.NextButton = HubControl("NextJobButton", mouseNav);
+                s.PreviousButton = HubControl("PreviousJobButton", mouseNav);
             });
+            Wire(talk.onClick, talking.RogerDialogue1);
+            Wire(assign.onClick, talking.AssignTask);
+            Wire(dismiss.onClick, summonManager.DismissStaff, hub.Dialogue.UnlockAllScreenButtons, talking.Clear);
+            Wire(confirm.onClick, talking.ConfirmTaskGiven);
+            Wire(cancel.onClick, talking.CancelAssignTask);
+            Wire(talking.NextButton.onClick, talking.NextTask);
+            Wire(talking.PreviousButton.onClick, talking.PreviousTask);
+
+            // The staff walk in from the right until a Stop collider (the farther one goes while Teddy is in),
+            // and are gone at DestroyStaff when dismissed.
+            var colliders = Obj("StaffColliders");
+            var withTeddy = Obj("ColliderWithTeddy", colliders, "Stop");
+            withTeddy.transform.localPosition = new Vector3(3f, -5f, 0f);
+            withTeddy.Add<Collider2D>();
+            var stop = Obj("StaffStop", colliders, "Stop");
+            stop.transform.localPosition = new Vector3(0f, -5f, 0f);
+            stop.Add<Collider2D>();
+            var gone = Obj("StaffExit", colliders, "DestroyStaff");
+            gone.transform.localPosition = new Vector3(14f, -5f, 0f);
+            gone.Add<Collider2D>();
+            colliders.Add<StaffColliderManager>(c => c.ColliderWithTeddy = withTeddy);
+
+            hub.Staff = staff.Add<StaffDisplayManager>(s =>
+            {
+                s.eventSystem = HudEvents();
+                s.StaffProfileSprites.AddRange(new Sprite[14]);
+                var t = typeof(StaffDisplayManager);
+                for (int i = 1; i <= 13; i++)
+                {
+                    var card = Obj("Staff" + i + "_element", hub.StaffScrollRect, active: false);
+                    t.GetField("Staff" + i + "_element").SetValue(s, card);
+                    t.GetField("Staff" + i + "_Name").SetValue(s, With<LocalizedText>("Staff" + i + "_Name", card));
+                    t.GetField("Staff" + i + "_Status").SetValue(s, With<LocalizedText>("Staff" + i + "_Status", card));
+                    t.GetField("Staff" + i + "_CP_Contribution").SetValue(s, With<Text>("Staff" + i + "_CP_Contribution", card));
+                    t.GetField("Staff" + i + "_image").SetValue(s, With<Image>("Staff" + i + "_image", card));
+                    var button = HubControl("SummonStaff" + i + "Button", card);
+                    t.GetField("Staff" + i + "_Summon").SetValue(s, button);
+                    t.GetField("SummonStaff" + i + "_Text").SetValue(s, With<LocalizedText>("SummonStaff" + i + "_Text", button.gameObject));
+                    cards.ControlList.Add(button);
+                    Wire(button.onClick, Method(s, "ChooseStaff" + i), summonManager.Summon, talking.Hello);
+                }
+                s.TotalStaffCPContributionText = With<Text>("TotalStaffCPContributionText", staff);
+                s.TeamMoraleText = With<Text>("TeamMoraleText", staff);
+                s.MoraleText = With<Text>("StaffMoraleText", staff);
+                s.MoraleSliderLeft = With<Slider>("StaffMoraleSliderLeft", staff);
+                s.MoraleSliderRight = With<Slider>("StaffMoraleSliderRight", staff);
+                s.StaffScrollbar = With<Scrollbar>("StaffScrollbar", staff).gameObject;
+            });
+            hub.SummonStaff1Button = hub.Staff.Staff1_Summon.gameObject;
+        }
+
+        /// <summary>A staff prefab that walks in: placed right of the Stop colliders, on their line.</summary>
+        static GameObject HubStaffMember(HubParts hub, string name)
+        {
+            var member = HubPrefab(hub, name);
+            member.transform.localPosition = new Vector3(10f, -5f, 0f);
+            member.Add<SkeletonAnimation>();
+            member.Add<AudioSource>();
+            member.Add<Collider2D>();
+            return member;
         }
 
         // ---------------------------------------------------------------- what the inspector wires
@@ -495,7 +658,7 @@ namespace Host
             var c = hub.Screens;
             var a = hub.Activities;
             var m = hub.Movies;
-            var buttons = a.GetComponent<ControlScreenButtonManager>();
+            var buttons = hub.ActivityButtons;
 
             d.ControlManager = d.SCREEN_MANAGER = c;
             d.BUTTON_MANAGER = hub.ButtonAnimations;
@@ -547,7 +710,8 @@ namespace Host
             c.ACTIVITY_MANAGER = a;
             c.STAFF_DISPLAY = hub.Staff;
             c.STAFF = hub.Staff.gameObject;
-            c.StaffScrollRect = Obj("StaffScrollRect", hub.Staff.gameObject);
+            c.StaffScrollRect = hub.StaffScrollRect;
+            c.PanelManager = hub.StaffPanels;
             c.SummonStaff1Button = hub.SummonStaff1Button;
             c.ConcentrateBonusPurchaseButton = hub.ConcentrateBonusButton;
             c.ACTIVITIES = a.gameObject;

@@ -125,10 +125,10 @@ public class AutosystemsManager : MonoBehaviour
             StatManager.Task_CP_Total = StatManager.Task_CP_Total + 1;
 
             Purchase_CP_Cost.text = "" + StatManager.PurchaseCP_Cost;
-            CortexPowerAmount.text = "" + StatManager.CortexPower;
 
             GameObject.Find("TypingS4").GetComponent<AudioSource>().Play();
             SP_DISPLAY.UpdateScoreDisplay();
+            CortexPowerAmount.text = "" + StatManager.CortexPower;
         }
         else
             GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
@@ -201,6 +201,8 @@ public class AutosystemsManager : MonoBehaviour
             GM_ANI.UpdateGMAfterValues();
             GM_ANI.UpdateScoreDisplay();
         }
+        else
+            GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
     }
 
     public GameObject ConcentrateButton;

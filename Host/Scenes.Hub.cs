@@ -521,7 +521,7 @@ namespace Host
             var talk = HubControl("TalkButton", options);
             var assign = HubControl("AssignJobButton", options);
             var dismiss = HubControl("DismissButton", options);
-            options.Add<StaffButtonAnimations>(b =>
+            var optionAnimations = options.Add<StaffButtonAnimations>(b =>
             {
                 b.TalkButton = talk.gameObject;
                 b.AssignJobButton = assign.gameObject;
@@ -588,7 +588,8 @@ namespace Host
                 s.NextButton = HubControl("NextJobButton", mouseNav);
                 s.PreviousButton = HubControl("PreviousJobButton", mouseNav);
             });
-            Wire(talk.onClick, talking.RogerDialogue1);
+            // The options' fade-out ends by turning them off (its animation's event; the stand-in's animator plays no clip).
+            Wire(talk.onClick, talking.RogerDialogue1, optionAnimations.TurnOffStaffOptions);
             Wire(assign.onClick, talking.AssignTask);
             Wire(dismiss.onClick, summonManager.DismissStaff, hub.Dialogue.UnlockAllScreenButtons, talking.Clear);
             Wire(confirm.onClick, talking.ConfirmTaskGiven);

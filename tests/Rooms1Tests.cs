@@ -147,10 +147,10 @@ namespace Tests
 
         // ---------------------------------------------------------------- J28 Teddy's room
 
-        /// <summary>Presses Submit through a conversation until it is done (at most some lines).</summary>
-        static void Talk(Boot boot, Func<bool> done, int lines = 40)
+        /// <summary>Presses Submit through a conversation until it is done (at most some presses).</summary>
+        static void Talk(Boot boot, Func<bool> done, int presses = 80)
         {
-            for (int i = 0; i < lines && !done(); i++) Next(boot);
+            for (int i = 0; i < presses && !done(); i++) boot.Run("press Return", "wait 15");
             Assert.True(done(), "the conversation did not end");
         }
 
@@ -165,6 +165,7 @@ namespace Tests
         [Fact]
         public void TeddysRoom_APresentForTeddy_RunsItsThreeStepsAndGivesTheBowTie()
         {
+            int ties = StatManager.NumberOfTiesCollected;
             using (var boot = Enter("5_TeddysRoom", Night))
             {
                 Assert.True(Commands.Find("TEDDY_Spine").activeSelf);
@@ -190,7 +191,7 @@ namespace Tests
                 Talk(boot, () => JobManager.t014_APresentForTeddy_complete);
                 Assert.Equal("Dialogue_TeddyRoom71", Text("TedText"));
                 Assert.True(TieManager.bowtie3_collected);
-                Assert.Equal(1, StatManager.NumberOfTiesCollected);
+                Assert.Equal(ties + 1, StatManager.NumberOfTiesCollected);
             }
         }
 
@@ -280,6 +281,192 @@ namespace Tests
                 Click(boot, "YesButton");
                 boot.Until("6_Bridge", 200);
                 Assert.Equal(5, LocationManager.LastDoorLeft);
+            }
+        }
+
+        /// <summary>Stops a sound of the HUD, so that a later play of it shows.</summary>
+        static AudioSource Quiet(string sound)
+        {
+            var source = Commands.Find(sound).GetComponent<AudioSource>();
+            source.Stop();
+            return source;
+        }
+
+        /// <summary>Clicks an item with GM one short of its price (refused) and then with its price (bought): returns Thea's offer and confirmation.</summary>
+        static string[] BuyAtPrice(Boot boot, string button, int price)
+        {
+            StatManager.GM = price - 1;
+            var cancel = Quiet("Cancel");
+            Click(boot, button);
+            Assert.False(Commands.Find("YesNoButtons").activeSelf, button + " offered short of GM");
+            Assert.True(cancel.isPlaying, button + " refused without the Cancel sound");
+            boot.Run("press Return", "wait 30");
+
+            StatManager.GM = price;
+            Click(boot, button);
+            string offer = Text("TheaText");
+            Click(boot, "YesButton");
+            string done = Text("TheaText");
+            Assert.Equal(0, StatManager.GM);
+            boot.Run("press Return", "wait 30");
+            return new[] { offer, done };
+        }
+
+        [Fact]
+        public void Store_Rooms_RefusedShortOfTheirPrice_ChargedItOnce_WithTheirOwnLines()
+        {
+            using (var boot = Enter("5_HR_Office", () =>
+            {
+                CharacterDialogueManager.EngineerIntroDiag = true;
+                StatManager.RandDExpanded = true;
+                JobManager.RepairRestrooms = true;
+            }))
+            {
+                Talk(boot, () => DialogueManager_HR.monitorOnScreen);
+                int tasks = StatManager.TaskNumber;
+                var rooms = new (string button, int price, Func<bool> bought, int offer)[]
+                {
+                    ("MemoryBankButton", 300, () => RennovationManager.MemoryBankPurchased, 25),
+                    ("RandDButton", 1750, () => RennovationManager.RandDPurchased, 41),
+                    ("StaffRoomButton", 1000, () => RennovationManager.StaffRoomPurchased, 37),
+                    ("ReverieBarButton", 1500, () => RennovationManager.ReverieBarPurchased, 45),
+                    ("DreamTheatreButton", 1500, () => RennovationManager.DreamTheatrePurchased, 50),
+                    ("ImaginariumButton", 2000, () => RennovationManager.ImaginariumPurchased, 118),
+                    ("RestroomsButton", 2000, () => RennovationManager.RestroomsPurchased, 33),
+                    ("AtriumTopButton", 3000, () => RennovationManager.AtriumTopPurchased, 127),
+                    ("AtriumBottomButton", 3000, () => RennovationManager.AtriumBottomPurchased, 132),
+                    ("RightHemTopButton", 2000, () => RennovationManager.RightHemTopPurchased, 137),
+                    ("RightHemBottomButton", 2000, () => RennovationManager.RightHemBottomPurchased, 142),
+                    ("LeftHemTopButton", 2000, () => RennovationManager.LeftHemTopPurchased, 147),
+                    ("LeftHemBottomButton", 2000, () => RennovationManager.LivingQuartersPurchased, 152),
+                };
+                foreach (var room in rooms)
+                {
+                    var lines = BuyAtPrice(boot, room.button, room.price);
+                    Assert.True(room.bought(), room.button);
+                    Assert.Equal(new[] { "Dialogue_HR" + room.offer, "Dialogue_HR" + (room.offer + 1) }, lines);
+                }
+                Assert.Equal(tasks + 13, StatManager.TaskNumber);
+            }
+        }
+
+        [Fact]
+        public void Store_Staff_EachCardHiredForTheCostItShows_AndNoLess()
+        {
+            using (var boot = Enter("5_HR_Office", () =>
+            {
+                CharacterDialogueManager.EngineerIntroDiag = true;
+                RennovationManager.MemoryBankPurchased = true;
+                RennovationManager.StaffRoomFixed = true;
+                JobManager.t013_RecruitmentDrive2_complete = true;
+            }))
+            {
+                Talk(boot, () => DialogueManager_HR.monitorOnScreen);
+                boot.Run("press E", "wait 5");
+                var names = new[] { "Staff_Name6", "Staff_Name10", "Staff_Name3", "Staff_Name11", "Staff_Name2", "Staff_Name8", "Staff_Name4", "Staff_Name7", "Staff_Name9", "Staff_Name5" };
+                for (int card = 1; card <= 10; card++)
+                {
+                    if (card > 1) Click(boot, "StaffNextButton");
+                    Assert.Equal(names[card - 1], Text("STORE MONITOR.StaffName"));
+                    int cost = int.Parse(Text("STORE MONITOR.StaffCostText"));
+                    StatManager.GM = cost - 1;
+                    Click(boot, "StaffPurchaseButton");
+                    Assert.False(Commands.Find("YesNoButtons").activeSelf, names[card - 1] + " offered short of GM");
+                    Assert.Equal("Dialogue_HR57", Text("TheaText"));
+                    boot.Run("press Return", "wait 30");
+
+                    StatManager.GM = cost;
+                    Click(boot, "StaffPurchaseButton");
+                    Assert.True(Commands.Find("YesNoButtons").activeSelf, names[card - 1] + " refused at its cost");
+                    Click(boot, "YesButton");
+                    Assert.Equal(0, StatManager.GM);
+                    Assert.Equal(names[card - 1], StaffManager.Staff[card].Name);
+                    boot.Run("press Return", "wait 30");
+                }
+                Assert.Equal(11, StaffManager.Staff.Count);
+                Assert.Contains("[Steam] SetAchievement H12_NO_I_IN_TEAM", boot.Log);
+            }
+        }
+
+        /// <summary>The HR office with the store open on its decor, every item on sale.</summary>
+        static Boot DecorStore(Action state = null)
+        {
+            var boot = Enter("5_HR_Office", () =>
+            {
+                state?.Invoke();
+                CharacterDialogueManager.EngineerIntroDiag = true;
+                RennovationManager.MemoryBankPurchased = true;
+                StatManager.NewDecorItems = true;
+                StatManager.NewComicBookAvailable = true;
+                TieManager.bowtie_collected = TieManager.bowtie2_collected = false;
+            });
+            Talk(boot, () => DialogueManager_HR.monitorOnScreen);
+            Click(boot, "DecorButton");
+            return boot;
+        }
+
+        [Fact]
+        public void Store_Decor_ShowsThePriceItCharges_RefusedShortOfIt()
+        {
+            using (var boot = DecorStore())
+            {
+                int ties = StatManager.NumberOfTiesCollected;
+                var items = new (string button, string price, Func<bool> bought)[]
+                {
+                    ("AlarmClockButton", "AlarmPrice", () => RennovationManager.AlarmClockBought),
+                    ("ComicButton", "ComicPrice", () => RennovationManager.ComicBought),
+                    ("CleanerButton", "CleanerPrice", () => RennovationManager.CleanerPurchased),
+                    ("CoffeeButton", "CoffeePrice", () => RennovationManager.CoffeMachinesInstalled),
+                    ("PosterButton", "PosterPrice", () => RennovationManager.PostersInstalled),
+                    ("PoolTableButton", "PoolTablePrice", () => RennovationManager.PoolTableBought),
+                    ("BowTieButton", "BowTiePrice", () => TieManager.bowtie_collected),
+                    ("BowTie2Button", "Bowtie2Price", () => TieManager.bowtie2_collected),
+                    ("OfficeCatButton", "CatPrice", () => RennovationManager.CatBought),
+                    ("ComicBook2Button", "Comic2Price", () => RennovationManager.Comic2Bought),
+                };
+                foreach (var item in items)
+                {
+                    int price = int.Parse(Text("STORE MONITOR." + item.price));
+                    StatManager.GM = price - 1;
+                    Click(boot, item.button);
+                    Assert.False(Commands.Find("YesNoButtons").activeSelf, item.button + " offered short of GM");
+                    boot.Run("press Return", "wait 30");
+
+                    StatManager.GM = price;
+                    Click(boot, item.button);
+                    Click(boot, "YesButton");
+                    Assert.True(item.bought(), item.button + " not bought at the price it shows");
+                    Assert.Equal(0, StatManager.GM);
+                    boot.Run("press Return", "wait 30");
+                }
+                Assert.Equal(ties + 2, StatManager.NumberOfTiesCollected);
+            }
+        }
+
+        /// <summary>Says no (Cancel) to one item, then buys another on the same page: only the one bought is charged.</summary>
+        static void DeclineThenBuy(Boot boot, string declined, string bought, int price)
+        {
+            StatManager.GM = 10000;
+            Click(boot, declined);
+            Assert.True(Commands.Find("YesNoButtons").activeSelf, declined + " not offered");
+            boot.Run("press Backspace", "wait 30");
+            Click(boot, bought);
+            Click(boot, "YesButton");
+            boot.Run("press Return", "wait 30");
+            Assert.True(10000 - price == StatManager.GM, declined + " charged after saying no: GM " + StatManager.GM);
+        }
+
+        [Fact]
+        public void Store_SayingNo_LeavesNothingToChargeLater()
+        {
+            using (var boot = DecorStore(() => StatManager.RandDExpanded = true))
+            {
+                DeclineThenBuy(boot, "PoolTableButton", "CleanerButton", 1000);
+                Click(boot, "RoomsButton");
+                DeclineThenBuy(boot, "RightHemTopButton", "StaffRoomButton", 1000);
+                DeclineThenBuy(boot, "RightHemBottomButton", "RandDButton", 1750);
+                DeclineThenBuy(boot, "LeftHemTopButton", "ImaginariumButton", 2000);
+                Assert.False(RennovationManager.PoolTableBought || RennovationManager.RightHemTopPurchased || RennovationManager.RightHemBottomPurchased || RennovationManager.LeftHemTopPurchased);
             }
         }
     }

@@ -1225,7 +1225,7 @@ public class DialogueManager_HR : MonoBehaviour
             {
                 DialogueBoxAni.SetTrigger("DropIn");
                 RightHemBottom = true;
-                StoreTextLine = 143;
+                StoreTextLine = 142;
                 InitiateNewDialogue_PurchaseRoute();
             }
         }
@@ -1241,7 +1241,7 @@ public class DialogueManager_HR : MonoBehaviour
                 DialogueBoxAni.SetTrigger("DropIn");
 
                 RightHemBottom = true;
-                StoreTextLine = 143;
+                StoreTextLine = 142;
                 InitiateNewDialogue_PurchaseRoute();
             }
         }
@@ -1795,7 +1795,7 @@ public class DialogueManager_HR : MonoBehaviour
         }
         if (Imaginarium == true)
         {
-            StoreTextLine = 51;
+            StoreTextLine = 119;
             Imaginarium = false;
             YesClickedDoForAll();
         }

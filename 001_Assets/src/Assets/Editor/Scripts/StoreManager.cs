@@ -410,8 +410,8 @@ public class StoreManager : MonoBehaviour {
                 Bowtie2Price.text = "3000";
                 CatPrice.text = "5000";
             }
-            AlarmPrice.text = "700";
-            ComicPrice.text = "700";
+            AlarmPrice.text = "750";
+            ComicPrice.text = "750";
             CleanerPrice.text = "1000";
 
             if (StatManager.NewDecorItems) {
@@ -1460,21 +1460,21 @@ public class StoreManager : MonoBehaviour {
         DisableInteractable();
 
         if (StatManager.tieOption == 5) {
-            if (StatManager.GM < 675) {
+            if (StatManager.GM < 1350) {
                 GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
-            if (StatManager.GM >= 675) {
+            if (StatManager.GM >= 1350) {
                 GameObject.Find("Click").GetComponent<AudioSource>().Play();
                 RenovateDreamTheatre = true;
             }
         }
         else {
-            if (StatManager.GM < 750) {
+            if (StatManager.GM < 1500) {
                 GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
-            if (StatManager.GM >= 750) {
+            if (StatManager.GM >= 1500) {
                 GameObject.Find("Click").GetComponent<AudioSource>().Play();
                 RenovateDreamTheatre = true;
             }
@@ -1485,21 +1485,21 @@ public class StoreManager : MonoBehaviour {
         DisableInteractable();
 
         if (StatManager.tieOption == 5) {
-            if (StatManager.GM < 675) {
+            if (StatManager.GM < 1350) {
                 GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
-            if (StatManager.GM >= 675) {
+            if (StatManager.GM >= 1350) {
                 GameObject.Find("Click").GetComponent<AudioSource>().Play();
                 RenovateBar = true;
             }
         }
         else {
-            if (StatManager.GM < 750) {
+            if (StatManager.GM < 1500) {
                 GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
-            if (StatManager.GM >= 750) {
+            if (StatManager.GM >= 1500) {
                 GameObject.Find("Click").GetComponent<AudioSource>().Play();
                 RenovateBar = true;
             }
@@ -1511,7 +1511,7 @@ public class StoreManager : MonoBehaviour {
 
         if (StatManager.tieOption == 5) {
             if (StatManager.GM < 2700) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
             if (StatManager.GM >= 2700 && RennovationManager.MemoryBankPurchased) {
@@ -1521,7 +1521,7 @@ public class StoreManager : MonoBehaviour {
         }
         else {
             if (StatManager.GM < 3000) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
             if (StatManager.GM >= 3000 && RennovationManager.MemoryBankPurchased) {
@@ -1536,7 +1536,7 @@ public class StoreManager : MonoBehaviour {
 
         if (StatManager.tieOption == 5) {
             if (StatManager.GM < 2700) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
             if (StatManager.GM >= 2700 && RennovationManager.MemoryBankPurchased) {
@@ -1546,7 +1546,7 @@ public class StoreManager : MonoBehaviour {
         }
         else {
             if (StatManager.GM < 3000) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
             if (StatManager.GM >= 3000 && RennovationManager.MemoryBankPurchased) {
@@ -1561,7 +1561,7 @@ public class StoreManager : MonoBehaviour {
 
         if (StatManager.tieOption == 5) {
             if (StatManager.GM < 1800) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
             if (StatManager.GM >= 1800 && RennovationManager.MemoryBankPurchased) {
@@ -1571,7 +1571,7 @@ public class StoreManager : MonoBehaviour {
         }
         else {
             if (StatManager.GM < 2000) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
             if (StatManager.GM >= 2000 && RennovationManager.MemoryBankPurchased) {
@@ -1586,7 +1586,7 @@ public class StoreManager : MonoBehaviour {
 
         if (StatManager.tieOption == 5) {
             if (StatManager.GM < 1800) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
 
@@ -1597,7 +1597,7 @@ public class StoreManager : MonoBehaviour {
         }
         else {
             if (StatManager.GM < 2000) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
             if (StatManager.GM >= 2000 && RennovationManager.MemoryBankPurchased) {
@@ -1612,7 +1612,7 @@ public class StoreManager : MonoBehaviour {
 
         if (StatManager.tieOption == 5) {
             if (StatManager.GM < 1800) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
             if (StatManager.GM >= 1800 && RennovationManager.MemoryBankPurchased) {
@@ -1622,7 +1622,7 @@ public class StoreManager : MonoBehaviour {
         }
         else {
             if (StatManager.GM < 2000) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
             if (StatManager.GM >= 2000 && RennovationManager.MemoryBankPurchased) {
@@ -1637,7 +1637,7 @@ public class StoreManager : MonoBehaviour {
 
         if (StatManager.tieOption == 5) {
             if (StatManager.GM < 1800) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
             if (StatManager.GM >= 1800 && RennovationManager.MemoryBankPurchased) {
@@ -1647,7 +1647,7 @@ public class StoreManager : MonoBehaviour {
         }
         else {
             if (StatManager.GM < 2000) {
-                GameObject.Find("Click").GetComponent<AudioSource>().Play();
+                GameObject.Find("Cancel").GetComponent<AudioSource>().Play();
             }
 
             if (StatManager.GM >= 2000 && RennovationManager.MemoryBankPurchased) {
@@ -1869,11 +1869,11 @@ public class StoreManager : MonoBehaviour {
         if (StaffCarouselCounter == 2) {
             UserStaffName = "FRANK";
             GameObject.Find("Click").GetComponent<AudioSource>().Play();
-            if (StatManager.GM < 150) {
+            if (StatManager.GM < 200) {
                 GameObject.Find("Click").GetComponent<AudioSource>().Play();
                 NotEnoughGM = true;
             }
-            if (StatManager.GM >= 150) {
+            if (StatManager.GM >= 200) {
                 EnoughToHire = true;
                 HireStaff = true;
             }
@@ -1882,11 +1882,11 @@ public class StoreManager : MonoBehaviour {
         if (StaffCarouselCounter == 3) {
             UserStaffName = "DENNIS";
             GameObject.Find("Click").GetComponent<AudioSource>().Play();
-            if (StatManager.GM < 150) {
+            if (StatManager.GM < 250) {
                 GameObject.Find("Click").GetComponent<AudioSource>().Play();
                 NotEnoughGM = true;
             }
-            if (StatManager.GM >= 150) {
+            if (StatManager.GM >= 250) {
                 EnoughToHire = true;
                 HireStaff = true;
             }
@@ -1908,11 +1908,11 @@ public class StoreManager : MonoBehaviour {
         if (StaffCarouselCounter == 5) {
             UserStaffName = "CHARLIE";
             GameObject.Find("Click").GetComponent<AudioSource>().Play();
-            if (StatManager.GM < 300) {
+            if (StatManager.GM < 350) {
                 GameObject.Find("Click").GetComponent<AudioSource>().Play();
                 NotEnoughGM = true;
             }
-            if (StatManager.GM >= 300) {
+            if (StatManager.GM >= 350) {
                 EnoughToHire = true;
                 HireStaff = true;
             }
@@ -1934,11 +1934,11 @@ public class StoreManager : MonoBehaviour {
         if (StaffCarouselCounter == 7) {
             UserStaffName = "HARRIET";
             GameObject.Find("Click").GetComponent<AudioSource>().Play();
-            if (StatManager.GM < 1600) {
+            if (StatManager.GM < 1200) {
                 GameObject.Find("Click").GetComponent<AudioSource>().Play();
                 NotEnoughGM = true;
             }
-            if (StatManager.GM >= 1600) {
+            if (StatManager.GM >= 1200) {
                 EnoughToHire = true;
                 HireStaff = true;
             }
@@ -1947,11 +1947,11 @@ public class StoreManager : MonoBehaviour {
         if (StaffCarouselCounter == 8) {
             UserStaffName = "DOUGIE";
             GameObject.Find("Click").GetComponent<AudioSource>().Play();
-            if (StatManager.GM < 1200) {
+            if (StatManager.GM < 1600) {
                 GameObject.Find("Click").GetComponent<AudioSource>().Play();
                 NotEnoughGM = true;
             }
-            if (StatManager.GM >= 1200) {
+            if (StatManager.GM >= 1600) {
                 EnoughToHire = true;
                 HireStaff = true;
             }
@@ -2824,6 +2824,10 @@ public class StoreManager : MonoBehaviour {
         RennovateAtriumTop = false;
         RennovateLeftHemBottom = false;
         RennovateLivingQuarters = false;
+        RennovateRightHemTop = false;
+        RennovateRightHemBottom = false;
+        RennovateLeftHemTop = false;
+        PurchasePoolTable = false;
         PurchaseCleaner = false;
         PurchaseCat = false;
         PurchaseCoffeeMachine = false;

@@ -130,6 +130,18 @@ namespace Tests
         }
 
         [Fact]
+        public void TedsRoom_OnceTheMemoryBankIsReady_FastTravelPlaysItsSceneFirst()
+        {
+            using (var boot = Enter("5_TedsRoom", () => { Evening(); RennovationManager.ServerRoomReady = true; }))
+            {
+                boot.Run("call DialogueManager_TedsRoom.FastTravelToControlRoom").Until("5a_MemoryBankRepaired", 300);
+
+                Assert.True(RennovationManager.ServerRoomScenePlayed);
+                Assert.DoesNotContain(boot.Log, l => l.Contains("Already loading"));
+            }
+        }
+
+        [Fact]
         public void TedsRoom_WakeUpOnSunday_HasItsOwnLine()
         {
             using (var boot = Enter("5_TedsRoom", () =>
@@ -283,6 +295,69 @@ namespace Tests
                 Assert.Equal(5, LocationManager.LastDoorLeft);
             }
         }
+
+        [Fact]
+        public void HrOffice_BonusForAHiredStaffMember_CostsFiveThousand()
+        {
+            var frank = new StaffManager.StaffData { Name = "Staff_Name6", CP = 0.2f, BuildSpeed = 12 };
+            using (var boot = Enter("5_HR_Office", () =>
+            {
+                CharacterDialogueManager.EngineerIntroDiag = true;
+                RennovationManager.MemoryBankPurchased = true;
+                StatManager.BonusSchemeAvailable = true;
+                StaffManager.Staff.Add(frank);
+                StaffManager.Frank_Hired = true;
+                StatManager.GM = 4999;
+            }))
+            {
+                Talk(boot, () => DialogueManager_HR.monitorOnScreen);
+                boot.Run("press E", "wait 5");
+                Assert.True(Commands.Find("OfferStaffBonus").activeSelf);
+                Click(boot, "BonusButton");
+                Assert.Equal("Dialogue_HR157", Text("TheaText"));
+                boot.Run("press Return", "wait 30");
+
+                StatManager.GM = 5000;
+                Click(boot, "BonusButton");
+                Click(boot, "YesButton");
+                Assert.Equal("Dialogue_HR158", Text("TheaText"));
+                Assert.Equal(0, StatManager.GM);
+                Assert.True(StaffManager.FrankGivenBonus);
+                Assert.Equal(0.7f, frank.CP, 3);
+                Assert.Equal(13, frank.BuildSpeed);
+                Assert.False(Commands.Find("OfferStaffBonus").activeSelf);
+            }
+        }
+
+        [Fact]
+        public void HrOffice_PendingTaskTalks_OneAVisit_EachSettingItsOwnFlag()
+        {
+            Action pending = () =>
+            {
+                CharacterDialogueManager.EngineerIntroDiag = true;
+                JobManager.t007_PickMeUp_started = true;
+                JobManager.t014_APresentForTeddyPhase2_started = true;
+            };
+            using (var boot = Enter("5_HR_Office", pending))
+            {
+                boot.Run("wait 40");
+                Assert.Equal("Dialogue_HR193", Text("TedText"));
+                Talk(boot, () => DialogueManager_HR.monitorOnScreen);
+                Assert.True(JobManager.t014_TheaSpokenTo);
+                Assert.False(JobManager.t007_TheaSpokenTo);
+                Assert.False(JobManager.t005_TeamBuilding_started);
+            }
+            using (var boot = Enter("5_HR_Office", () => { pending(); JobManager.t014_TheaSpokenTo = true; }))
+            {
+                boot.Run("wait 40");
+                Assert.Equal("Dialogue_HR180", Text("TedText"));
+                Talk(boot, () => DialogueManager_HR.monitorOnScreen);
+                Assert.True(JobManager.t007_TheaSpokenTo);
+                Assert.False(JobManager.t005_TeamBuilding_started);
+            }
+        }
+
+        // ---------------------------------------------------------------- the store's rules
 
         /// <summary>Stops a sound of the HUD, so that a later play of it shows.</summary>
         static AudioSource Quiet(string sound)

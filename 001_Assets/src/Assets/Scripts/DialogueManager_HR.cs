@@ -2046,7 +2046,7 @@ public class DialogueManager_HR : MonoBehaviour
                     LeaveDisplayAni.SetTrigger("PopIn");
                     allowExit = true;
 
-                    if (currentLine >= 72 && (JobManager.t005_TeamBuilding_started == false))
+                    if (currentLine == 72 && (JobManager.t005_TeamBuilding_started == false))
                     {
                         JobManager.t005_TeamBuilding_started = true;
                     }

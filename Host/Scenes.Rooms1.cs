@@ -12,7 +12,6 @@ namespace Host
         static void TedsRoom()
         {
             Gameplay();
-            RoomKit();
             var camera = GameObject.Find("Main Camera");
             camera.Add<UnityStandardAssets.ImageEffects.MotionBlurDrunk>(m => m.enabled = false);
             Sound("Music", null, "Music").loop = true;
@@ -43,10 +42,10 @@ namespace Host
                 d.Ted = ted.gameObject;
                 d.TED_CONTROL = ted;
                 d.LEAVE_ROOM = leave;
-                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
-                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
-                d.RENNOVATION_MANAGER = Kept<RennovationManager>("Renovation Manager");
-                d.TIME_DISPLAY_MANAGER = Kept<TimeDisplayManager>("TIME DISPLAY");
+                d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
+                d.RENNOVATION_MANAGER = Found<RennovationManager>("Renovation Manager");
+                d.TIME_DISPLAY_MANAGER = Found<TimeDisplayManager>("TIME DISPLAY");
                 d.Camera = camera;
                 d.DialogueBoxes = With<Animator>("DialogueBoxes").gameObject;
                 d.DialogueLoc = With<DrabeLia.UI.LocalizedText>("TedText", d.DialogueBoxes);
@@ -69,7 +68,6 @@ namespace Host
         static void TeddysRoom()
         {
             Gameplay();
-            RoomKit();
             Sound("Music", null, "Music").loop = true;
             Obj("Stop", tag: "Stop").Add<Collider2D>();
             var ted = Spine("TED_Spine");
@@ -86,9 +84,9 @@ namespace Host
                 d.Teddy = teddy.gameObject;
                 d.TEDDY_CONTROL = teddy;
                 d.LEAVE_ROOM = leave;
-                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
-                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
-                d.RENNOVATION_MANAGER = Kept<RennovationManager>("Renovation Manager");
+                d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
+                d.RENNOVATION_MANAGER = Found<RennovationManager>("Renovation Manager");
                 d.DialogueBoxes = With<Animator>("DialogueBoxes").gameObject;
                 d.TedDialogue = Obj("TedDialogue", d.DialogueBoxes);
                 d.DialogueLoc = With<DrabeLia.UI.LocalizedText>("TedText", d.TedDialogue);
@@ -110,8 +108,7 @@ namespace Host
         static void HrOffice()
         {
             Gameplay();
-            RoomKit();
-            var events = Kept<EventSystem>("EventSystem");
+            var events = Found<EventSystem>("EventSystem");
             var music = Sound("Music", null, "Music");
             music.loop = true;
             Obj("Stop", tag: "Stop").Add<Collider2D>();
@@ -176,9 +173,9 @@ namespace Host
 
             // The tabs, and the yes/no of a purchase
             var tabs = Obj("Tabs", monitor).Add<BUttonAniManagerStore>();
-            var roomsTab = RoomButton("RoomsButton", tabs.gameObject, store.RoomButtonClicked, tabs.ClickRooms);
-            var staffTab = RoomButton("StaffButton", tabs.gameObject, store.StaffButtonClicked, tabs.ClickStaff);
-            var decorTab = RoomButton("DecorButton", tabs.gameObject, store.DecorButtonClicked, tabs.ClickDecor);
+            var roomsTab = RoomButton("RoomsTab", tabs.gameObject, store.RoomButtonClicked, tabs.ClickRooms);
+            var staffTab = RoomButton("StaffTab", tabs.gameObject, store.StaffButtonClicked, tabs.ClickStaff);
+            var decorTab = RoomButton("DecorTab", tabs.gameObject, store.DecorButtonClicked, tabs.ClickDecor);
             var close = RoomButton("CloseButton", tabs.gameObject, hr.MonitorSlideOut);
             tabs.RoomsButton = roomsTab;
             tabs.StaffButton = staffTab;
@@ -194,10 +191,10 @@ namespace Host
             store.BlackOverlay = overlay;
             store.StaffNextButton = next;
             store.StaffBackButton = back;
-            store.RENNOVATION_MANAGER = Kept<RennovationManager>("Renovation Manager");
-            store.JOB_MANAGER = Kept<JobManager>("JobList");
-            store.SP_DISPLAY = Kept<SPDisplay>("SCORE DISPLAY");
-            store.EVENT_MANAGER = Kept<SetCurrentEventObject>("EventSystem");
+            store.RENNOVATION_MANAGER = Found<RennovationManager>("Renovation Manager");
+            store.JOB_MANAGER = Found<JobManager>("JobList");
+            store.SP_DISPLAY = Found<SPDisplay>("SCORE DISPLAY");
+            store.EVENT_MANAGER = Found<SetCurrentEventObject>("EventSystem");
 
             Obj("StoreNav", monitor).Add<StoreNavManager>(n =>
             {
@@ -225,9 +222,9 @@ namespace Host
             hr.HR_Music = music;
             hr.STORE_MANAGER = store;
             hr.LEAVE_ROOM = leave;
-            hr.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
-            hr.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
-            hr.STAFF_MANAGER = Kept<StaffManager>("StaffManager");
+            hr.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
+            hr.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
+            hr.STAFF_MANAGER = Found<StaffManager>("StaffManager");
             hr.JOB_MANAGER = store.JOB_MANAGER;
             hr.EVENT_MANAGER = store.EVENT_MANAGER;
             hr.DialogueBoxes = With<Animator>("DialogueBoxes").gameObject;
@@ -258,19 +255,6 @@ namespace Host
             var button = RoomButton(name, parent, calls).gameObject;
             button.SetActive(active);
             return button;
-        }
-
-        /// <summary>What the rooms find that every gameplay scene shows (the HUD clock, the score), where the gameplay kit doesn't build it yet.</summary>
-        static void RoomKit()
-        {
-            if (GameObject.Find("TIME DISPLAY") == null) With<TimeDisplayManager>("TIME DISPLAY", null, t => t.TimeText = With<Text>("TimeText", t.gameObject));
-            if (GameObject.Find("SCORE DISPLAY") == null) With<SPDisplay>("SCORE DISPLAY");
-        }
-
-        /// <summary>A manager that the scene finds by name (the HUD's, or the clock).</summary>
-        static T Kept<T>(string name) where T : Component
-        {
-            return GameObject.Find(name).GetComponent<T>();
         }
 
         /// <summary>A character's Spine with the animator its script switches off, and a box that meets the "Stop" marker.</summary>

@@ -256,7 +256,7 @@ namespace Tests
                 Assert.Equal(2, CharacterDialogueManager.GameStage);
 
                 boot.Run("press Return", "wait 30");
-                Assert.True(Commands.Find("StaffButton").GetComponent<UnityEngine.UI.Button>().interactable);
+                Assert.True(Commands.Find("StaffTab").GetComponent<UnityEngine.UI.Button>().interactable);
                 Click(boot, "CloseButton");
                 Assert.False(DialogueManager_HR.monitorOnScreen);
                 Click(boot, "Thea");
@@ -476,7 +476,7 @@ namespace Tests
                 TieManager.bowtie_collected = TieManager.bowtie2_collected = false;
             });
             Talk(boot, () => DialogueManager_HR.monitorOnScreen);
-            Click(boot, "DecorButton");
+            Click(boot, "DecorTab");
             return boot;
         }
 
@@ -537,7 +537,7 @@ namespace Tests
             using (var boot = DecorStore(() => StatManager.RandDExpanded = true))
             {
                 DeclineThenBuy(boot, "PoolTableButton", "CleanerButton", 1000);
-                Click(boot, "RoomsButton");
+                Click(boot, "RoomsTab");
                 DeclineThenBuy(boot, "RightHemTopButton", "StaffRoomButton", 1000);
                 DeclineThenBuy(boot, "RightHemBottomButton", "RandDButton", 1750);
                 DeclineThenBuy(boot, "LeftHemTopButton", "ImaginariumButton", 2000);

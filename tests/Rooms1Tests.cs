@@ -542,6 +542,13 @@ namespace Tests
                 DeclineThenBuy(boot, "RightHemBottomButton", "RandDButton", 1750);
                 DeclineThenBuy(boot, "LeftHemTopButton", "ImaginariumButton", 2000);
                 Assert.False(RennovationManager.PoolTableBought || RennovationManager.RightHemTopPurchased || RennovationManager.RightHemBottomPurchased || RennovationManager.LeftHemTopPurchased);
+
+                Click(boot, "StaffTab");
+                Click(boot, "StaffPurchaseButton");
+                boot.Run("press Backspace", "wait 30");
+                StatManager.GM = 0;
+                Click(boot, "StaffPurchaseButton");
+                Assert.False(Commands.Find("YesNoButtons").activeSelf, "a hire offered short of GM after saying no");
             }
         }
     }

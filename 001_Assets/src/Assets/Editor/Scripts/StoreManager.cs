@@ -2813,6 +2813,7 @@ public class StoreManager : MonoBehaviour {
     public void AllBoolClear() {
         bonusOffered = false;
         NotEnoughGM = false;
+        EnoughToHire = false;
         RenovateBar = false;
         RenovateDreamTheatre = false;
         RenovateStaffRoom = false;

@@ -286,9 +286,10 @@ namespace Tests
                 Assert.Equal(300, StatManager.GM);
                 boot.Run("press Return", "wait 30");
 
-                boot.Run("call DialogueManager_HR.LeaveEngineering");
+                Click(boot, "ExitButton");
                 Talk(boot, () => CharacterDialogueManager.CortexTabletTutorial);
-                boot.Run("wait 30", "call DialogueManager_HR.LeaveEngineering", "wait 40");
+                boot.Run("wait 30");
+                Click(boot, "ExitButton");
                 Assert.Equal("Dialogue_HR67", Text("TedText"));
                 Click(boot, "YesButton");
                 boot.Until("6_Bridge", 200);

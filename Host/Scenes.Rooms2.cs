@@ -17,8 +17,8 @@ namespace Host
             var room = new Rooms2.Room("DialogueManager_StaffRoom");
             room.Manager.Add<DialogueManager_StaffRoom>(d =>
             {
-                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
-                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
+                d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
                 d.LEAVE_ROOM = room.LeaveRoom;
                 d.DialogueBoxes = room.DialogueBoxes;
                 d.SceneTransition = room.SceneTransition;
@@ -37,9 +37,9 @@ namespace Host
             var room = new Rooms2.Room("DialogueManager_Toilet");
             room.Manager.Add<DialogueManager_Toilet>(d =>
             {
-                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
-                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
-                d.RENNOVATION_MANAGER = Kept<RennovationManager>("Renovation Manager");
+                d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
+                d.RENNOVATION_MANAGER = Found<RennovationManager>("Renovation Manager");
                 d.LEAVE_ROOM = room.LeaveRoom;
                 d.DialogueBoxes = room.DialogueBoxes;
                 d.SceneTransition = room.SceneTransition;
@@ -60,15 +60,15 @@ namespace Host
         static void ReverieBar()
         {
             Gameplay();
-            var score = Kept<SPDisplay>("SCORE DISPLAY");
+            var score = Found<SPDisplay>("SCORE DISPLAY");
             var room = new Rooms2.Room("DialogueManager_Bar");
             room.Manager.Add<DialogueManager_Bar>(d =>
             {
                 d.eventSystem = Rooms2.HudEvents();
-                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
-                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
-                d.STAFF_MANAGER = Kept<StaffManager>("StaffManager");
-                d.JOB_MANAGER = Kept<JobManager>("JobList");
+                d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
+                d.STAFF_MANAGER = Found<StaffManager>("StaffManager");
+                d.JOB_MANAGER = Found<JobManager>("JobList");
                 d.TED_MANAGER = room.Ted;
                 d.SP_DISPLAY = score;
                 d.LEAVE_ROOM = room.LeaveRoom;
@@ -126,8 +126,8 @@ namespace Host
             movie.DREAM_DIAG = room.Manager.Add<DialogueManager_DreamTheatre>(d =>
             {
                 d.eventSystem = Rooms2.HudEvents();
-                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
-                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
+                d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
                 d.DialogueBoxes = room.DialogueBoxes;
                 d.SceneTransition = room.SceneTransition;
                 d.LeaveDisplay = room.LeaveDisplay;
@@ -143,8 +143,8 @@ namespace Host
             });
             movie.DIAG_MANAGER_SCENE9 = scenes.Add<DialogueManager_Scene9_DreamTheatre>(d =>
             {
-                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
-                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
+                d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
                 d.DreamTheatreDialogueManager = room.Manager;
                 d.DialogueBoxes = With<Animator>("Scene9DialogueBoxes").gameObject;
                 d.SceneTransition = room.SceneTransition;
@@ -173,8 +173,8 @@ namespace Host
             var room = new Rooms2.Room("DialogueManager_Imaginarium");
             room.Manager.Add<DialogueManager_Imaginarium>(d =>
             {
-                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
-                d.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
+                d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
+                d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
                 d.DialogueBoxes = room.DialogueBoxes;
                 d.SceneTransition = room.SceneTransition;
                 d.LeaveDisplay = room.LeaveDisplay;
@@ -189,7 +189,7 @@ namespace Host
         static void MemoryBank()
         {
             Gameplay();
-            var score = Kept<SPDisplay>("SCORE DISPLAY");
+            var score = Found<SPDisplay>("SCORE DISPLAY");
             Sound("MemoryMusic");
             var room = new Rooms2.Room("DialogueManager_MemoryBank");
             var axiom = Obj("Axiom", tag: "Axiom");
@@ -202,7 +202,7 @@ namespace Host
             var bank = monitor.Add<MemoryBankManager>(m =>
             {
                 m.eventSystem = Rooms2.HudEvents();
-                m.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
+                m.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
                 m.FileElements = Obj("FileElements", monitor);
                 m.FileElements.Add<CanvasGroup>();
                 m.MemoryDetailView = Obj("MemoryDetailView", monitor);
@@ -261,8 +261,8 @@ namespace Host
 
             var exit = Obj("ExitScene").Add<ExitScene>(e =>
             {
-                e.LOCATION_MANAGER = Kept<LocationManager>("LocationManager");
-                e.RENNOVATION_MANAGER = Kept<RennovationManager>("Renovation Manager");
+                e.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
+                e.RENNOVATION_MANAGER = Found<RennovationManager>("Renovation Manager");
                 e.SceneTransition = room.SceneTransition;
                 e.Ted = room.Ted.gameObject;
             });
@@ -270,7 +270,7 @@ namespace Host
             {
                 d.MemBankManager = bank;
                 d.eventSystem = Rooms2.HudEvents();
-                d.CHAR_DIAG_MANAGER = Kept<CharacterDialogueManager>("Character Dialogue Manager");
+                d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
                 d.LEAVE_ROOM = room.LeaveRoom;
                 d.DialogueBoxes = room.DialogueBoxes;
                 d.LeaveDisplay = room.LeaveDisplay;

@@ -8,7 +8,7 @@ using UnityEngine;
 namespace Host
 {
     /// <summary>
-    /// One input line: press KEY, hold KEY N, call Object.Method [args], click Name, wait N, text Name, quit.
+    /// One input line: press KEY, hold KEY [KEY…] N (keys held together), call Object.Method [args], click Name, wait N, text Name, quit.
     /// A "#" line is a comment.
     /// </summary>
     public class Commands
@@ -39,8 +39,8 @@ namespace Host
                     _Player.Frames(2);
                     return true;
                 case "hold":
-                    int n = int.Parse(parts[2]);
-                    UnityEngine.Input.Press(Key(parts[1]), n);
+                    int n = int.Parse(parts[parts.Length - 1]);
+                    foreach (var key in parts.Skip(1).Take(parts.Length - 2)) UnityEngine.Input.Press(Key(key), n);
                     _Player.Frames(n + 1);
                     return true;
                 case "wait":

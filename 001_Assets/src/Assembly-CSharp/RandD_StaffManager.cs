@@ -6,7 +6,7 @@ using UnityEngine;
 public class RandD_StaffManager : MonoBehaviour
 {
 	// Token: 0x0600098E RID: 2446 RVA: 0x00037308 File Offset: 0x00035508
-	private void Start()
+	private System.Collections.IEnumerator Start()
 	{
 		if (RandD_StaffManager.RandD_StaffList.Count > 0)
 		{
@@ -23,6 +23,7 @@ public class RandD_StaffManager : MonoBehaviour
 					UnityEngine.Object.Instantiate<GameObject>(this.StaffFemale, this.RandD_Seat1);
 				}
 			}
+			yield return null;
 			if (RandD_StaffManager.RandD_StaffList.Count >= 2)
 			{
 				if (RandD_StaffManager.RandD_StaffList[1].sex == "male")
@@ -36,6 +37,7 @@ public class RandD_StaffManager : MonoBehaviour
 					UnityEngine.Object.Instantiate<GameObject>(this.StaffFemale, this.RandD_Seat2);
 				}
 			}
+			yield return null;
 			if (RandD_StaffManager.RandD_StaffList.Count >= 3)
 			{
 				if (RandD_StaffManager.RandD_StaffList[2].sex == "male")
@@ -49,6 +51,7 @@ public class RandD_StaffManager : MonoBehaviour
 					UnityEngine.Object.Instantiate<GameObject>(this.StaffFemale, this.RandD_Seat3);
 				}
 			}
+			yield return null;
 			if (RandD_StaffManager.RandD_StaffList.Count >= 4)
 			{
 				if (RandD_StaffManager.RandD_StaffList[3].sex == "male")
@@ -62,6 +65,7 @@ public class RandD_StaffManager : MonoBehaviour
 					UnityEngine.Object.Instantiate<GameObject>(this.StaffFemale, this.RandD_Seat4);
 				}
 			}
+			yield return null;
 			if (RandD_StaffManager.RandD_StaffList.Count >= 5)
 			{
 				if (RandD_StaffManager.RandD_StaffList[4].sex == "male")
@@ -75,6 +79,7 @@ public class RandD_StaffManager : MonoBehaviour
 					UnityEngine.Object.Instantiate<GameObject>(this.StaffFemale, this.RandD_Seat5);
 				}
 			}
+			yield return null;
 			if (RandD_StaffManager.RandD_StaffList.Count >= 6)
 			{
 				if (RandD_StaffManager.RandD_StaffList[5].sex == "male")
@@ -88,6 +93,7 @@ public class RandD_StaffManager : MonoBehaviour
 					UnityEngine.Object.Instantiate<GameObject>(this.StaffFemale, this.RandD_Seat6);
 				}
 			}
+			yield return null;
 			if (RandD_StaffManager.RandD_StaffList.Count >= 7)
 			{
 				if (RandD_StaffManager.RandD_StaffList[6].sex == "male")
@@ -101,6 +107,7 @@ public class RandD_StaffManager : MonoBehaviour
 					UnityEngine.Object.Instantiate<GameObject>(this.StaffFemale, this.RandD_Seat7);
 				}
 			}
+			yield return null;
 			if (RandD_StaffManager.RandD_StaffList.Count >= 8)
 			{
 				if (RandD_StaffManager.RandD_StaffList[7].sex == "male")

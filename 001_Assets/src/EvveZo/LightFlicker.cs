@@ -41,7 +41,7 @@ public class LightFlicker : MonoBehaviour {
             lightFlickerAud = GetComponent<AudioSource>();
         }
 
-        if (SceneManager.GetActiveScene().name == "RightHemisphereTop" && (RennovationManager.RandDReady == false && RennovationManager.RandDFixed == false))
+        if (SceneManager.GetActiveScene().name == "6_RightHemisphereTop" && (RennovationManager.RandDReady == false && RennovationManager.RandDFixed == false))
         {
             alcoveLight = GetComponent<Light>();
             StartCoroutine(Flashing());

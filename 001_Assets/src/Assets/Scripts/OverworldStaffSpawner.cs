@@ -686,7 +686,7 @@ public class OverworldStaffSpawner : MonoBehaviour
         }
 
         //This is is for spawning staff in in the paranoia level after you get off the lift on the atrium side
-        if ((SceneManager.GetActiveScene().name == "6_Bridge" && ((LOCATION_MANAGER.InUpperCortex || LocationManager.FastTravelControlRoom) && JobManager.t012_ClearTheClots_complete)) || (SceneManager.GetActiveScene().name == "6_RandD" && RennovationManager.RandDFixed) || (SceneManager.GetActiveScene().name == "6_LeftHemisphereTop" && !StaffPairTalking && (JobManager.t012_ClearedButNotComplete || JobManager.t012_ClearTheClots_complete) && !preventStaffSpawn))
+        if ((SceneManager.GetActiveScene().name == "6_Bridge" && ((LOCATION_MANAGER.InUpperCortex || LocationManager.FastTravelControlRoom) && JobManager.t012_ClearTheClots_complete)) || (SceneManager.GetActiveScene().name == "5_RandD" && RennovationManager.RandDFixed) || (SceneManager.GetActiveScene().name == "6_LeftHemisphereTop" && !StaffPairTalking && (JobManager.t012_ClearedButNotComplete || JobManager.t012_ClearTheClots_complete) && !preventStaffSpawn))
         {
             OffScreenSpawn();
         }

@@ -1065,9 +1065,9 @@ public class DialogueManagerOverworld : MonoBehaviour {
 		startTimer();
     }
 
-    string GetLocalID(string id="")
+    string GetLocalID(string id, int line)
     {
-        return _LineID+id + currentLine;
+        return _LineID+id + line;
     }
 
 	public void SkipToNextText()
@@ -1127,11 +1127,11 @@ public class DialogueManagerOverworld : MonoBehaviour {
         {
             if (talkToTeddy==true)
             {
-                textLinesLoc[i] = MonoSingletonPrefab<LocalizationSystem>.Instance.GetText(GetLocalID("TeddyOverworld"));
+                textLinesLoc[i] = MonoSingletonPrefab<LocalizationSystem>.Instance.GetText(GetLocalID("TeddyOverworld", i));
             }
             else
             {
-                textLinesLoc[i] = MonoSingletonPrefab<LocalizationSystem>.Instance.GetText(GetLocalID(_CurrentStaff));
+                textLinesLoc[i] = MonoSingletonPrefab<LocalizationSystem>.Instance.GetText(i < 86 ? GetLocalID(_CurrentStaff, i) : _ExtraDialogue + (i - 86));
             }
         }
 

@@ -44,7 +44,7 @@ public class SmokeOnOff : MonoBehaviour {
 
     void TurnOnParticles()
     {
-        if(ParticleTrigger && ParticlesOn == false)
+        if(ParticleTrigger && ParticlesOn == true)
         {
             ParticleSystem.SetActive(true);
             ParticleTrigger = false;
@@ -52,7 +52,7 @@ public class SmokeOnOff : MonoBehaviour {
     }
     void TurnOffParticles()
     {
-        if (ParticleTrigger && ParticlesOn == true)
+        if (ParticleTrigger && ParticlesOn == false)
         {
             ParticleSystem.SetActive(false);
             ParticleTrigger = false;

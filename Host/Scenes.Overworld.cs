@@ -68,7 +68,7 @@ namespace Host
             DoorAt("MouseHole", "MouseHole", 12);
             PassageAt("ToRightHemLower", 23);
 
-            var background = Obj("OverworldBackground");
+            var background = Obj("Background");
             background.Add<AtriumBottomManager>(a =>
             {
                 a.ruins = Obj("Ruins", background);
@@ -109,7 +109,7 @@ namespace Host
             DoorAt("Notice Board", "TeddyNoticeBoard", 10);
             PassageAt("ToAtriumBottom", 23);
 
-            var background = Obj("OverworldBackground");
+            var background = Obj("Background");
             background.Add<LivingQuartersManager>(l =>
             {
                 l.Destruction = Obj("Destruction", background);
@@ -144,7 +144,7 @@ namespace Host
             block.Add<ExamineIcon>(e => e.ExamineIconObj = With<Animator>("ExamineIcon", block).gameObject);
             PassageAt("ToAtriumFromLeftHemTop", 23);
 
-            var background = Obj("OverworldBackground");
+            var background = Obj("Background");
             background.Add<LeftHemTopBG_Manager>(m => HemisphereProps(m, background));
             LinkManagers();
         }
@@ -158,7 +158,7 @@ namespace Host
             DoorAt("Imaginarium Door", "Imaginarium", 6);
             DoorAt("Lift Up", "RightBottomElevator", 14);
 
-            Obj("OverworldBackground").Add<PropManagerAtriumBottom>(p =>
+            Obj("Background").Add<PropManagerAtriumBottom>(p =>
             {
                 p.StargazePoster = Obj("StargazePoster", p.gameObject, active: false);
             });
@@ -195,7 +195,7 @@ namespace Host
             Obj("SmokeOnOff").Add<SmokeOnOff>(s => s.ParticleSystem = Obj("OfficeSmoke", s.gameObject, active: false));
             DoorAt("Lift Down", "RightTopElevator", 14);
 
-            var background = Obj("OverworldBackground");
+            var background = Obj("Background");
             background.Add<RightHemTopBG_Manager>(m =>
             {
                 HemisphereProps(m, background);

@@ -291,6 +291,7 @@ namespace Tests
                 TimeManager.Sleeping = true;
                 CharacterDialogueManager.GameStage = 1;
                 StaffManager.Staff.Add(new StaffManager.StaffData { Name = "Staff_Name10", sex = "male", Number = 1 });
+                JobManager.t001_RecruitmentDrive_complete = JobManager.t001_CompleteTrigger = true;
                 boot.Run("wait 2", "hold RightArrow 64", "press Return", "wait 90");
                 Assert.Equal("Dialogue_Roger0", Commands.Text("RightCharacterText"));
 
@@ -298,6 +299,162 @@ namespace Tests
                 boot.Run("press Return", "wait 90");
                 Assert.Equal("Dialogue_Roger1", Commands.Text("LeftCharacterText"));
                 DrabeLia.Localization.LocalizationSystem.Instance.CurrentLanguage = "en";
+            }
+        }
+    
+
+        // ---------------------------------------------------------------- the rules the jobs rest on
+
+        [Fact]
+        public void Passages_TakeTedThroughTheMainOfficeAndBackToTheDoorHeLeftBy()
+        {
+            using (var boot = Room("6_RightHemisphereTop", 27))
+            {
+                boot.Run("wait 2", "press Return").Until("5_RandD");
+                Assert.Equal(13, Ted.transform.position.x);
+                Assert.False(TedWalking.FacingRight);
+
+                boot.Run("hold RightArrow 30").Until("6_RightHemisphereTop");
+                Assert.Equal(27, LocationManager.LastDoorLeft);
+                Assert.Equal(4, Ted.transform.position.x);
+            }
+        }
+
+        [Fact]
+        public void Doors_StayShutByTimeAndRepairState()
+        {
+            using (var boot = Room("6_LeftHemisphereTop", 28))
+            {
+                boot.Run("wait 2", "press Return", "wait 150");
+                Assert.Equal("Overworld_Notice30", Dialogue);
+                Assert.Equal("6_LeftHemisphereTop", Boot.Scene);
+            }
+            using (var boot = Room("6_Bridge", 2))
+            {
+                TimeManager.timeCounter = 22;
+                boot.Run("wait 2");
+                Assert.True(Triggered(Icon("Control Room Door", "ExamineIcon"), "Appear"));
+                boot.Run("press Return", "wait 150");
+                Assert.Equal("Overworld_Notice9", Dialogue);
+                Assert.Equal("6_Bridge", Boot.Scene);
+            }
+            using (var boot = Room("6_Bridge", 2))
+            {
+                boot.Run("wait 2");
+                Assert.True(Triggered(Icon("Control Room Door", "EnterIcon"), "Appear"));
+                boot.Run("press Return").Until("4_ChapterScreen");
+                Assert.True(CharacterDialogueManager.ChapterOneScreen);
+            }
+        }
+
+        [Fact]
+        public void Lift_RunsOnceRepairedAndStopsAtTheLiftOfTheFloorAbove()
+        {
+            using (var boot = Room("6_LeftHemisphereBottom", 7))
+            {
+                CharacterDialogueManager.GameStage = 1;
+                boot.Run("wait 2", "press Return", "wait 30");
+                Assert.Equal("Overworld_Notice35", Dialogue);
+                boot.Run("press Return", "wait 30");
+                Assert.True(JobManager.t004_YouRaiseMeUp_started);
+
+                RennovationManager.ElevatorFixed = RennovationManager.AllowElevatorUse = true;
+                JobManager.t004_YouRaiseMeUp_complete = JobManager.t004_CompleteTrigger = true;
+                boot.Run("press Return").Until("6_LeftHemisphereTop");
+                Assert.Equal(-10, Ted.transform.position.x);
+                Assert.True(GameObject.Find("FirstFloor").GetComponent<AudioSource>().isPlaying);
+            }
+        }
+
+        [Fact]
+        public void Corpses_ExaminingOneStartsTheTaskAndClearedOnesAreGone()
+        {
+            using (var boot = Room("6_Bridge"))
+            {
+                CharacterDialogueManager.GameStage = 1;
+                boot.Run("wait 2", "hold LeftArrow 10");
+                var corpse = GameObject.Find("DeadStaff3(Clone)");
+                Assert.True(Triggered(corpse.GetComponentsInChildren<Animator>().First(a => a.name == "TaskIcon").gameObject, "Appear"));
+                boot.Run("press Return", "wait 30");
+                Assert.Equal("Overworld_Notice43", Dialogue);
+                Assert.True(TedWalking.TedKneeling);
+                boot.Run("press Return", "wait 60");
+                Assert.True(JobManager.t003_CorpseCorrection_started);
+                Assert.Equal(1, GameObject.Find("Character Dialogue Manager").GetComponent<CharacterDialogueManager>().DeadBodiesFound);
+                Assert.False(TedWalking.TedKneeling);
+            }
+            using (var boot = Room("6_Bridge"))
+            {
+                JobManager.t003_ClearedButNotComplete = true;
+                boot.Run("wait 2");
+                Assert.DoesNotContain(Engine.Objects(), go => go.tag == "DeadBody" && go.activeInHierarchy);
+                Assert.Null(GameObject.Find("DeadBodies"));
+                Assert.Null(GameObject.Find("Rat"));
+            }
+        }
+
+        [Fact]
+        public void Teddy_TellsHisStoryAndWalksOff()
+        {
+            using (var boot = Room("6_LeftHemisphereBottom", 4))
+            {
+                CharacterDialogueManager.GameStage = 1;
+                StatManager.Scene4Played = StatManager.Memory4 = true;
+                boot.Run("wait 2");
+                Assert.NotNull(GameObject.Find("TEDDY_Spine(Clone)"));
+                Assert.Equal(2, CharacterDialogueManager.TeddyConvoProgress);
+
+                boot.Run("hold RightArrow 64", "press Return", "wait 100");
+                Assert.Equal("Dialogue_TeddyOverworld10", Commands.Text("RightCharacterText"));
+                for (int i = 0; i < 60 && CharacterDialogueManager.TeddyConvoProgress != 4; i++) boot.Run("press Return", "wait 40");
+                Assert.Equal(4, CharacterDialogueManager.TeddyConvoProgress);
+                Assert.True(TeddyOverworldManager.TeddyWalking);
+            }
+        }
+    
+
+        [Fact]
+        public void Dressing_RepairedRoomsShowTheirLightsAndProps()
+        {
+            using (var boot = Room("6_Atrium"))
+            {
+                RennovationManager.ReverieBarFixed = RennovationManager.DreamTheatreFixed = RennovationManager.AtriumBottomFixed = true;
+                boot.Run("wait 2");
+                Assert.True(GameObject.Find("BarSign").activeSelf);
+                Assert.True(GameObject.Find("StargazePoster").activeSelf);
+                Assert.Null(GameObject.Find("Ruins"));
+                Assert.Equal(2, Engine.Objects().Count(go => go.name == "Light_On" && go.activeSelf));
+                Assert.False(GameObject.Find("MainDoorLight").GetComponent<LightFlicker>().enabled);
+            }
+            using (var boot = Room("6_RightHemisphereTop"))
+            {
+                RennovationManager.RandDFixed = true;
+                boot.Run("wait 150");
+                Assert.True(GameObject.Find("windowFixed").activeSelf);
+                Assert.Null(GameObject.Find("OfficeFire"));
+                Assert.Null(GameObject.Find("Smoke"));
+                Assert.True(GameObject.Find("DoorRight").activeSelf);
+                Assert.False(GameObject.Find("BlinkingLight").GetComponent<AudioSource>().isPlaying);
+            }
+        }
+
+        [Fact]
+        public void Research_TooDearIsRefusedAndCancelLeavesTheMonitor()
+        {
+            using (var boot = Room("5_RandD", 26))
+            {
+                RennovationManager.RandDFixed = JobManager.RepairRandDComplete = JobManager.RepairRandDCompleteTrigger = true;
+                StatManager.GM = 50;
+                boot.Run("wait 2", "hold RightArrow 80", "press Return", "wait 5", "press Return", "wait 5");
+                Assert.Equal("Ted_Research_Afford", Commands.Find("TedResearchText").GetComponent<DrabeLia.UI.LocalizedText>().LocalizationId);
+                Assert.False(MemoDisplayManager.MeditationPurchased);
+                Assert.Equal(50, StatManager.GM);
+
+                boot.Run("press Return", "wait 5");
+                Assert.True(MemoDisplayManager.ResearchScreenActive);
+                boot.Run("press Backspace", "wait 5");
+                Assert.False(MemoDisplayManager.ResearchScreenActive);
+                Assert.True(Ted.GetComponent<TedWalking>().enabled);
             }
         }
     }

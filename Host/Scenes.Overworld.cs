@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Reflection;
 using DrabeLia.UI;
 using Resources2DDL;
@@ -233,11 +232,11 @@ namespace Host
         {
             var ted = OverworldTed(-10, 10, new[] { -13f, 13f, 0f, 0f, 0f, 0f, 0f, 0f, 0f });
             PassageAt("EnterLeftHemFromMainOffice", -17);
-            PassageAt("DestroyStaff", -21);
+            TriggerAt("DestroyStaff", "DestroyStaff", -21);
             TriggerAt("Research Monitor", "interactMonitor", 0);
             TriggerAt("DialogueTrigger", "DialogueTrigger", 8);
             PassageAt("EnterRightHemFromMainOffice", 17);
-            PassageAt("DestroyStaff", 21);
+            TriggerAt("DestroyStaff", "DestroyStaff", 21);
 
             var board = Obj("MemoBoard");
             var canvas = Obj("MemoBoardCanvas", board);
@@ -254,7 +253,7 @@ namespace Host
             for (int i = 0; i < 4; i++) memo.ResearchSprites.Add(new Sprite { name = "Research" + (i + 1) });
             memo.TedResearchTextOptions = Obj("TedResearchTextOptions", canvas, active: false);
             memo.TedResearchText = With<LocalizedText>("TedResearchText", memo.TedResearchTextOptions);
-            memo.YesButtonObj = ResearchButton(memo.TedResearchTextOptions, "YesButton", memo.YesClicked);
+            memo.YesButtonObj = ResearchButton(memo.TedResearchTextOptions, "ResearchYesButton", memo.YesClicked);
 
             ted.Add<RandD_InteractManager>(r =>
             {
@@ -288,8 +287,10 @@ namespace Host
         // ---------------------------------------------------------------- the kit of every overworld room
 
         /// <summary>
-        /// What every 6_* room holds beside its doors: Ted with the camera that follows him, the carried-over music,
-        /// the light, the location banner, the dialogue box that follows Ted, the cleaner.
+        /// What every 6_* room holds beside its doors: Ted with the camera that follows him between left and right,
+        /// the dialogue box that follows Ted, the carried-over music, the light, the cleaner, the ends where walking
+        /// staff leave. spawns: the x of each spawn point, by the index that OverworldManager picks for the door Ted
+        /// came through (LastDoorLeft).
         /// </summary>
         static GameObject Overworld(float left, float right, float[] spawns)
         {
@@ -313,14 +314,14 @@ namespace Host
                 o.Cleaner.Add<CleaningRobotManager>();
                 o.Cleaner.Add<Collider2D>();
             });
-            PassageAt("DestroyStaff", left - 6);
-            PassageAt("DestroyStaff", right + 6);
+            TriggerAt("DestroyStaff", "DestroyStaff", left - 6);
+            TriggerAt("DestroyStaff", "DestroyStaff", right + 6);
             return ted;
         }
 
         /// <summary>
-        /// Ted as the overworld rooms and R&amp;D have him ("Ted_Spine", tag Player, walking, doors and talk), the camera
-        /// that follows him within the room, the dialogue canvas and fade his scripts drive, the location banner,
+        /// Ted as the overworld rooms and R&amp;D have him ("Ted_Spine", tag Player, walking, doors and talk) in the
+        /// gameplay kit, the camera that follows him within the room, the dialogue canvas and fade his scripts drive,
         /// the staff spawner with its prefabs and the conversation prefab.
         /// </summary>
         static GameObject OverworldTed(float left, float right, float[] spawns)
@@ -419,7 +420,7 @@ namespace Host
             spawner.MemoryBankTransform = PlaceAt("StaffAtDoor", spawner.gameObject, 0);
         }
 
-        /// <summary>A staff member's Spine: the male or female look (slots and attachments named as in the skeleton), its trigger, its footsteps.</summary>
+        /// <summary>A staff member's Spine with its footsteps and the male or female look (slots and attachments named as in the skeleton).</summary>
         static GameObject StaffSpine(string name, string tag, bool male)
         {
             var staff = Obj(name, null, tag);
@@ -460,7 +461,11 @@ namespace Host
         static GameObject SeatedStaff(bool male)
         {
             var staff = StaffSpine(male ? "RandD_StaffMale" : "RandD_StaffFemale", "StaffSat", male);
-            staff.Add<InteractStaff>(i => i.SpeechIcon = With<Animator>("SpeechIcon", staff).gameObject);
+            staff.Add<InteractStaff>(i =>
+            {
+                i.SpeechIcon = With<Animator>("SpeechIcon", staff).gameObject;
+                i.Ted = GameObject.Find("Ted_Spine");
+            });
             return staff;
         }
 
@@ -583,12 +588,19 @@ namespace Host
             return light;
         }
 
+        /// <summary>What a hemisphere's upper floor shows before its repairs (the rest is hidden until they are done).</summary>
+        static readonly string[] BeforeRepairs =
+        {
+            "ruins", "windowBroken", "backGroundRuins", "DESTRUCTION", "RestroomsBG", "RandD_OffLight", "RandD_BeforeFixLight",
+            "OfficeFire", "MainOfficeBG_BeforeFix",
+        };
+
         /// <summary>The ruined and fixed dressing of a hemisphere's upper floor and the R&amp;D lights seen from it.</summary>
         static void HemisphereProps(MonoBehaviour manager, GameObject background)
         {
             foreach (var f in manager.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
             {
-                if (f.FieldType == typeof(GameObject)) f.SetValue(manager, Obj(f.Name, background, active: f.Name == "ruins" || f.Name.Contains("Broken") || f.Name.Contains("BeforeFix") || f.Name == "DESTRUCTION" || f.Name == "backGroundRuins" || f.Name == "RestroomsBG" || f.Name == "OfficeFire" || f.Name == "SmokeToggle"));
+                if (f.FieldType == typeof(GameObject)) f.SetValue(manager, Obj(f.Name, background, active: Array.IndexOf(BeforeRepairs, f.Name) >= 0));
             }
         }
 

@@ -23,13 +23,19 @@ namespace Tests
             NoTies();
         }
 
-        /// <summary>Boots at a room as a player arrives there: through the door that LastDoorLeft names.</summary>
+        /// <summary>
+        /// Boots at a room as a player arrives there, through the door that LastDoorLeft names; the overworld's statics
+        /// that a new game's reset of the managers leaves (ties, research, talk, the spawner's) as a save without them has them.
+        /// </summary>
         static Boot Room(string scene, int lastDoor = 0)
         {
             LocationManager.LastDoorLeft = lastDoor;
             NoTies();
             RandD_StaffManager.RandD_StaffList.Clear();
-            MemoDisplayManager.MeditationPurchased = MemoDisplayManager.ResearchScreenActive = false;
+            foreach (var flag in typeof(MemoDisplayManager).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => f.FieldType == typeof(bool)))
+            {
+                flag.SetValue(null, false);
+            }
             TimeManager.Sleeping = OverworldStaffSpawner.Stationary = false;
             foreach (var talk in typeof(DialogueManagerOverworld).GetFields(BindingFlags.Static | BindingFlags.Public).Where(f => f.Name.StartsWith("talkTo")))
             {
@@ -124,9 +130,8 @@ namespace Tests
     
 
         [Fact]
-        public void RandD_ResearchIsBoughtAtTheMonitorAndTheResearchStaffAreSeated()
+        public void RandD_ResearchIsBoughtAtTheMonitor()
         {
-            RandD_StaffManager.RandD_StaffList.Clear();
             using (var boot = Room("5_RandD", 26))
             {
                 RennovationManager.RandDFixed = JobManager.RepairRandDComplete = JobManager.RepairRandDCompleteTrigger = true;
@@ -137,7 +142,7 @@ namespace Tests
 
                 boot.Run("press Return", "wait 5");
                 Assert.Equal("Ted_Research_Text1", Commands.Find("TedResearchText").GetComponent<DrabeLia.UI.LocalizedText>().LocalizationId);
-                boot.Run("call MemoBoard.YesClicked", "wait 5");
+                boot.Run("click ResearchYesButton", "wait 5");
                 Assert.Equal(3000, StatManager.GM);
                 Assert.True(MemoDisplayManager.MeditationPurchased);
                 Assert.Contains(JobManager.Tasks, t => t.Name == "Research_Task5");
@@ -444,11 +449,16 @@ namespace Tests
             using (var boot = Room("5_RandD", 26))
             {
                 RennovationManager.RandDFixed = JobManager.RepairRandDComplete = JobManager.RepairRandDCompleteTrigger = true;
-                StatManager.GM = 50;
+                StatManager.GM = 1500;
                 boot.Run("wait 2", "hold RightArrow 80", "press Return", "wait 5", "press Return", "wait 5");
                 Assert.Equal("Ted_Research_Afford", Commands.Find("TedResearchText").GetComponent<DrabeLia.UI.LocalizedText>().LocalizationId);
                 Assert.False(MemoDisplayManager.MeditationPurchased);
-                Assert.Equal(50, StatManager.GM);
+                Assert.Equal(1500, StatManager.GM);
+
+                MemoDisplayManager.ExpandStore2_started = true;
+                StatManager.GM = 4500;
+                boot.Run("click ComicButton", "wait 5");
+                Assert.Equal("Ted_Research_Afford", Commands.Find("TedResearchText").GetComponent<DrabeLia.UI.LocalizedText>().LocalizationId);
 
                 boot.Run("press Return", "wait 5");
                 Assert.True(MemoDisplayManager.ResearchScreenActive);

@@ -257,7 +257,7 @@ public class MemoDisplayManager : MonoBehaviour
         if (MeditationPurchased == false)
         {
             // CHECK FOR SP
-            if (StatManager.GM >= 100)
+            if (StatManager.GM >= 2000)
             {
                 TedResearchText.LocalizationId = "Ted_Research_Text1";
                 TedResearchTextOptions.SetActive(true);
@@ -286,7 +286,7 @@ public class MemoDisplayManager : MonoBehaviour
         if (Comic_started == false && ExpandStore2_started == true)
         {
             // CHECK FOR SP
-            if (StatManager.GM >= 4000)
+            if (StatManager.GM >= 5000)
             {
                 TedResearchText.LocalizationId = "Ted_Research_Text2";
                 TedResearchTextOptions.SetActive(true);

@@ -413,8 +413,8 @@ namespace Host
             spawner.TeddyPrefab = KeepAsPrefab(teddy);
             spawner.LeftScreenTransform = PlaceAt("LeftScreen", spawner.gameObject, left + 4);
             spawner.RightScreenTransform = PlaceAt("RightScreen", spawner.gameObject, right - 4);
-            spawner.OffScreenLeftTransform = PlaceAt("OffScreenLeft", spawner.gameObject, left - 4);
-            spawner.OffScreenRightTransform = PlaceAt("OffScreenRight", spawner.gameObject, right + 4);
+            spawner.OffScreenLeftTransform = PlaceAt("OffScreenLeft", spawner.gameObject, left - 1);
+            spawner.OffScreenRightTransform = PlaceAt("OffScreenRight", spawner.gameObject, right + 1);
             spawner.staffSpawnLowerLeftHemSpawn = PlaceAt("StaffSpawn", spawner.gameObject, -3);
             spawner.TeddyTransform = PlaceAt("TeddySpawn", spawner.gameObject, 2);
             spawner.MemoryBankTransform = PlaceAt("StaffAtDoor", spawner.gameObject, 0);

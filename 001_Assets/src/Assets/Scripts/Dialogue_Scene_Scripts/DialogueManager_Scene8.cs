@@ -266,7 +266,7 @@ public class DialogueManager_Scene8 : MonoBehaviour
                 AllowClicking = false;
             }
 
-            if (currentLine == 7 || currentLine == 70 || currentLine == 33)
+            if (currentLine == 7 || currentLine == 16 || currentLine == 70 || currentLine == 33)
             {
                 if (AllowDialogueDropOff == false)
                 {

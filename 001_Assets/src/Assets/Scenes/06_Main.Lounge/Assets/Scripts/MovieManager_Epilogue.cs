@@ -24,7 +24,7 @@ public class MovieManager_Epilogue : MonoBehaviour
     float videoClipLength;
 		bool clipReady;
     
-    DialogueManager_Epilogue DIAG_MANAGER_EPILOGUE;
+    public DialogueManager_Epilogue DIAG_MANAGER_EPILOGUE;
 
 		[Space(10)]
 		[Header("Video Queue")]

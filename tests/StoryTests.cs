@@ -1,0 +1,212 @@
+using System.IO;
+using System.Linq;
+using DrabeLia.UI;
+using Host;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The story jobs J15–J26: story scenes 1–10 and the epilogue in 5_ControlMainStory2, the chapter screen and the new day.</summary>
+    public class StoryTests
+    {
+        static GameObject Find(string name)
+        {
+            return Commands.Find(name);
+        }
+
+        /// <summary>Boots the story scene at a scene number, as a game saved in the story scene brings it back.</summary>
+        static Boot Story(int sceneNumber)
+        {
+            StatManager.SceneNumber = sceneNumber;
+            var boot = new Boot("5_ControlMainStory2");
+            StatManager.SceneNumber = sceneNumber;
+            return boot;
+        }
+
+        /// <summary>
+        /// Plays the story scene as a player does, until another scene loads: Return once a line is read (a second a line),
+        /// R when the Thalamus switch lights up, and an urge on offer (the first of the choices) by its arrow key and Return.
+        /// </summary>
+        static Boot Play(Boot boot, string choices = "ABCD", int seconds = 300)
+        {
+            for (int i = 0; i < seconds && Boot.Scene == "5_ControlMainStory2"; i++)
+            {
+                var option = choices.FirstOrDefault(o => Find("Option" + o + "_Button").activeInHierarchy);
+                if (Find("ThalamusSwitch").GetComponent<Button>().interactable) boot.Run("press R");
+                else if (Find("URGES").activeInHierarchy && option != 0) boot.Run("press " + new[] { "LeftArrow", "RightArrow", "UpArrow", "DownArrow" }["ABCD".IndexOf(option)], "press Return");
+                else boot.Run("press Return");
+                boot.Run("wait 58");
+            }
+            return boot;
+        }
+
+        static bool Opened(Boot boot, string video)
+        {
+            return boot.Log.Any(l => l.StartsWith("[VideoTexture] Open: " + video + ","));
+        }
+
+        // ---------------------------------------------------------------- jobs
+
+        [Fact]
+        public void Scene1_TeddyAndChrissy_EndsAtTheHub()
+        {
+            using (var boot = Play(Story(1)))
+            {
+                Assert.Equal("5_ControlRoomHub", Boot.Scene);
+                Assert.True(StatManager.Scene1Played);
+                Assert.Equal(2, StatManager.SceneNumber);
+                Assert.True(Opened(boot, "Scene1_2") && Opened(boot, "Scene1_11"));   // Chrissy enters (urge C); urge A at line 23
+            }
+        }
+
+        [Fact]
+        public void Scene2_Jack_EndsAtTheHub()
+        {
+            using (var boot = Play(Story(2), "BADC"))
+            {
+                Assert.Equal("5_ControlRoomHub", Boot.Scene);
+                Assert.True(StatManager.Scene2Played);
+                Assert.Equal(3, StatManager.SceneNumber);
+                Assert.Equal(1, CharacterDialogueManager.GameStage);
+                Assert.True(Opened(boot, "Scene2_6") && Opened(boot, "Scene2_24"));   // urge B on Jack's entrance; Jack leaves
+            }
+        }
+
+        [Fact]
+        public void Scene3_ChrissysWeights_UnlockActivitiesAndEndAtTheHub()
+        {
+            using (var boot = Play(Story(3)))
+            {
+                Assert.Equal("5_ControlRoomHub", Boot.Scene);
+                Assert.True(StatManager.Scene3Played);
+                Assert.Equal(4, StatManager.SceneNumber);
+                Assert.True(StatManager.Weight_unlocked && CharacterDialogueManager.WeightActivityUnlocked);
+                Assert.True(StatManager.Crossword_unlocked && CharacterDialogueManager.CrosswordActivityUnlocked);
+                Assert.True(Opened(boot, "Scene3_12") && Opened(boot, "Scene3_16"));   // urge D; the weights
+            }
+        }
+
+        [Fact]
+        public void Scene4_JacksNewCharacter_EndsAtTheHub()
+        {
+            using (var boot = Play(Story(4), "DCBA"))
+            {
+                Assert.Equal("5_ControlRoomHub", Boot.Scene);
+                Assert.True(StatManager.Scene4Played);
+                Assert.Equal(5, StatManager.SceneNumber);
+                Assert.True(Opened(boot, "Scene4_8") && Opened(boot, "Scene4_34"));
+            }
+        }
+
+        [Fact]
+        public void Scene5_Chrissy_UnlocksSudokuAndEndsAtTheHub()
+        {
+            using (var boot = Play(Story(5)))
+            {
+                Assert.Equal("5_ControlRoomHub", Boot.Scene);
+                Assert.True(StatManager.Scene5Played);
+                Assert.Equal(6, StatManager.SceneNumber);
+                Assert.True(StatManager.Sudoku_unlocked && CharacterDialogueManager.SudokuActivityUnlocked);
+                Assert.True(Opened(boot, "Scene5_3") && Opened(boot, "Scene5_15"));   // Chrissy enters and leaves
+            }
+        }
+
+        [Fact]
+        public void Scene6_Chrissy_EndsAtTheHub()
+        {
+            using (var boot = Play(Story(6), "DCBA"))
+            {
+                Assert.Equal("5_ControlRoomHub", Boot.Scene);
+                Assert.True(StatManager.Scene6Played);
+                Assert.Equal(7, StatManager.SceneNumber);
+                Assert.True(Opened(boot, "Scene6_8") && Opened(boot, "Scene6_12"));
+            }
+        }
+
+        [Fact]
+        public void Scene7_Jack_EndsAtTheHub()
+        {
+            using (var boot = Play(Story(7)))
+            {
+                Assert.Equal("5_ControlRoomHub", Boot.Scene);
+                Assert.True(StatManager.Scene7Played);
+                Assert.Equal(8, StatManager.SceneNumber);
+                Assert.True(Opened(boot, "Scene7_2") && Opened(boot, "Scene7_20"));
+            }
+        }
+
+        [Fact]
+        public void Scene8_TeddysReboot_EndsAtTheChapterScreen()
+        {
+            using (var boot = Play(Story(8)))
+            {
+                Assert.Equal("4_ChapterScreen", Boot.Scene);
+                Assert.True(StatManager.Scene8Played && TimeManager.NewDay);
+                Assert.Equal(9, StatManager.SceneNumber);
+                Assert.Equal(4, StatManager.ChapterNumber);
+                Assert.DoesNotContain(boot.Log, l => l.StartsWith("Exception"));
+                Assert.True(Opened(boot, "Scene8_11") && Opened(boot, "Scene8_18"));   // Mansfield's story; the last urge
+            }
+        }
+
+        [Fact]
+        public void Scene9_OldControlRoomCopy_PlaysItsScreenAsFarAsItGoes()
+        {
+            using (var boot = Story(9).Run("wait 30"))
+            {
+                var dialogue = Find("SCENES").GetComponent<DialogueManager_Scene9>();
+                Assert.Equal("Jack_WindowLoop1", Find("Screen").GetComponent<Renderer>().material.name);
+                Assert.True(dialogue.currentLine > 0);
+                Assert.False(Find("TEDDY_Spine").activeSelf);
+            }
+        }
+
+        [Fact]
+        public void Scene10_Meditation_EndsAtTheCredits()
+        {
+            using (var boot = Play(Story(10)))
+            {
+                Assert.Equal("8_Credits", Boot.Scene);
+                Assert.True(StatManager.Scene10Played && StatManager.ShowPlayerResults);
+                Assert.True(Opened(boot, "Scene10_2"));
+            }
+        }
+
+        [Fact]
+        public void Epilogue_PlaysItsLinesAndVideosAndEndsAtTheMainMenu()
+        {
+            using (var boot = Play(Story(11)))
+            {
+                Assert.Equal("1_MainMenu", Boot.Scene);
+                Assert.True(Opened(boot, "Epilogue_0") && Opened(boot, "Epilogue_1"));
+                Assert.Contains("TEST6", boot.Log);   // the first video's end hands the dialogue on
+            }
+        }
+
+        [Fact]
+        public void ChapterScreen_ShowsTheChapterThenTheStory_NewDay_ShowsTheCalendarThenTedsRoom()
+        {
+            using (var boot = new Boot("4_ChapterScreen").Run("wait 5"))
+            {
+                Assert.Equal("ChapterSelect_Part_PartOne", Commands.Text("Chapter.ChapterNumberText"));
+                Assert.Equal("ChapterSelect_Title_RiseAndShine", Commands.Text("Chapter.ChapterName"));
+                boot.Run("wait 550");
+                Assert.Equal("4_ChapterScreen", Boot.Scene);
+                boot.Until("5_ControlMainStory2", 120);
+                Assert.NotNull(Find("SCENES").GetComponent<DialogueManager_Scene1>());
+            }
+            TimeManager.NewDay = false;
+            using (var boot = new Boot("7_NewDayTransition").Run("wait 5"))
+            {
+                Assert.Equal("24", Commands.Text("Timeline.TodayDate"));
+                Assert.Equal("J A N U A R Y", Commands.Text("Timeline.MonthText"));
+                Assert.True(TimeManager.NewDay);
+                boot.Run("wait 400");
+                Assert.Equal("7_NewDayTransition", Boot.Scene);
+                boot.Until("5_TedsRoom", 120);
+            }
+        }
+    }
+}

@@ -208,5 +208,120 @@ namespace Tests
                 boot.Until("5_TedsRoom", 120);
             }
         }
+
+        // ---------------------------------------------------------------- rules
+
+        [Fact]
+        public void Lines_TypeOut_ShowWholeOnAPress_AndAdvanceOnReturnSpaceAndClick()
+        {
+            using (var boot = Story(2).Run("wait 6"))
+            {
+                var dialogue = Find("SCENES").GetComponent<DialogueManager_Scene2>();
+                Assert.StartsWith("Dial", Commands.Text("DialogueText"));
+                Assert.NotEqual("Dialogue_SceneTwo0", Commands.Text("DialogueText"));
+                boot.Run("press Return");
+                Assert.Equal("Dialogue_SceneTwo0", Commands.Text("DialogueText"));
+                Assert.Equal(0, dialogue.currentLine);
+                boot.Run("press Return", "wait 30");
+                Assert.Equal(1, dialogue.currentLine);
+                boot.Run("press Space", "wait 30", "press Mouse0", "wait 30", "press RightArrow", "wait 30");
+                Assert.Equal(4, dialogue.currentLine);
+                Assert.Equal("Dialogue_SceneTwo4", Commands.Text("DialogueText"));
+            }
+        }
+
+        [Fact]
+        public void Thalamus_PowersUpOnRestoreOnlyWhereTheSceneAsks_AndTheLifeScreenShowsTheVideo()
+        {
+            using (var boot = Story(2).Run("wait 30", "press R"))
+            {
+                var thalamus = Find("ThalamusSwitch").GetComponent<Button>();
+                Assert.False(Find("BrainLoading").activeSelf);
+                for (int i = 0; i < 40 && !thalamus.interactable; i++) boot.Run("press Return", "wait 30");
+                Assert.Equal(14, Find("SCENES").GetComponent<DialogueManager_Scene2>().currentLine);
+
+                boot.Run("press R");
+                Assert.False(thalamus.interactable);
+                Assert.True(Find("BrainLoading").activeSelf);
+                Assert.False(Find("LifeScreen").activeSelf);
+                boot.Run("wait 270");
+                Assert.True(Find("LifeScreen").activeSelf);
+                Assert.False(Find("ScreenCover").activeSelf || Find("BrainLoading").activeSelf);
+                Assert.True(Find("Computer Start Up").GetComponent<AudioSource>().isPlaying);
+                Assert.Same(Find("FullScreenVideo").GetComponent<DrabeLia.Video.VideoTexture>().Texture, Find("LifeScreen").GetComponent<DrabeLia.Video.VideoRendererMaterial>().Material.mainTexture);
+                Assert.True(Opened(boot, "Scene2_2"));   // Jack enters
+            }
+        }
+
+        [Fact]
+        public void Urges_OfferTheirButtons_AndAChoicePlaysItsBranchThenTheDialogueGoesOn()
+        {
+            using (var boot = Story(2))
+            {
+                var dialogue = Find("SCENES").GetComponent<DialogueManager_Scene2>();
+                for (int i = 0; i < 60 && !Find("URGES").activeSelf; i++) boot.Run(Find("ThalamusSwitch").GetComponent<Button>().interactable ? "press R" : "press Return", "wait 58");
+                Assert.Equal(16, dialogue.currentLine);
+                Assert.Equal(new[] { true, true, false, false }, "ABCD".Select(o => Find("Option" + o + "_Button").activeSelf));
+                Assert.Equal("Scene2_Dialogue_Option2", dialogue.UrgeOptionBText.LocalizationId);
+
+                boot.Run("press RightArrow", "press Return");
+                Assert.False(Find("URGES").activeSelf);
+                Assert.True(dialogue.OptionB_selected);
+                Assert.True(Opened(boot, "Scene2_6"));
+                Assert.Equal(16, dialogue.currentLine);
+                boot.Run("wait 300");
+                Assert.Equal(17, dialogue.currentLine);
+                Assert.True(Opened(boot, "Scene2_7"));
+            }
+        }
+
+        [Fact]
+        public void StoryScene_HoldsThePairOfItsSceneNumber_WithItsVideosAndMusic()
+        {
+            var dialogues = new[] { null, typeof(DialogueManager_Scene1), typeof(DialogueManager_Scene2), typeof(DialogueManager_Scene3), typeof(DialogueManager_Scene4), typeof(DialogueManager_Scene5),
+                typeof(DialogueManager_Scene6), typeof(DialogueManager_Scene7), typeof(DialogueManager_Scene8), typeof(DialogueManager_Scene9), typeof(DialogueManager_Scene10), typeof(DialogueManager_Epilogue) };
+            for (int n = 1; n <= 11; n++)
+            {
+                using (var boot = Story(n).Run("wait 2", "call MouseManager.OnMouseEnterControlScene"))
+                {
+                    Assert.NotNull(Find("SCENES").GetComponent(dialogues[n]));
+                    Assert.DoesNotContain(boot.Log, l => l.StartsWith("Exception") || l.StartsWith("Error"));
+                    var queue = Find("SCENES").GetComponents<MonoBehaviour>().Select(m => m.GetType().GetField("SceneQueue")?.GetValue(m) as string[]).FirstOrDefault(q => q != null) ?? new string[0];
+                    Assert.All(queue, id => Assert.True(File.Exists(Path.Combine(Application.dataPath, "..", "Videos", id + ".mp4")), id));
+                    Assert.Equal(n != 9, queue.Length > 0);
+                    Assert.Equal(new[] { 1, 2, 4, 5, 6, 8 }.Contains(n), Find("Base_Layer").activeSelf && Find("Base_Layer").GetComponent<AudioSource>().isPlaying);
+                    Assert.Equal(n == 10, Find("7 - CR - Major Track").activeSelf && Find("7 - CR - Major Track").GetComponent<AudioSource>().isPlaying);
+                }
+            }
+        }
+
+        [Fact]
+        public void ChapterCard_NamesEachPart_AndAfterPartFourTedsRoomLoads()
+        {
+            var titles = new[] { null, "PartOne RiseAndShine", "PartTwo AverageJoe", "PartThree Answers", "PartFour Clarity" };
+            for (int n = 1; n <= 4; n++)
+            {
+                using (var boot = new Boot("4_ChapterScreen"))
+                {
+                    StatManager.ChapterNumber = n;
+                    boot.Run("wait 2");
+                    Assert.Equal(titles[n], Commands.Text("Chapter.ChapterNumberText").Replace("ChapterSelect_Part_", "") + " " + Commands.Text("Chapter.ChapterName").Replace("ChapterSelect_Title_", ""));
+                    if (n == 4) boot.Until("5_TedsRoom", 700);
+                }
+            }
+        }
+
+        [Fact]
+        public void Calendar_WrapsTheDatesAroundTheMonthsEnd_AndTurnsToFebruary()
+        {
+            using (var boot = new Boot("7_NewDayTransition"))
+            {
+                TimeManager.DateCounter = 31;
+                TimeManager.DaysPassedStat = 8;
+                boot.Run("wait 2");
+                Assert.Equal("30 31 1 2", string.Join(" ", new[] { "Minus1", "", "Plus1", "Plus2" }.Select(d => Commands.Text("Timeline.TodayDate" + (d == "" ? "" : "_" + d)))));
+                Assert.Equal("F E B R U A R Y", Commands.Text("Timeline.MonthText"));
+            }
+        }
     }
 }

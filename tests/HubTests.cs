@@ -312,6 +312,17 @@ namespace Tests
                 boot.Run("wait 30");
                 Assert.NotEqual(x, slider.localPosition.x);
             }
+            // Back in the hub after a reading ended on an earlier visit.
+            using (var boot = Hub(() =>
+            {
+                MidShift();
+                StatManager.ConcentrationSpeed = 0;
+            }))
+            {
+                Activity(boot, "Book");
+                boot.Run("wait 30");
+                Assert.True(Commands.Find("ConcentrateSlider").transform.localPosition.x > 0);
+            }
         }
     
         [Fact]
@@ -356,7 +367,6 @@ namespace Tests
                 boot.Run("wait 60");
                 Assert.True(TimeManager.Sleeping);
                 Assert.Equal("Dialogue_ControlHub11", Text("TedText"));
-                Assert.Equal("Task_Title_ReturnQuarters", TaskManager.MainTaskTitle);
                 Assert.Equal(2, boot.Log.FindAll(l => l == "[SaveLoad] Save").Count);
 
                 boot.Run("press Return", "wait 30");

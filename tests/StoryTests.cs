@@ -9,8 +9,14 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The story jobs J15–J26: story scenes 1–10 and the epilogue in 5_ControlMainStory2, the chapter screen and the new day.</summary>
-    public class StoryTests
+    public class StoryTests : System.IDisposable
     {
+        /// <summary>Scene 8 and the new day leave the new-day flag up, which a new game doesn't clear.</summary>
+        public void Dispose()
+        {
+            TimeManager.NewDay = false;
+        }
+
         static GameObject Find(string name)
         {
             return Commands.Find(name);
@@ -197,7 +203,6 @@ namespace Tests
                 boot.Until("5_ControlMainStory2", 120);
                 Assert.NotNull(Find("SCENES").GetComponent<DialogueManager_Scene1>());
             }
-            TimeManager.NewDay = false;
             using (var boot = new Boot("7_NewDayTransition").Run("wait 5"))
             {
                 Assert.Equal("24", Commands.Text("Timeline.TodayDate"));

@@ -97,6 +97,7 @@ namespace Tests
                 Assert.Equal("Dialogue_TedsRoom_Night1", Text("TedText"));
 
                 boot.Run("call DialogueManager_TedsRoom.YesClicked").Until("7_NewDayTransition", 300);
+                TimeManager.NewDay = false;   // raised by the new day's calendar; the next test's new game starts without it
             }
         }
 

@@ -183,9 +183,13 @@ namespace Tests
         [Fact]
         public void Epilogue_PlaysItsLinesAndVideosAndEndsAtTheMainMenu()
         {
-            using (var boot = Play(Story(11)))
+            using (var boot = new Boot("8_Credits"))
             {
+                StatManager.Scene10Played = StatManager.ShowPlayerResults = true;
+                StatManager.Task_CP_Total = 95;
+                Play(boot.Until("5_ControlMainStory2", 3600));
                 Assert.Equal("1_MainMenu", Boot.Scene);
+                Assert.Equal(11, StatManager.SceneNumber);
                 Assert.True(Opened(boot, "Epilogue_0") && Opened(boot, "Epilogue_1"));
                 Assert.Contains("TEST6", boot.Log);   // the first video's end hands the dialogue on
             }

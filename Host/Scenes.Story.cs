@@ -5,7 +5,6 @@ using DrabeLia.UI;
 using DrabeLia.Video;
 using Spine.Unity;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Host
@@ -51,9 +50,9 @@ namespace Host
                 r.Material = new Material();
             });
             ui["SCENE_MUSIC"] = ControlMusic();
-            ui["CAMERA_CONTROL"] = GameObject.Find("Main Camera").GetComponent<CameraControls>();
-            ui["eventSystem"] = GameObject.Find("EventSystem").GetComponent<UnityEngine.EventSystems.EventSystem>();
-            ui["CHAR_DIAG_MANAGER"] = GameObject.Find("Character Dialogue Manager").GetComponent<CharacterDialogueManager>();
+            ui["CAMERA_CONTROL"] = Found<CameraControls>("Main Camera");
+            ui["eventSystem"] = Found<UnityEngine.EventSystems.EventSystem>("EventSystem");
+            ui["CHAR_DIAG_MANAGER"] = Found<CharacterDialogueManager>("Character Dialogue Manager");
             ui["MusicSerene"] = Sound("MusicSerene").gameObject;
 
             var ted = Obj("TED_Spine ");
@@ -120,13 +119,17 @@ namespace Host
             for (int i = 0; i < queue.Length; i++) queue[i] = (StatManager.SceneNumber == 11 ? "Epilogue_" : "Scene" + StatManager.SceneNumber + "_") + i;
             movie.GetType().GetField("SceneQueue")?.SetValue(movie, queue);
 
+            // Each urge button calls its option on both managers (those that have it); the switch turns the Thalamus on.
             foreach (var option in "ABCD")
             {
                 var click = ((GameObject)ui["Option" + option + "_Button"]).GetComponent<ButtonControl>().onClick;
-                Wire(click, Calls(dialogue, "UrgeOption" + option));
-                Wire(click, Calls(movie, "Option" + option));
+                foreach (var target in new[] { dialogue, movie })
+                {
+                    string method = (target == dialogue ? "UrgeOption" : "Option") + option;
+                    if (target.GetType().GetMethod(method) != null) Wire(click, Method(target, method));
+                }
             }
-            Wire(thalamus.onClick, Calls(dialogue, "TurnOn"));
+            if (story.Dialogue.GetMethod("TurnOn") != null) Wire(thalamus.onClick, Method(dialogue, "TurnOn"));
         }
 
         /// <summary>What the inspector wires: each field of a story script takes the scene's object of its name (or, for a dialogue manager field, the scene's dialogue manager).</summary>
@@ -138,12 +141,6 @@ namespace Host
                 else if (f.FieldType.IsInstanceOfType(dialogue)) f.SetValue(c, dialogue);
                 else if (f.FieldType == typeof(Material)) f.SetValue(c, new Material { name = f.Name, mainTexture = new MovieTexture() });
             }
-        }
-
-        static UnityAction[] Calls(MonoBehaviour target, string method)
-        {
-            var call = (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), target, method, false, false);
-            return call == null ? new UnityAction[0] : new[] { call };
         }
 
         /// <summary>"Control Music": its layers (each an object with its sound, off until a scene plays it) and the major track.</summary>

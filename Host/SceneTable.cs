@@ -60,10 +60,12 @@ namespace Host
         };
 
         static readonly List<Component> _Built = new List<Component>();
+        static GameObject _Prefabs;
 
         public static void Build(string scene)
         {
             _Built.Clear();
+            _Prefabs = null;
             // Started at a later scene, the player still has what the logo scene keeps.
             if (!WI_HUD.Instance && scene != Names[0]) Hud();
             if (_Scenes.TryGetValue(scene, out var build)) build();
@@ -104,6 +106,14 @@ namespace Host
         static void Scene()
         {
             With<CameraControls>("Main Camera");
+        }
+
+        /// <summary>Keeps an object as a prefab that a script instantiates: under an inactive holder, so that only its copies run.</summary>
+        static GameObject KeepAsPrefab(GameObject go)
+        {
+            if (_Prefabs == null) _Prefabs = Obj("Prefabs", active: false);
+            go.transform.SetParent(_Prefabs.transform, false);
+            return go;
         }
 
         static void Wire(UnityEvent e, params UnityAction[] calls)

@@ -65,11 +65,11 @@ namespace Host
             var tablet = Obj("The Tablet");
             var buttons = tablet.Add<TaskScreenButtonManager>(b =>
             {
-                b.TasksButton = TabletButton("TasksButton", tablet);
-                b.CompletedTaskButton = TabletButton("CompletedTaskButton", tablet);
-                b.StaffButton = TabletButton("StaffButton", tablet);
-                b.StatsButton = TabletButton("StatsButton", tablet);
-                b.MapButton = TabletButton("MapButton", tablet);
+                b.TasksButton = AnimatedButton("TasksButton", tablet);
+                b.CompletedTaskButton = AnimatedButton("CompletedTaskButton", tablet);
+                b.StaffButton = AnimatedButton("StaffButton", tablet);
+                b.StatsButton = AnimatedButton("StatsButton", tablet);
+                b.MapButton = AnimatedButton("MapButton", tablet);
             });
             tablet.Add<ButtonManager>();
 
@@ -165,11 +165,12 @@ namespace Host
             return (UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), target, method);
         }
 
-        static Button TabletButton(string name, GameObject tablet)
+        /// <summary>A button with its image and animator (the tablet's tabs, the hub's screen buttons).</summary>
+        static Button AnimatedButton(string name, GameObject parent)
         {
-            var button = With<Button>(name, tablet);
-            button.gameObject.Add<Animator>();
+            var button = With<Button>(name, parent);
             button.gameObject.Add<Image>();
+            button.gameObject.Add<Animator>();
             return button;
         }
     }

@@ -37,7 +37,7 @@ namespace Host
             public GameObject Ted, DialogueBoxes, TedText, YesNoButtons, BlackOverlay;
             public GameObject Monitor, ScreenItems, ScreenCover, SleepIcon, RoomBackground, NavButtonsParent;
             public Button DiagButton, ActivitiesButton, MemoryButton, StaffButton, LiveButton;
-            public GameObject Prefabs, Bonus;
+            public GameObject Bonus;
             public GameObject Concentrate, Crossword, Dexterity, Sudoku, Nap, Meditation;
         }
 
@@ -55,33 +55,12 @@ namespace Host
             HubWire(hub);
         }
 
-        static Button HubButton(string name, GameObject parent)
-        {
-            var button = Obj(name, parent).Add<Button>();
-            button.gameObject.Add<Image>();
-            button.gameObject.Add<Animator>();
-            return button;
-        }
-
         static ButtonControl HubControl(string name, GameObject parent)
         {
             var button = Obj(name, parent).Add<ButtonControl>();
             button.gameObject.Add<Image>();
             button.gameObject.Add<Animator>();
             return button;
-        }
-
-        /// <summary>The HUD's event system (WI_HUD takes it only when it wakes).</summary>
-        static UnityEngine.EventSystems.EventSystem HudEvents()
-        {
-            return GameObject.Find("EventSystem").GetComponent<UnityEngine.EventSystems.EventSystem>();
-        }
-
-        /// <summary>A prefab that a script instantiates: kept under an inactive holder, so that it never runs itself.</summary>
-        static GameObject HubPrefab(HubParts hub, string name)
-        {
-            if (hub.Prefabs == null) hub.Prefabs = Obj("Prefabs", null, active: false);
-            return Obj(name, hub.Prefabs);
         }
 
         // ---------------------------------------------------------------- the day
@@ -117,7 +96,7 @@ namespace Host
 
             var leave = Obj("LEAVE DISPLAY");
             leave.Add<Animator>();
-            var leaveButton = HubButton("LeaveButton", leave);
+            var leaveButton = AnimatedButton("LeaveButton", leave);
             leave.Add<LeaveRoom>(l =>
             {
                 l.LeaveButton = leaveButton.gameObject;
@@ -146,8 +125,8 @@ namespace Host
             d.DialogueBoxes = boxes;
             d.NextTransform = Obj("NextTransform", tedDialogue).transform;
             d.NextTransform2 = Obj("NextTransform2", teddyDialogue).transform;
-            d.NextArrow1 = HubPrefab(hub, "NextArrow1");
-            d.NextArrow2 = HubPrefab(hub, "NextArrow2");
+            d.NextArrow1 = KeepAsPrefab(Obj("NextArrow1"));
+            d.NextArrow2 = KeepAsPrefab(Obj("NextArrow2"));
             d.YesNoButtons = hub.YesNoButtons;
             d.YesButton = HubControl("YesButton", hub.YesNoButtons).gameObject;
             hub.NoButton = HubControl("NoButton", hub.YesNoButtons);
@@ -164,8 +143,8 @@ namespace Host
             d.MUSIC_MANAGER = music.GetComponent<ControlHubMusicManager>();
             d.TED_CONTROL = ted.GetComponent<TedManager>();
             d.LEAVE_ROOM = leave.GetComponent<LeaveRoom>();
-            d.InteractWithTeddy = HubButton("InteractWithTeddy", dialogue);
-            d.InteractWithTed = HubButton("InteractWithTed", dialogue);
+            d.InteractWithTeddy = AnimatedButton("InteractWithTeddy", dialogue);
+            d.InteractWithTed = AnimatedButton("InteractWithTed", dialogue);
             d.EventSystem = GameObject.Find("EventSystem");
             d.EVENT_MANAGER = d.EventSystem.GetComponent<SetCurrentEventObject>();
             d.CHAR_DIAG_MANAGER = GameObject.Find("Character Dialogue Manager").GetComponent<CharacterDialogueManager>();
@@ -190,11 +169,11 @@ namespace Host
             });
 
             var nav = Obj("NavigationButtons", hub.ScreenItems);
-            hub.DiagButton = HubButton("DiagnosticsButton", nav);
-            hub.ActivitiesButton = HubButton("ActivitiesButton", nav);
-            hub.MemoryButton = HubButton("MemoryButton", nav);
-            hub.StaffButton = HubButton("StaffButton", nav);
-            hub.LiveButton = HubButton("LiveButton", nav);
+            hub.DiagButton = AnimatedButton("DiagnosticsButton", nav);
+            hub.ActivitiesButton = AnimatedButton("ActivitiesButton", nav);
+            hub.MemoryButton = AnimatedButton("MemoryButton", nav);
+            hub.StaffButton = AnimatedButton("StaffButton", nav);
+            hub.LiveButton = AnimatedButton("LiveButton", nav);
             hub.ButtonAnimations = Obj("ButtonAnimatioNManager").Add<ButtonAniManager>(b =>
             {
                 b.DiagButton = hub.DiagButton;
@@ -267,7 +246,7 @@ namespace Host
                 c.blackOverlay = hub.BlackOverlay;
             });
             hub.Screens.MEMORIES.Add<MemoryScreenManager>();
-            var bed = HubButton("GoToBedButton", nav);
+            var bed = AnimatedButton("GoToBedButton", nav);
             Wire(bed.onClick, hub.Screens.GoToBedClicked);
         }
 
@@ -308,7 +287,7 @@ namespace Host
         /// <summary>The six minigames that the activities start, on the monitor, hidden until their activity runs.</summary>
         static void HubMinigames(HubParts hub)
         {
-            var bonus = hub.Bonus = HubPrefab(hub, "ConcentrateTextBonus");
+            var bonus = hub.Bonus = KeepAsPrefab(Obj("ConcentrateTextBonus"));
             bonus.Add<Text>();
             bonus.Add<DestroyAfterTimeConcentrateBonus>();
 
@@ -335,7 +314,7 @@ namespace Host
             var answers = With<Animator>("AnswerButtons", crossword).gameObject;
             var game = crossword.Add<Crossword_Minigame>(c =>
             {
-                c.eventSystem = HudEvents();
+                c.eventSystem = Found<UnityEngine.EventSystems.EventSystem>("EventSystem");
                 c.CrosswordShape1 = Obj("CrosswordShape1", crossword);
                 c.CrosswordShape2 = Obj("CrosswordShape2", crossword);
                 c.AcrossWord = With<Text>("AcrossWord", c.CrosswordShape1);
@@ -370,7 +349,7 @@ namespace Host
             var sudoku = hub.Sudoku = Obj("SudokuGame", hub.ScreenItems, active: false);
             var sums = sudoku.Add<Sudoku_minigame>(s =>
             {
-                s.eventSystem = HudEvents();
+                s.eventSystem = Found<UnityEngine.EventSystems.EventSystem>("EventSystem");
                 s.HighScoreText = Obj("SudokuHighScore", hub.ScreenItems, active: false);
                 s.HighScore = With<Text>("SudokuHighScoreText", s.HighScoreText);
                 s.Number1 = With<Text>("Number1", sudoku);
@@ -392,7 +371,7 @@ namespace Host
             // Nap: a circle is spawned on the target; Submit while it touches the target spawns the next.
             var nap = hub.Nap = Obj("NAP", hub.ScreenItems, active: false);
             Obj("TargetCircle", nap, "TargetCircle").Add<Collider2D>();
-            var circle = HubPrefab(hub, "NapCircle");
+            var circle = KeepAsPrefab(Obj("NapCircle"));
             circle.Add<Animator>();
             circle.Add<RawImage>();
             circle.Add<Collider2D>();
@@ -405,7 +384,7 @@ namespace Host
 
             // Meditation: circles pop up; a click (or the pad button shown) on one scores.
             var meditate = hub.Meditation = Obj("MeditateElements", hub.ScreenItems, active: false);
-            var clickCircle = HubPrefab(hub, "ClickCircle");
+            var clickCircle = KeepAsPrefab(Obj("ClickCircle"));
             clickCircle.Add<Animator>();
             var click = clickCircle.Add<Button>();
             var clicked = clickCircle.Add<minigameClickCircle>(m => m.RoomBG = hub.RoomBackground);
@@ -431,8 +410,8 @@ namespace Host
             {
                 e.HighScoreText = Obj("ExerciseHighScore", hub.ScreenItems, active: false);
                 e.HighScore = With<Text>("ExerciseHighScoreText", e.HighScoreText);
-                e.ButtonTop = HubButton("ButtonTop", exercise).gameObject;
-                e.ButtonBottom = HubButton("ButtonBottom", exercise).gameObject;
+                e.ButtonTop = AnimatedButton("ButtonTop", exercise).gameObject;
+                e.ButtonBottom = AnimatedButton("ButtonBottom", exercise).gameObject;
                 e.SliderTop = With<Slider>("SliderTop", exercise);
                 e.SliderBottom = With<Slider>("SliderBottom", exercise);
                 e.RoomBG = hub.RoomBackground;
@@ -445,7 +424,7 @@ namespace Host
 
         static GameObject MeditationCircle(HubParts hub, string name)
         {
-            var circle = HubPrefab(hub, name);
+            var circle = KeepAsPrefab(Obj(name));
             circle.Add<Animator>();
             hub.MeditationCircles.Add(circle.Add<minigameClickCircle>(m => m.RoomBG = hub.RoomBackground));
             return circle;
@@ -512,7 +491,7 @@ namespace Host
             var summonManager = summon.Add<SummonStaffManager>();
             var summonDialogue = hub.SummonStaffDialogue = Obj("Summon Staff Dialogue");
             summonDialogue.Add<AudioSource>();
-            var events = HudEvents().GetComponent<SetCurrentEventObject>();
+            var events = Found<UnityEngine.EventSystems.EventSystem>("EventSystem").GetComponent<SetCurrentEventObject>();
             var boxes = With<Animator>("StaffDialogueBoxes", summonDialogue).gameObject;
             var tedBox = Obj("StaffConvoTed", boxes, active: false);
             var staffBox = Obj("StaffConvoStaff", boxes, active: false);
@@ -572,8 +551,8 @@ namespace Host
                 s.StaffDialogueText = With<LocalizedText>("StaffConvoStaffText", staffBox);
                 s.NextTransform = Obj("StaffNextTransform", tedBox).transform;
                 s.NextTransform2 = Obj("StaffNextTransform2", staffBox).transform;
-                s.NextArrow1 = HubPrefab(hub, "StaffNextArrow1");
-                s.NextArrow2 = HubPrefab(hub, "StaffNextArrow2");
+                s.NextArrow1 = KeepAsPrefab(Obj("StaffNextArrow1"));
+                s.NextArrow2 = KeepAsPrefab(Obj("StaffNextArrow2"));
                 s.StaffOptionButtons = options;
                 s.TalkButtonText = With<Text>("TalkButtonText", talk.gameObject);
                 s.AssignStaffJobButton = assign;
@@ -613,7 +592,7 @@ namespace Host
 
             hub.Staff = staff.Add<StaffDisplayManager>(s =>
             {
-                s.eventSystem = HudEvents();
+                s.eventSystem = Found<UnityEngine.EventSystems.EventSystem>("EventSystem");
                 s.StaffProfileSprites.AddRange(new Sprite[14]);
                 var t = typeof(StaffDisplayManager);
                 for (int i = 1; i <= 13; i++)
@@ -643,7 +622,7 @@ namespace Host
         /// <summary>A staff prefab that walks in: placed right of the Stop colliders, on their line.</summary>
         static GameObject HubStaffMember(HubParts hub, string name)
         {
-            var member = HubPrefab(hub, name);
+            var member = KeepAsPrefab(Obj(name));
             member.transform.localPosition = new Vector3(10f, -5f, 0f);
             member.Add<SkeletonAnimation>();
             member.Add<AudioSource>();
@@ -673,7 +652,7 @@ namespace Host
             d.NavigationButtons = hub.DiagButton.transform.parent.gameObject;
             d.BrainLoading = Obj("BrainLoading", hub.Monitor, active: false);
             d.CortexIconOff = Obj("CortexIconOff", hub.Monitor);
-            d.ThalamusButton = HubButton("ThalamusButton", hub.Monitor);
+            d.ThalamusButton = AnimatedButton("ThalamusButton", hub.Monitor);
             Wire(d.ThalamusButton.onClick, d.ClickStartShift);
             d.DiagnosticsButton = hub.DiagButton;
             d.ActivitiesButton = hub.ActivitiesButton;

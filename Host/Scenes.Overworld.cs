@@ -244,7 +244,7 @@ namespace Host
             var memo = board.Add<MemoDisplayManager>();
             memo.MemoBoardCanvas = canvas;
             memo.ChooseResearchOptions = research;
-            memo.eventSystem = GameObject.Find("EventSystem").GetComponent<UnityEngine.EventSystems.EventSystem>();
+            memo.eventSystem = Found<UnityEngine.EventSystems.EventSystem>("EventSystem");
             memo.MeditationButtonObj = ResearchButton(research, "MeditationButton", memo.ChooseResearch1);
             memo.ComicButtonObject = ResearchButton(research, "ComicButton", memo.ChooseResearch2);
             memo.GenerateButton = ResearchButton(research, "GenerateButton", memo.ChooseResearch3);
@@ -352,7 +352,7 @@ namespace Host
             ted.Add<TedWalking>(t => t.skeletonAnimation = skeleton);
             var manager = ted.Add<OverworldManager>(m =>
             {
-                m.eventSystem = GameObject.Find("EventSystem").GetComponent<UnityEngine.EventSystems.EventSystem>();
+                m.eventSystem = Found<UnityEngine.EventSystems.EventSystem>("EventSystem");
                 m.CAMERA = follow;
                 m.Theo = ted;
                 m.DialogueCanvas = dialogue;
@@ -655,16 +655,6 @@ namespace Host
 
         // ---------------------------------------------------------------- prefabs and links
 
-        static GameObject _OverworldPrefabs;
-
-        /// <summary>Keeps an object as a prefab: under an inactive holder, so that only its copies run.</summary>
-        static GameObject KeepAsPrefab(GameObject go)
-        {
-            if (_OverworldPrefabs == null || !_OverworldPrefabs) _OverworldPrefabs = Obj("Prefabs", null, active: false);
-            go.transform.SetParent(_OverworldPrefabs.transform, false);
-            return go;
-        }
-
         /// <summary>The managers that the scene's scripts have in their inspector: the one the HUD, the kit or Ted holds.</summary>
         static readonly Type[] LinkedManagers =
         {
@@ -684,7 +674,6 @@ namespace Host
                     if (found != null) f.SetValue(c, found);
                 }
             }
-            _OverworldPrefabs = null;
         }
     }
 }

@@ -64,7 +64,7 @@ namespace Host
             var room = new Rooms2.Room("DialogueManager_Bar");
             room.Manager.Add<DialogueManager_Bar>(d =>
             {
-                d.eventSystem = Rooms2.HudEvents();
+                d.eventSystem = Found<EventSystem>("EventSystem");
                 d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
                 d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
                 d.STAFF_MANAGER = Found<StaffManager>("StaffManager");
@@ -125,7 +125,7 @@ namespace Host
             var exit = room.Exit(movie.LeaveDreamTheatre);
             movie.DREAM_DIAG = room.Manager.Add<DialogueManager_DreamTheatre>(d =>
             {
-                d.eventSystem = Rooms2.HudEvents();
+                d.eventSystem = Found<EventSystem>("EventSystem");
                 d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
                 d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
                 d.DialogueBoxes = room.DialogueBoxes;
@@ -134,7 +134,7 @@ namespace Host
                 d.Typing2 = room.Typing2;
                 d.Typing3 = room.Typing3;
                 d.Scene9Dialogue_Manager = scenes;
-                d.Thea = Rooms2.Prefab("Thea");
+                d.Thea = KeepAsPrefab(Obj("Thea"));
                 d.Thea.Add<SkeletonAnimation>();
                 d.Thea.Add<AudioSource>();
                 d.Thea.Add<Staff_Female_Manager>();
@@ -201,7 +201,7 @@ namespace Host
             var monitor = With<Animator>("MemoryMonitor").gameObject;
             var bank = monitor.Add<MemoryBankManager>(m =>
             {
-                m.eventSystem = Rooms2.HudEvents();
+                m.eventSystem = Found<EventSystem>("EventSystem");
                 m.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
                 m.FileElements = Obj("FileElements", monitor);
                 m.FileElements.Add<CanvasGroup>();
@@ -269,7 +269,7 @@ namespace Host
             var talk = room.Manager.Add<Dialogue_MemoryBank>(d =>
             {
                 d.MemBankManager = bank;
-                d.eventSystem = Rooms2.HudEvents();
+                d.eventSystem = Found<EventSystem>("EventSystem");
                 d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
                 d.LEAVE_ROOM = room.LeaveRoom;
                 d.DialogueBoxes = room.DialogueBoxes;
@@ -354,18 +354,6 @@ namespace Host
                     Wire(exit.onClick, leave);
                     return exit;
                 }
-            }
-
-            /// <summary>The HUD's event system, which the scripts' own eventSystem fields name.</summary>
-            public static EventSystem HudEvents()
-            {
-                return GameObject.Find("EventSystem").GetComponent<EventSystem>();
-            }
-
-            /// <summary>A prefab that a script instantiates: kept under an inactive holder, so only its copies run.</summary>
-            public static GameObject Prefab(string name)
-            {
-                return Obj(name, Obj("Prefabs", active: false));
             }
 
             /// <summary>An urge choice: its button picks the dialogue branch and, where it has one, the video branch.</summary>

@@ -78,9 +78,8 @@ namespace Host
             ui["NextTransform2"] = Obj("NextTransform", teddyBox).transform;
             Named("TeddyName", teddyBox);
             Named("NextArrow", boxes).Add<ArrowSpinAnimation>();
-            var prefabs = Obj("Prefabs", active: false);
-            Named("NextArrow1", prefabs).Add<ArrowSpinAnimation>();
-            Named("NextArrow2", prefabs).Add<ArrowSpinAnimation>();
+            KeepAsPrefab(Named("NextArrow1")).Add<ArrowSpinAnimation>();
+            KeepAsPrefab(Named("NextArrow2")).Add<ArrowSpinAnimation>();
             foreach (var name in new[] { "SceneTransition", "CortexBG", "CortexOrbs", "ButtonGuide" }) Named(name).Add<Animator>();
             foreach (var name in new[] { "EyeView", "ScreenCover", "CortexIcon_Off", "BlackOverlay" }) Named(name);
             Named("BrainLoading", active: false);

@@ -2,26 +2,13 @@ using System;
 using Host;
 using UnityEngine;
 using Xunit;
+using static Tests.HubTests;
 
 namespace Tests
 {
     /// <summary>The hub's finance (J38) and staff (J39) screens, run in 5_ControlRoomHub as a player would.</summary>
     public class HubStaffTests
     {
-        /// <summary>Boots the hub with the saved game's state (set before the scene wakes and again after the boot's reset).</summary>
-        static Boot Hub(Action state)
-        {
-            state();
-            var boot = new Boot("5_ControlRoomHub");
-            state();
-            return boot;
-        }
-
-        static string Text(string name)
-        {
-            return Commands.Text(name);
-        }
-
         /// <summary>A sound that plays from now on (the stand-in's sounds play until stopped).</summary>
         static AudioSource Sound(string name)
         {

@@ -10,7 +10,7 @@ namespace Tests
     public class HubTests
     {
         /// <summary>Boots the hub with the saved game's state (set before the scene wakes and again after the boot's reset).</summary>
-        static Boot Hub(Action state)
+        internal static Boot Hub(Action state)
         {
             state();
             var boot = new Boot("5_ControlRoomHub");
@@ -18,7 +18,7 @@ namespace Tests
             return boot;
         }
 
-        static string Text(string name)
+        internal static string Text(string name)
         {
             return Commands.Text(name);
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using DrabeLia.Core;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -168,6 +169,8 @@ namespace Host
             if (type == typeof(GameObject)) return Obj(owner.name + "." + name, owner.gameObject);
             if (typeof(Component).IsAssignableFrom(type))
             {
+                // A singleton's one object is the game's own, found or made through its Instance.
+                if (typeof(MonoSingleton<>).MakeGenericType(type).IsAssignableFrom(type)) return null;
                 var go = Obj(owner.name + "." + name, owner.gameObject);
                 if (type == typeof(Transform) || type == typeof(RectTransform)) return go.transform;
                 var c = go.AddComponent(type);

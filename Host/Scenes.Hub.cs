@@ -45,7 +45,9 @@ namespace Host
         {
             Gameplay();
             var hub = new HubParts();
-            // The dialogue manager starts before the screens: it finds "ACTIVITIES" and "LifeScreen" while they show.
+            // The dialogue manager starts before the screens: it finds "ACTIVITIES" and "LifeScreen" while they show;
+            // after the button manager, which its Clear calls once the first tutorial is over.
+            Obj("ButtonAnimatioNManager");
             HubDay(hub);
             HubScreens(hub);
             HubActivities(hub);
@@ -174,7 +176,7 @@ namespace Host
             hub.MemoryButton = AnimatedButton("MemoryButton", nav);
             hub.StaffButton = AnimatedButton("StaffButton", nav);
             hub.LiveButton = AnimatedButton("LiveButton", nav);
-            hub.ButtonAnimations = Obj("ButtonAnimatioNManager").Add<ButtonAniManager>(b =>
+            hub.ButtonAnimations = GameObject.Find("ButtonAnimatioNManager").Add<ButtonAniManager>(b =>
             {
                 b.DiagButton = hub.DiagButton;
                 b.ActivityButton = hub.ActivitiesButton;

@@ -27,8 +27,6 @@ namespace Tests
             Debug.Logged += Record;
             Player = new Player(gameFolder, Persistent).Start(scene);
             _Commands = new Commands(Player, Output);
-            // A new game's state, whatever earlier tests left in the game's static fields.
-            if (WI_HUD.Instance) WI_HUD.Instance.ResetManagers();
         }
 
         void Record(LogType type, string text)

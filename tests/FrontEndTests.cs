@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using DrabeLia.Localization;
 using DrabeLia.UI;
@@ -38,6 +39,26 @@ namespace Tests
         }
 
         [Fact]
+        public void NewGame_OnAFirstInstall_StartsTedsRoomAtANewGame()
+        {
+            // A fresh start of the Host, with no save: the managers stand as the program starts them.
+            string host = typeof(Player).Assembly.Location;
+            string saves = Path.Combine(Path.GetDirectoryName(host), "Game", "Persistent");
+            if (Directory.Exists(saves)) Directory.Delete(saves, true);
+            var start = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true };
+            start.ArgumentList.Add(host);
+            using (var process = Process.Start(start))
+            {
+                process.StandardInput.Write("wait 1150\npress Return\nwait 700\ntext TedText\ntext TimeText\nquit\n");
+                process.StandardInput.Close();
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                Assert.Contains("TedText: Dialogue_TedsRoom39", output);
+                Assert.Contains("TimeText: 2pm", output);
+            }
+        }
+
+        [Fact]
         public void NewGame_OverASave_AsksThenDeletesItAndResetsTheState()
         {
             using (var boot = new Boot().ToMainMenu())
@@ -68,15 +89,25 @@ namespace Tests
                 JobManager.Tasks.Add(new JobManager.TaskData { Name = "Task_Title_RepairMB", Number = 7 });
                 LocationManager.LocationText = "Location_Cortex";
                 LocationManager.InStoryScene = false;
+                CharacterDialogueManager.Task1_ServerRoom_Started = CharacterDialogueManager.Task1_Started_Trigger = true;
+                TaskManager.MainTaskTitle = "Task_Title_MemoryFiles";
+                TaskManager.MainTaskDescription = null;
+                RandD_StaffManager.RandD_StaffList.Add(new RandD_StaffManager.RandD_StaffData { Number = 15, sex = "male" });
                 SaveLoad.saveload.Save();
                 WI_HUD.Instance.ResetManagers();
                 LocationManager.LocationText = "";
+                TaskManager.MainTaskTitle = null;
+                RandD_StaffManager.RandD_StaffList.Clear();
 
                 boot.Run("call LoadGame.Load").Until("5_ControlRoomHub");
 
                 Assert.Equal(1234, StatManager.GM);
                 Assert.Equal(4, StatManager.SceneNumber);
                 Assert.Contains(JobManager.Tasks, t => t.Name == "Task_Title_RepairMB" && t.Number == 7);
+                Assert.Equal("Task_Title_MemoryFiles", TaskManager.MainTaskTitle);
+                Assert.Equal("", TaskManager.MainTaskDescription);
+                Assert.Equal(15, Assert.Single(RandD_StaffManager.RandD_StaffList).Number);
+                RandD_StaffManager.RandD_StaffList.Clear();
             }
         }
 

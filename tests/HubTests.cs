@@ -66,6 +66,18 @@ namespace Tests
             }
         }
     
+        [Fact]
+        public void Day_EnteredAgainAfterTheFirstTutorial_StartsWholeAndRecordsTheArrival()
+        {
+            using (var boot = Hub(() => { DayStarts(); DialogueManager_Hub.currentLine = 63; }))
+            {
+                boot.Run("wait 2");
+                DialogueManager_Hub.currentLine = 0;
+                Assert.DoesNotContain(boot.Log, line => line.StartsWith("Exception"));
+                Assert.Contains("[Steam] SetAchievement H03_ROAD_TO_RECOVERY", boot.Log);
+            }
+        }
+
         static void MidShift()
         {
             DayStarts();

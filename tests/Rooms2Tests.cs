@@ -68,6 +68,17 @@ namespace Tests
             boot.Run("wait 2");
         }
 
+        /// <summary>Answers No to the leave question: the question goes, and Cancel asks it again.</summary>
+        static void NoThenAskAgain(Boot boot, string manager)
+        {
+            var exit = Commands.Find("ExitButton").GetComponent<Button>();
+            boot.Run("click No", "wait 5");
+            Assert.True(exit.interactable);
+            boot.Run("press Backspace");
+            Assert.False(exit.interactable);
+            Said(boot, manager);
+        }
+
         static LocationManager Location
         {
             get { return Commands.Find("LocationManager").GetComponent<LocationManager>(); }
@@ -94,6 +105,7 @@ namespace Tests
 
                 boot.Run("press Backspace");
                 Assert.Equal("Dialogue_StaffRoom22", Said(boot, "DialogueManager_StaffRoom"));
+                NoThenAskAgain(boot, "DialogueManager_StaffRoom");
                 boot.Run("press Return").Until("6_LeftHemisphereBottom", 120);
                 Assert.Equal(31, LocationManager.LastDoorLeft);
                 Assert.True(Location.InLeftHemisphereBottomFromStaffRoom);
@@ -271,6 +283,7 @@ namespace Tests
 
                 boot.Run("press Backspace");
                 Assert.Equal("Dialogue_DreamTheatre3", Said(boot, "DialogueManager_DreamTheatre"));
+                NoThenAskAgain(boot, "DialogueManager_DreamTheatre");
                 boot.Run("press Return").Until("6_Atrium", 120);
             }
             using (var boot = Enter("5_DreamTheatre", () => JobManager.RepairDreamTheatreComplete = true))
@@ -295,6 +308,7 @@ namespace Tests
 
                 boot.Run("wait 30", "press Backspace");
                 Assert.Equal("Dialogue_Imaginarium53", Said(boot, "DialogueManager_Imaginarium"));
+                NoThenAskAgain(boot, "DialogueManager_Imaginarium");
                 boot.Run("press Return").Until("6_RightHemisphereBottom", 120);
                 Assert.Equal(34, LocationManager.LastDoorLeft);
                 Assert.True(Location.InRightHemisphereBottomFromImaginarium);

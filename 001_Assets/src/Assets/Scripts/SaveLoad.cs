@@ -9,7 +9,7 @@ using UnityEngine;
 /// Saves and loads the game: the state of the game's managers (their public fields, static ones and those
 /// of the manager in the scene) goes into HS_SaveManager's game data under "Manager.Field", and the options
 /// into their own file.
-/// GameData is null while there is no save.
+/// GameData is null while there is no save, and the managers then stand at a new game.
 /// </summary>
 public class SaveLoad : MonoSingleton<SaveLoad>
 {
@@ -21,7 +21,8 @@ public class SaveLoad : MonoSingleton<SaveLoad>
     {
         typeof(StatManager), typeof(TimeManager), typeof(RennovationManager), typeof(JobManager),
         typeof(StaffManager), typeof(TutorialManager), typeof(CharacterDialogueManager), typeof(TieManager),
-        typeof(MemoDisplayManager), typeof(LocationManager), typeof(OverworldStaffSpawner)
+        typeof(MemoDisplayManager), typeof(LocationManager), typeof(OverworldStaffSpawner), typeof(RandD_StaffManager),
+        typeof(TaskManager)
     };
 
     [Serializable]
@@ -61,6 +62,8 @@ public class SaveLoad : MonoSingleton<SaveLoad>
         var saves = HS_SaveManager.Instance;
         var load = StartCoroutine(saves.LoadGameData());
         GameData = saves.GameData.GetBool(SAVED_KEY) ? saves.GameData : null;
+        if (GameData == null)
+            WI_HUD.Instance.ResetManagers();
         yield return load;
     }
 
@@ -86,7 +89,7 @@ public class SaveLoad : MonoSingleton<SaveLoad>
                     GameData.SetInt(key, (int)value);
                 else if (value is float)
                     GameData.SetFloat(key, (float)value);
-                else if (value is string)
+                else if (field.FieldType == typeof(string))
                     GameData.SetString(key, (string)value);
                 else
                     GameData.SetString(key, JsonUtility.ToJson(BoxOf(field.FieldType, value)));

@@ -371,6 +371,7 @@ public class DialogueManager_StaffRoom : MonoBehaviour
         timer = 0;
         SkipToNextText();
         navButtonTrigger = false;
+        lockClear = false;
     }
 
     public void YesClicked()
@@ -395,6 +396,8 @@ public class DialogueManager_StaffRoom : MonoBehaviour
 
 
             lockClear = true;
+            WaitingForAnswer = false;
+            exitButton.interactable = true;
 
 
             exit = false;

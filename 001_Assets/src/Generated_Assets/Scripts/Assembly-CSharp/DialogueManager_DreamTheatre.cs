@@ -311,10 +311,10 @@ public class DialogueManager_DreamTheatre : MonoBehaviour
 		this.exit = false;
 		this.LeaveDisplayAni.SetTrigger("PopIn");
 		this.exitButton.interactable = true;
+		this.WaitingForAnswer = false;
 		if (this.currentLine == 23 && !JobManager.RepairDreamTheatreComplete)
 		{
 			JobManager.RepairDreamTheatreComplete = true;
-			this.WaitingForAnswer = false;
 		}
 	}
 

@@ -428,6 +428,7 @@ public class DialogueManager_Imaginarium : MonoBehaviour
         {
             lockClear = false;
             exitButton.interactable = true;
+            WaitingForAnswer = false;
             Clear();
         }
     }

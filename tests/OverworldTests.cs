@@ -198,6 +198,20 @@ namespace Tests
     
 
         [Fact]
+        public void Props_OnceTheTieIsCollectedSubmitNoLongerPromptsForIt()
+        {
+            using (var boot = Room("6_LeftHemisphereTop", 8))
+            {
+                boot.Run("wait 2", "hold LeftArrow 30", "press Return", "wait 20", "press Return", "wait 60");
+                Assert.True(TieManager.tie6_collected);
+                boot.Run("press Return", "wait 20");
+                Assert.False(Ted.GetComponent<OverworldManager>().TedKneel);
+                Assert.Single(boot.Log, "STAND");
+            }
+        }
+    
+
+        [Fact]
         public void Talk_TheStaffWhoClearedTheCorpsesWaitsAndTheTalkSetsTheTaskFlag()
         {
             using (var boot = Room("6_Atrium", 21))

@@ -553,7 +553,7 @@ namespace UnityEngine
             }
             foreach (var pair in _Contacts)
             {
-                if (!now.Contains(pair) && pair.Item1 && pair.Item2) Contact(pair, "OnTriggerExit2D");
+                if (!now.Contains(pair)) Contact(pair, "OnTriggerExit2D");
             }
             _Contacts.Clear();
             _Contacts.UnionWith(now);

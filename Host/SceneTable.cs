@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
+using Spine.Unity;
 using UnityEngine;
 using UnityEngine.Events;
 
@@ -59,6 +60,16 @@ namespace Host
         {
         };
 
+        /// <summary>
+        /// The skeletons' data, placeholder art: the events keyed in their animations, by time in seconds (a walk's
+        /// footsteps, the gulp of Ted's beer, the tie he swaps while he adjusts it).
+        /// </summary>
+        static readonly Spine.SkeletonData Art = new Spine.SkeletonData(
+            new Spine.Animation("WALKING", 1f, (0.25f, "Footstep1"), (0.75f, "Footstep2")),
+            new Spine.Animation("WALKING_DRUNK", 1f, (0.25f, "Footstep1"), (0.75f, "Footstep2")),
+            new Spine.Animation("DRINK_BEER", 1f, (0f, "gulp")),
+            new Spine.Animation("TieAdjust", 1f, (0f, "TieSwap")));
+
         static readonly List<Component> _Built = new List<Component>();
         static GameObject _Prefabs;
 
@@ -71,6 +82,10 @@ namespace Host
             if (_Scenes.TryGetValue(scene, out var build)) build();
             else Scene();
             Fill();
+            foreach (var c in _Built)
+            {
+                if (c is SkeletonAnimation skeleton) skeleton.skeletonData = Art;
+            }
         }
 
         // ---------------------------------------------------------------- building

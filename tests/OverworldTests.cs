@@ -95,7 +95,7 @@ namespace Tests
                 Assert.Equal(1.9f, spine.timeScale);
                 Assert.True(camera.position.x > 0);
 
-                boot.Run("hold LeftArrow 130", "wait 60");
+                boot.Run("hold LeftArrow 211", "wait 60");
                 Assert.False(TedWalking.FacingRight);
                 Assert.True(spine.Skeleton.FlipX);
                 Assert.Equal(-1, ted.transform.localScale.x);
@@ -108,12 +108,28 @@ namespace Tests
     
 
         [Fact]
+        public void Walk_WalkingGoesSlowerThanRunning()
+        {
+            float Moved(string hold)
+            {
+                using (var boot = Room("6_Bridge", 6))
+                {
+                    boot.Run("wait 2", hold);
+                    return Ted.transform.position.x + 18;
+                }
+            }
+            Assert.InRange(Moved("hold RightArrow 120"), 13f, 16f);
+            Assert.InRange(Moved("hold LeftShift RightArrow 120"), 21f, 23f);
+        }
+    
+
+        [Fact]
         public void Doors_PromptThenSubmitLoadsTheRoomAsItsStateAllows()
         {
             using (var boot = Room("6_Bridge", 2))
             {
                 Assert.Equal(6, Ted.transform.position.x);
-                boot.Run("wait 2", "hold LeftArrow 102");
+                boot.Run("wait 2", "hold LeftArrow 144");
                 Assert.True(Triggered(Icon("HR Door", "ExamineIcon"), "Appear"));
                 Assert.True(Triggered(Commands.Find("MouseClickIcon"), "FadeIn"));
 
@@ -136,7 +152,7 @@ namespace Tests
             {
                 RennovationManager.RandDFixed = JobManager.RepairRandDComplete = JobManager.RepairRandDCompleteTrigger = true;
                 StatManager.GM = 5000;
-                boot.Run("wait 2", "hold RightArrow 80", "press Return", "wait 5");
+                boot.Run("wait 2", "hold RightArrow 100", "press Return", "wait 5");
                 Assert.True(MemoDisplayManager.ResearchScreenActive);
                 Assert.False(Ted.GetComponent<TedWalking>().enabled);
 
@@ -311,7 +327,7 @@ namespace Tests
                 CharacterDialogueManager.GameStage = 1;
                 StaffManager.Staff.Add(new StaffManager.StaffData { Name = "Staff_Name10", sex = "male", Number = 1 });
                 JobManager.t001_RecruitmentDrive_complete = JobManager.t001_CompleteTrigger = true;
-                boot.Run("wait 2", "hold RightArrow 64", "press Return", "wait 90");
+                boot.Run("wait 2", "hold RightArrow 84", "press Return", "wait 90");
                 Assert.Equal("Dialogue_Roger0", Commands.Text("RightCharacterText"));
 
                 DrabeLia.Localization.LocalizationSystem.Instance.CurrentLanguage = "fr";
@@ -423,7 +439,7 @@ namespace Tests
                 Assert.NotNull(GameObject.Find("TEDDY_Spine(Clone)"));
                 Assert.Equal(2, CharacterDialogueManager.TeddyConvoProgress);
 
-                boot.Run("hold RightArrow 64", "press Return", "wait 100");
+                boot.Run("hold RightArrow 84", "press Return", "wait 100");
                 Assert.Equal("Dialogue_TeddyOverworld10", Commands.Text("RightCharacterText"));
                 for (int i = 0; i < 60 && CharacterDialogueManager.TeddyConvoProgress != 4; i++) boot.Run("press Return", "wait 40");
                 Assert.Equal(4, CharacterDialogueManager.TeddyConvoProgress);
@@ -464,7 +480,7 @@ namespace Tests
             {
                 RennovationManager.RandDFixed = JobManager.RepairRandDComplete = JobManager.RepairRandDCompleteTrigger = true;
                 StatManager.GM = 1500;
-                boot.Run("wait 2", "hold RightArrow 80", "press Return", "wait 5", "press Return", "wait 5");
+                boot.Run("wait 2", "hold RightArrow 100", "press Return", "wait 5", "press Return", "wait 5");
                 Assert.Equal("Ted_Research_Afford", Commands.Find("TedResearchText").GetComponent<DrabeLia.UI.LocalizedText>().LocalizationId);
                 Assert.False(MemoDisplayManager.MeditationPurchased);
                 Assert.Equal(1500, StatManager.GM);

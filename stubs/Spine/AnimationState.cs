@@ -1,6 +1,7 @@
 // Stand-in for the Spine runtime's AnimationState: the current animation of each track and the ones queued
 // behind it; a queued entry becomes current once its delay (seconds after the one before it began) has passed.
-// Nothing is posed or drawn, and no animation events are raised.
+// The events keyed in an animation of the skeleton's data are raised as its track's time passes them.
+// Nothing is posed or drawn.
 using System.Collections.Generic;
 
 namespace Spine
@@ -14,11 +15,14 @@ namespace Spine
 
         public event TrackEntryEventDelegate Event;
 
+        /// <summary>The skeleton's data (SkeletonAnimation.skeletonData): the animations that key events.</summary>
+        internal SkeletonData m_Data;
+
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
             Track(trackIndex);
             _Queued[trackIndex].Clear();
-            var entry = new TrackEntry(trackIndex, new Animation(animationName), loop, 0f);
+            var entry = new TrackEntry(trackIndex, Find(animationName), loop, 0f);
             _Current[trackIndex] = entry;
             return entry;
         }
@@ -26,10 +30,15 @@ namespace Spine
         public TrackEntry AddAnimation(int trackIndex, string animationName, bool loop, float delay)
         {
             Track(trackIndex);
-            var entry = new TrackEntry(trackIndex, new Animation(animationName), loop, delay);
+            var entry = new TrackEntry(trackIndex, Find(animationName), loop, delay);
             if (_Current[trackIndex] == null) _Current[trackIndex] = entry;
             else _Queued[trackIndex].Add(entry);
             return entry;
+        }
+
+        Animation Find(string animationName)
+        {
+            return m_Data?.FindAnimation(animationName) ?? new Animation(animationName);
         }
 
         internal TrackEntry Current(int trackIndex)
@@ -44,9 +53,26 @@ namespace Spine
             _Queued[trackIndex].Clear();
         }
 
-        /// <summary>Advances the queues by some seconds: the first queued entry of a track becomes current when its delay is over.</summary>
+        /// <summary>
+        /// Advances the tracks by some seconds: the events keyed in each current animation that its time passes are raised
+        /// (a loop's each time round), then the first queued entry of a track becomes current when its delay is over.
+        /// </summary>
         internal void Update(float delta)
         {
+            for (int i = 0; i < _Current.Count; i++)
+            {
+                var entry = _Current[i];
+                if (entry == null || entry.Animation.m_Duration <= 0f) continue;
+                float last = entry.m_Time, time = last + delta, duration = entry.Animation.m_Duration;
+                entry.m_Time = time;
+                for (float start = last - last % duration; start < time && (entry.Loop || start == 0f); start += duration)
+                {
+                    foreach (var (at, e) in entry.Animation.m_Keys)
+                    {
+                        if (start + at >= last && start + at < time) Event?.Invoke(entry, e);
+                    }
+                }
+            }
             for (int i = 0; i < _Queued.Count; i++)
             {
                 var queue = _Queued[i];
@@ -72,6 +98,7 @@ namespace Spine
     public class TrackEntry
     {
         internal float m_Wait;
+        internal float m_Time;
 
         internal TrackEntry(int trackIndex, Animation animation, bool loop, float delay)
         {
@@ -90,9 +117,19 @@ namespace Spine
 
     public class Animation
     {
+        internal readonly float m_Duration;
+        internal readonly List<(float time, Event e)> m_Keys = new List<(float, Event)>();
+
         public Animation(string name)
         {
             Name = name;
+        }
+
+        /// <summary>An animation of a skeleton's data: its length in seconds and the events keyed in it, by time.</summary>
+        public Animation(string name, float duration, params (float time, string name)[] keys) : this(name)
+        {
+            m_Duration = duration;
+            foreach (var key in keys) m_Keys.Add((key.time, new Event { Data = new EventData { Name = key.name } }));
         }
 
         public string Name { get; }

@@ -1,5 +1,6 @@
 // Stand-in for Spine-Unity's SkeletonAnimation: a component holding a Skeleton and its AnimationState, advanced
-// every frame by game time times its timeScale. AnimationName plays a name on track 0 (unless already playing).
+// every frame by game time times its timeScale, with the skeleton's data (the Host's table gives it). AnimationName
+// plays a name on track 0 (unless already playing).
 using UnityEngine;
 
 namespace Spine.Unity
@@ -20,6 +21,13 @@ namespace Spine.Unity
         public Skeleton Skeleton
         {
             get { return _Skeleton; }
+        }
+
+        /// <summary>The skeleton's data: the animations that key events (placeholder art that the Host's table gives).</summary>
+        public SkeletonData skeletonData
+        {
+            get { return _State.m_Data; }
+            set { _State.m_Data = value; }
         }
 
         public Spine.AnimationState state
@@ -59,7 +67,7 @@ namespace Spine.Unity
         {
             base.ResetEngineState();
             _Skeleton = new Skeleton();
-            _State = new Spine.AnimationState();
+            _State = new Spine.AnimationState { m_Data = _State.m_Data };
             if (!string.IsNullOrEmpty(_AnimationName)) _State.SetAnimation(0, _AnimationName, loop);
         }
     }

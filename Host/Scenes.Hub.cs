@@ -682,8 +682,10 @@ namespace Host
             Wire(buttons.MeditateActivity.GetComponent<Button>().onClick, d.Activity_Meditation);
 
             // Yes answers whichever question is up: start the shift, leave or go to bed, start the chosen activity.
-            Wire(d.YesButton.GetComponent<Button>().onClick, d.ClickYes, c.YesClicked, a.ActivityClicked, d.Clear, d.FadeYesNoOut);
-            Wire(hub.NoButton.onClick, c.NoClicked, d.Clear, d.FadeYesNoOut);
+            // Both fade the Yes/No out on its own Animator: DialogueManager_Hub.FadeYesNoOut has it only once the dialogue showed them.
+            var fadeYesNo = hub.YesNoButtons.GetComponent<Animator>();
+            Wire(d.YesButton.GetComponent<Button>().onClick, d.ClickYes, c.YesClicked, a.ActivityClicked, d.Clear, () => fadeYesNo.SetTrigger("FadeOut"));
+            Wire(hub.NoButton.onClick, c.NoClicked, d.Clear, () => fadeYesNo.SetTrigger("FadeOut"));
 
             c.MOVIE_MANAGER = m;
             c.DIAG_HUB = d;

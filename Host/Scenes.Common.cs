@@ -67,7 +67,7 @@ namespace Host
             {
                 b.TasksButton = AnimatedButton("TasksButton", tablet);
                 b.CompletedTaskButton = AnimatedButton("CompletedTaskButton", tablet);
-                b.StaffButton = AnimatedButton("StaffButton", tablet);
+                b.StaffButton = AnimatedButton("TabletStaffButton", tablet);
                 b.StatsButton = AnimatedButton("StatsButton", tablet);
                 b.MapButton = AnimatedButton("MapButton", tablet);
             });

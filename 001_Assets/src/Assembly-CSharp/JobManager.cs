@@ -444,6 +444,8 @@ public class JobManager : MonoBehaviour
 
 		t003_ClearedButNotCompleteTrigger = false;
 
+		t003_StaffSpokenTo = false;
+
 		t003_CorpseCorrection_complete = false;
 
 		t003_CompleteTrigger = false;
@@ -587,5 +589,13 @@ public class JobManager : MonoBehaviour
 		t016_GoodIdea_complete = false;
 
 		t016_CompleteTrigger = false;
+
+		BarTask1 = false;
+
+		BarTask1_COMPLETE = false;
+
+		RandDTasksAdded = false;
+
+		NumberOfJobsAvailable = 0;
 	}
 }

@@ -88,6 +88,7 @@ public class MovieManager_Scene3_new : MonoBehaviour
     public void OnDestroy()
     {
         LocalizationSystem.OnLanguageChanged -= RefreshLanguage;
+        _VideoManager.FullScreenVideo.OnFinish -= new System.Action<VideoSourceComponent>(VideoPlayer1_endReached);
     }
 
     void Update()
@@ -149,7 +150,7 @@ public class MovieManager_Scene3_new : MonoBehaviour
 
         if (OptionCSelected && !doOnceTrigger3) 
         {
-            if (videoClipIndex == 5 || videoClipIndex == 8 || videoClipIndex == 13 || videoClipIndex == 15) 
+            if (!branchedBack && (videoClipIndex == 5 || videoClipIndex == 8 || videoClipIndex == 13 || videoClipIndex == 15)) 
             {
                 if (!MultipleChoiceTrigger3) 
                 {
@@ -161,7 +162,7 @@ public class MovieManager_Scene3_new : MonoBehaviour
                 }
             }
 
-            if (videoClipIndex == 3) 
+            if (videoClipIndex == 3 && !branchedBack) 
             {
                 videoClipIndex = 5;
                 progressDialogue = true;

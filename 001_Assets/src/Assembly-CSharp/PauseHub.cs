@@ -17,7 +17,7 @@ public class PauseHub : MonoBehaviour
 		this.EventSystem = WI_HUD.Instance.InputModuleObject;
 		this.MasterVolumeSlider.value = OptionManager.MasterMusicLevel;
 		this.MasterSFXSlider.value = OptionManager.MasterSFXLevel;
-		this.TextSpeedSlider.value = (float)OptionManager.textSpeed;
+		this.SetTextSpeedSliderValue();
 		this.PauseButtonsAni = this.PauseButtons.GetComponent<Animator>();
 		this.CAMERA_CONTROLS = GameObject.Find("Main Camera").GetComponent<CameraControls>();
 		if (SceneManager.GetActiveScene().name == "5_ControlRoomHub" || SceneManager.GetActiveScene().name == "5_HR_Office" || SceneManager.GetActiveScene().name == "5_MemoryBank")
@@ -86,7 +86,7 @@ public class PauseHub : MonoBehaviour
 				this.timeActiveTrigger = true;
 				this.timeActiveTrigger2 = false;
 			}
-			else
+			else if (!this.timeActiveTrigger)
 			{
 				this.allowTimeActiveBackOn = false;
 			}
@@ -114,6 +114,7 @@ public class PauseHub : MonoBehaviour
 			{
 				this.timeActiveTrigger2 = true;
 				this.timeActiveTrigger = false;
+				TimeManager.timeActive = true;
 			}
 			if (this.buttonTrigger)
 			{
@@ -241,7 +242,7 @@ public class PauseHub : MonoBehaviour
 	// Token: 0x0600096F RID: 2415 RVA: 0x00036DF6 File Offset: 0x00034FF6
 	public void SetTextSpeedSliderValue()
 	{
-		this.TextSpeedSlider.value = (float)OptionManager.textSpeed;
+		this.TextSpeedSlider.value = ((float)OptionManager.textSpeed <= 0.021f) ? 1f : 0f;
 	}
 
 	// Token: 0x06000970 RID: 2416 RVA: 0x00036E0C File Offset: 0x0003500C

@@ -611,7 +611,7 @@ public class DialogueManager_Scene6 : MonoBehaviour
     public void OptionA_TextAdvance()
     {
         playerInputRequired = false;
-        currentLine = 0;
+        scene6Line = 0;
         NewBranch = true;
         timer = 0;
         SkipToNextText();
@@ -632,7 +632,7 @@ public class DialogueManager_Scene6 : MonoBehaviour
     public void OptionB_TextAdvance()
     {
         playerInputRequired = false;
-        currentLine = 0;
+        scene6Line = 0;
         NewBranch = true;
         timer = 0;
         SkipToNextText();

@@ -2777,6 +2777,7 @@ public class StoreManager : MonoBehaviour {
                     }
                 }
                 OfferStaffBonus.SetActive(false);
+                bonusOffered = false;
                 StatManager.GM -= 5000;
                 PurchaseAudio.Play();
                 UpdateStaffElements();

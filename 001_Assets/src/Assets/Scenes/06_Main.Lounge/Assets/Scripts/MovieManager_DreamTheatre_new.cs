@@ -112,6 +112,7 @@ public class MovieManager_DreamTheatre_new : MonoBehaviour
     public void OnDestroy()
     {
         LocalizationSystem.OnLanguageChanged -= RefreshLanguage;
+        _VideoManager.FullScreenVideo.OnFinish -= VideoPlayer1_endReached;
     }
 
     void Update()

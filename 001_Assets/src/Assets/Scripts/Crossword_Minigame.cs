@@ -79,6 +79,7 @@ public class Crossword_Minigame : MonoBehaviour {
         HighScoreText.SetActive (true);
         RoomBG_Ani = RoomBG.GetComponent<Animator> ();
         AnswerButtonsAni = AnswerButtons.GetComponent<Animator> ();
+        _AButtonSelectable = AButton.GetComponent<ButtonControl> ();
 
         if (OptionManager.CursorVisible == false) {
             _AButtonSelectable.Select ();

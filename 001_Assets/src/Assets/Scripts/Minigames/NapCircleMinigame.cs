@@ -30,6 +30,7 @@ public class NapCircleMinigame : MonoBehaviour {
                 gameObject.GetComponent<Animator>().SetTrigger("ShrinkK");
                 Destroy(gameObject, 1f); // Komugi Sleep functionality
                 GameObject.Find ("MiniGameClick").GetComponent<AudioSource>().Play();
+                enabled = false;
             }
 
             if (!contact) // If are meant to click but dont

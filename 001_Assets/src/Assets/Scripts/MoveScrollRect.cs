@@ -14,6 +14,7 @@ public class MoveScrollRect : ScrollRect, IMoveHandler, IPointerClickHandler
     // These don't need to be visible, and shouldn't be set
     float hPos;
     float vPos;
+    bool selectedByLook;
 
     // IMoveHandler
     void IMoveHandler.OnMove(AxisEventData e)
@@ -27,10 +28,13 @@ public class MoveScrollRect : ScrollRect, IMoveHandler, IPointerClickHandler
         if (HS_InputSystem.LookY.Value > 0.5f || HS_InputSystem.LookY.Value < -0.5f)
         {
             WI_HUD.Instance.EventSystem.SetSelectedGameObject(this.gameObject);
+            selectedByLook = true;
         }
         else
         {
-            WI_HUD.Instance.EventSystem.SetSelectedGameObject(null);
+            if (selectedByLook && WI_HUD.Instance.EventSystem.currentSelectedGameObject == this.gameObject)
+                WI_HUD.Instance.EventSystem.SetSelectedGameObject(null);
+            selectedByLook = false;
         }
 
         hPos = horizontalNormalizedPosition + xSpeed * speedMultiplier;
@@ -51,11 +55,13 @@ public class MoveScrollRect : ScrollRect, IMoveHandler, IPointerClickHandler
     // IPointerClickHandler
     public void OnPointerClick(PointerEventData e)
     {
+        selectedByLook = false;
         WI_HUD.Instance.EventSystem.SetSelectedGameObject(this.gameObject);
     }
 
     public override void OnBeginDrag(PointerEventData eventData)
     {
+        selectedByLook = false;
         WI_HUD.Instance.EventSystem.SetSelectedGameObject(this.gameObject);
         base.OnBeginDrag(eventData);
     }

@@ -698,7 +698,7 @@ public class OverworldStaffSpawner : MonoBehaviour
     {
         if (RennovationManager.StaffRoomFixed)
         {
-            randomChance = UnityEngine.Random.Range(1, 11);
+            randomChance = UnityEngine.Random.Range(1, 12);
         }
         else
         {

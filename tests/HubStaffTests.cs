@@ -200,6 +200,22 @@ namespace Tests
         }
 
         [Fact]
+        public void Staff_WithResearchDone_GeneratingNCIsOfferedAmongTheJobs()
+        {
+            using (var boot = Summon(Hub(() =>
+            {
+                RogerHired();
+                StatManager.GenerateNC = true;
+            }), 2))
+            {
+                boot.Run("click AssignJobButton", "wait 150");
+                Assert.Equal("1/2", Text("NumberOfJobsAvailable"));
+                boot.Run("click NextJobButton", "wait 5");
+                Assert.Equal("R&D | GENERATE NC", Text("JobAvailableText"));
+            }
+        }
+
+        [Fact]
         public void Staff_CancelOrTheDismissButtonSendsTheMemberOff_AndTheScreenButtonsComeBack()
         {
             using (var boot = Summon(Hub(RogerHired), 1))

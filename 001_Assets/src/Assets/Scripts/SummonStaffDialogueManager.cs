@@ -694,7 +694,8 @@ public class SummonStaffDialogueManager : MonoBehaviour
 		}
 		
 
-		if(JobDisplayCounter == MaxNumberOfJobs)
+		MaxNumberOfJobs = StaffTaskList.Count;
+		if(JobDisplayCounter >= MaxNumberOfJobs)
 		{
 			NextButton.interactable = false;
 		}
@@ -806,6 +807,11 @@ public class SummonStaffDialogueManager : MonoBehaviour
 	public void Hello()
 	{
 		StaffTaskList = JobManager.Tasks.Where(x => x.Delegate).Where(x => !x.ResearchTask).Where(x => !x.Assigned).Select(x => x.Name).ToList();
+
+		if (StatManager.GenerateNC)
+		{
+			StaffTaskList.Add("R&D | GENERATE NC");
+		}
 
 		TaskManager.lockTaskScreen = true;
 		if (StaffManager.Staff[StaffManager.StaffMemberHighlighted].Task == "AVAILABLE" || StaffManager.Staff[StaffManager.StaffMemberHighlighted].Task == "Staff_Job_Available")

@@ -98,6 +98,7 @@ public class minigameClickCircle : MonoBehaviour {
     public void Disappear()
     {
         ClickButton.SetTrigger("Disappear");
+        MEDITATE_MANAGER.AllButtonsFalse();
         GameObject.Find("MiniGameClick").GetComponent<AudioSource>().Play();
         StatManager.GM += StatManager.ConcentrateValue;
         StatManager.Cumulative_NC += StatManager.ConcentrateValue;

@@ -1580,8 +1580,9 @@ public class TaskManager : MonoBehaviour
         //
         if (JobManager.t003_CorpseCorrection_complete == true && JobManager.t003_CompleteTrigger == false)
 		{
-			TaskTitle.LocalizationId = "Task_Title_CorpseCorrection";
-			NewTaskorTaskCompleted.LocalizationId = "Task_NewAdded";
+			TaskTitleComplete.LocalizationId = "Task_Title_CorpseCorrection";
+			TaskTitle_complete.LocalizationId = "Task_Completed";
+			NewTaskorTaskCompleted.LocalizationId = "Task_Completed";
 
 			JobManager.t003_CompleteTrigger = true;
 

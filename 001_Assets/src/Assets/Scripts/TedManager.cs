@@ -279,6 +279,7 @@ public class TedManager : MonoBehaviour
 
    public void Ted_Nod()
     {
+        currentAnimation = "";
         SetAnimation("NOD", false);
         skeletonAnimation.AnimationState.AddAnimation(0, "IDLE_UNHAPPY", true, 0.0f);
         isIdleTimer = 0;

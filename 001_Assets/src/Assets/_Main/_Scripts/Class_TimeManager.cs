@@ -196,6 +196,8 @@ public class TimeManager : MonoBehaviour
 			if (timeCounter == 25) //reset the time counter once it reaches 25
 			{
 				timeCounter = 1;
+				TimeString = "1";
+				Sleeping = false;
 			}
 		}
 		

@@ -172,6 +172,7 @@ public class TimelineManager : MonoBehaviour
 		TodayDate.text = TimeManager.DateCounter.ToString();
 		TodayDate_Minus1.text = DateMinus1.ToString();
 		TodayDate_Minus2.text = DateMinus2.ToString();
+		TodayDate_minus3.text = DateMinus3.ToString();
 		
 		TodayDate_Plus1.text = DatePlus1.ToString();
 		TodayDate_Plus2.text = DatePlus2.ToString();

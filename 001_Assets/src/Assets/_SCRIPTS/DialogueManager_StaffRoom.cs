@@ -354,7 +354,7 @@ public class DialogueManager_StaffRoom : MonoBehaviour
         DialogueOnScreen = true;
         AllowClicking = true;
         playerInputRequired = false;
-        currentLine = currentLine + 1;
+        dreamLine = currentLine + 1;
         timer = 0;
         SkipToNextText();
         lockClear = false;

@@ -75,6 +75,7 @@ public class MovieManager_Scene6_new : MonoBehaviour
     public void OnDestroy()
     {
         LocalizationSystem.OnLanguageChanged -= RefreshLanguage;
+        _VideoManager.FullScreenVideo.OnFinish -= VideoPlayer1_endReached;
     }
 
     // Update is called once per frame
@@ -291,6 +292,7 @@ public class MovieManager_Scene6_new : MonoBehaviour
         OptionASelected = true;
         OptionBSelected = false;
         OptionCSelected = false;
+        OptionDSelected = false;
 
         doOnceTrigger3 = false;
     }
@@ -300,6 +302,7 @@ public class MovieManager_Scene6_new : MonoBehaviour
         OptionASelected = false;
         OptionBSelected = true;
         OptionCSelected = false;
+        OptionDSelected = false;
 
         doOnceTrigger3 = false;
     }
@@ -309,6 +312,7 @@ public class MovieManager_Scene6_new : MonoBehaviour
         OptionASelected = false;
         OptionBSelected = false;
         OptionCSelected = true;
+        OptionDSelected = false;
 
         doOnceTrigger3 = false;
     }

@@ -345,6 +345,9 @@ public class RennovationManager : MonoBehaviour
         ServerRoomReadyTrigger = false;
         ServerRoomScenePlayed = false;
 
+        MB_Trigger = true;
+        Corpse_Trigger = true;
+
     }
 
     void Start()

@@ -377,6 +377,35 @@ namespace Tests
         }
 
         [Fact]
+        public void MemoryBank_CancelSlidesTheMonitorOut_AndOnlyTheNextCancelAsksToLeave()
+        {
+            using (var boot = Enter("5_MemoryBank", () =>
+            {
+                CharacterDialogueManager.AxiomIntroDiag = true;
+                JobManager.t015_MemoryLane_started = true;
+                JobManager.MemoryBankVisited = true;
+                StatManager.Memory1 = true;
+            }))
+            {
+                try
+                {
+                    Assert.Equal("Dialogue_MemoryBank30", Said(boot, "DialogueManager_MemoryBank"));
+                    boot.Run("press Return", "wait 30", "press R", "wait 30");
+                    Click(boot, "Memory1");
+                    boot.Run("press Backspace", "wait 30", "press Backspace", "wait 30");
+                    Assert.False(Commands.Find("YesNoButtons").activeSelf, "the Cancel that slid the monitor out also asked to leave");
+                    boot.Run("press Backspace");
+                    Assert.Equal("Dialogue_MemoryBank29", Said(boot, "DialogueManager_MemoryBank"));
+                }
+                finally
+                {
+                    // Set by the first Cancel out of a memory and kept for the session.
+                    Dialogue_MemoryBank.allowSlideOut = false;
+                }
+            }
+        }
+
+        [Fact]
         public void MemoryBank_MemoriesNotYetAllowed_CanBeNeitherUnlockedNorShown()
         {
             using (var boot = Enter("5_MemoryBank", () => CharacterDialogueManager.AxiomIntroDiag = true))

@@ -346,6 +346,7 @@ public class Dialogue_MemoryBank : MonoBehaviour
                 }
             }
 
+            bool monitorWasOnScreen = MonitorOnScreen;
             if (HS_InputSystem.Cancel.WasPressed)
             {
                 if (MonitorOnScreen)
@@ -383,7 +384,7 @@ public class Dialogue_MemoryBank : MonoBehaviour
             {
                 if (!WaitingForAnswer)
                 {
-                    if (allowExit)
+                    if (allowExit && MonitorOnScreen == monitorWasOnScreen)
                     {
                         if (!TaskManager.TaskCompleteScreenActive)
                         {

@@ -423,7 +423,7 @@ public class DialogueManagerTeddysRoom : MonoBehaviour
             YesNoButtons.SetActive(false);
         }
 
-        if (HS_InputSystem.Cancel.WasPressed && playerInputRequired == false &&
+        else if (HS_InputSystem.Cancel.WasPressed && playerInputRequired == false &&
             AllowInteractionTeddyRoom && WaitingForAnswer == false && exitButton.interactable)
         {
             ExploreClicked();

@@ -820,5 +820,7 @@ public class ControlScreenManager : MonoBehaviour
                 WaitingForAnswer = false;
             }
         }
+
+        WaitingForGoToBedAnswer = false;
     }
 }

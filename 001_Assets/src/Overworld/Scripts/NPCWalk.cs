@@ -98,7 +98,7 @@ public class NPCWalk : MonoBehaviour
 
         skeletonAnimation.skeleton.FlipX = true;
         skeletonAnimation.loop = true;
-        skeletonAnimation.state.SetAnimation(0, "WALKING", true);
+        SetAnimation("WALKING", true);
 
     }
 
@@ -118,6 +118,7 @@ public class NPCWalk : MonoBehaviour
 
             if (InteractStaff.StaffOnJob == false)
             {
+                TurnTrigger = false;
 
                 if (WalkLeftToRight && !TurnTrigger)
                 {

@@ -199,7 +199,7 @@ public class MemoryBankManager : MonoBehaviour
     {
         MonitorScreenAni.SetTrigger("SlideOut");
 
-        SetInteractable(false);
+        StartCoroutine(SetInteractable(false));
     }
 
     public void DisplayMemory1()

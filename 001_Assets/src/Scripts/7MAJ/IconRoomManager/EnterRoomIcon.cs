@@ -309,9 +309,9 @@ public class EnterRoomIcon : MonoBehaviour
                 {
                     CollectTaskIconObj.SetActive(true);
                     ExamineIconObj.SetActive(false);
-                    ExamineAni = CollectTaskIconObj.GetComponent<Animator>();
-                    ExamineAni.SetTrigger("Appear");
-                    ExamineIcononScreen = true;
+                    TaskAni = CollectTaskIconObj.GetComponent<Animator>();
+                    TaskAni.SetTrigger("Appear");
+                    CollectTaskIconOnScreen = true;
                 }
 
                 if (RennovationManager.AllowElevatorUse == true)

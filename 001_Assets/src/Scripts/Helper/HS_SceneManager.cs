@@ -83,7 +83,7 @@ public class HS_SceneManager : MonoSingleton<HS_SceneManager>
         GC.Collect();
         yield return new WaitForSeconds(0.5f);
         _LoadingOperation = SceneManager.LoadSceneAsync(sceneName);
-        if (null == _LoadingOperation) { yield break; }
+        if (null == _LoadingOperation) { IsLoading = false; yield break; }
         _LoadingOperation.allowSceneActivation = false;
         while (_LoadingOperation.progress < 0.9f) { yield return null; }
         _LoadingOperation.allowSceneActivation = true;

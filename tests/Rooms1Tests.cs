@@ -439,6 +439,8 @@ namespace Tests
             }))
             {
                 Talk(boot, () => DialogueManager_HR.monitorOnScreen);
+                boot.Run("press E", "wait 5", "press Q", "wait 5");
+                Assert.True(Commands.Find("Rooms").activeSelf, "the left shoulder button did not go back to the rooms with one staff member");
                 boot.Run("press E", "wait 5");
                 var names = new[] { "Staff_Name6", "Staff_Name10", "Staff_Name3", "Staff_Name11", "Staff_Name2", "Staff_Name8", "Staff_Name4", "Staff_Name7", "Staff_Name9", "Staff_Name5" };
                 for (int card = 1; card <= 10; card++)

@@ -109,7 +109,7 @@ public class StoreNavManager : MonoBehaviour
         {
             buttonTrigger = false;
 
-            if (staffActive == true && buttonTrigger == false && StaffManager.Staff.Count >= 2)
+            if (staffActive == true && buttonTrigger == false)
             {
                 StoreAnim.HighlightRoom();
                 StoreAnim.NormalStaff();

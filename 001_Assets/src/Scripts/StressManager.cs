@@ -159,7 +159,12 @@ public class StressManager : MonoBehaviour {
         if (RefillStress)
         {
             StatManager.stress -= Time.deltaTime * 2;
+            if (StatManager.stress < 0)
+            {
+                StatManager.stress = 0;
+            }
             stressTimer += Time.deltaTime;
+            SliderCheck();
 
             StressMuiltiplierRight.text = "x" + StatManager.StressMultiplier;
             StressMultiplierLeft.text = "x" + StatManager.StressMultiplier;

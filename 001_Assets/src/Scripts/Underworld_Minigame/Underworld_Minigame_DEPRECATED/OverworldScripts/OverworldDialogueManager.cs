@@ -256,6 +256,9 @@ public class OverworldDialogueManager : MonoBehaviour
 
     public void Staff1_Convo2()
     {
+        allowClicking = true;
+        DialogueCharacters.SetActive(true);
+        DialogueBoxAni.SetTrigger("DropIn");
         Converse = true;
         Debug.Log("CONVO 2 STARTED");
         Ted_dialogue.SetActive(true);

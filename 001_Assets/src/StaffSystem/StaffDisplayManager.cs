@@ -753,6 +753,12 @@ public class StaffDisplayManager : MonoBehaviour
     {
         UpdateStaffScreenDetails();
 
+        if (TimeManager.Sleeping)
+        {
+            AllSummonButtonsInactive();
+            return;
+        }
+
         if (StaffManager.Staff.Count > 0)
         {
             if (StaffManager.Staff[0].Task == "AVAILABLE" || StaffManager.Staff[0].Task == "RESEARCH & DEVELOPMENT" || StaffManager.Staff[0].Task == "R&D | GENERATING NC" || StaffManager.Staff[0].Task == "Staff_Job_Available" || StaffManager.Staff[0].Task == "Staff_Job_Task1" || StaffManager.Staff[0].Task == "Staff_Job_Task2")

@@ -188,6 +188,7 @@ namespace DrabeLia.Video
             if (!loop)
             {
                 Log("Subscribing to Loop point reached");
+                _Video.loopPointReached -= VideoLoopPointReached;
                 _Video.loopPointReached += VideoLoopPointReached;
             }
         }

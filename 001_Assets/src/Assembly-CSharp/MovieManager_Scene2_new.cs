@@ -70,6 +70,7 @@ public class MovieManager_Scene2_new : MonoBehaviour
     public void OnDestroy()
     {
         LocalizationSystem.OnLanguageChanged -= RefreshLanguage;
+        _VideoManager.FullScreenVideo.OnFinish -= new System.Action<VideoSourceComponent>(VideoPlayer1_endReached);
     }
 
     void Start()

@@ -35,6 +35,7 @@ public class MovieManager_Scene10_new : MonoBehaviour {
 	
 	public void OnDestroy () {
 		LocalizationSystem.OnLanguageChanged -= RefreshLanguage;
+		_VideoManager.FullScreenVideo.OnFinish -= VideoPlayer1_endReached;
 	}
 	
 	void Update () {

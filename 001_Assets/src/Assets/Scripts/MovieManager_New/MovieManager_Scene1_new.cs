@@ -34,6 +34,7 @@ public class MovieManager_Scene1_new : MonoBehaviour {
     public void OnDestroy()
     {
         LocalizationSystem.OnLanguageChanged -= RefreshLanguage;
+        _VideoManager.FullScreenVideo.OnFinish -= VideoPlayer1_endReached;
     }
 
     void Update 

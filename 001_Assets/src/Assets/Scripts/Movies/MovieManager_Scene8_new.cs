@@ -79,6 +79,7 @@ public class MovieManager_Scene8_new : MonoBehaviour
     public void OnDestroy()
     {
         LocalizationSystem.OnLanguageChanged -= RefreshLanguage;
+        _VideoManager.FullScreenVideo.OnFinish -= VideoPlayer1_endReached;
     }
 
     // Update is called once per frame

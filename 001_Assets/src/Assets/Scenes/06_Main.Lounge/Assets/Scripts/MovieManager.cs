@@ -103,6 +103,11 @@ public class MovieManager : MonoBehaviour
             _ChrissyBroughFood = false;
         }
 
+        public void OnDestroy()
+        {
+            _VideoManager.FullScreenVideo.OnFinish -= VideoPlayer1_endReached;
+        }
+
         void Start ()
     {
         ScreenItemsAni = ScreenItems.GetComponent<Animator>();

@@ -57,6 +57,7 @@ public class MovieManager_Epilogue : MonoBehaviour
     public void OnDestroy()
     {
         LocalizationSystem.OnLanguageChanged -= RefreshLanguage;
+        _VideoManager.FullScreenVideo.OnFinish -= VideoPlayer1_endReached;
     }
 
     public void RefreshLanguage(string languageId)

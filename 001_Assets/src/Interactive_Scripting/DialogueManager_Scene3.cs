@@ -719,7 +719,7 @@ public class DialogueManager_Scene3 : MonoBehaviour {
 	public void OptionA_TextAdvance() {
 
         playerInputRequired = false;
-        currentLine = 0;
+        Scene3_Line = 0;
         NewBranch = true;
         timer = 0.0f;
         SkipToNextText();
@@ -743,7 +743,7 @@ public class DialogueManager_Scene3 : MonoBehaviour {
 	public void OptionB_TextAdvance() {
 
         playerInputRequired = false;
-        currentLine = 0;
+        Scene3_Line = 0;
         NewBranch = true;
         timer = 0.0f;
         SkipToNextText();

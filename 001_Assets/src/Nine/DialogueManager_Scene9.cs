@@ -514,7 +514,7 @@ public class DialogueManager_Scene9 : MonoBehaviour
 	public void OptionA_TextAdvance()
 	{
 		playerInputRequired = false;
-		currentLine = 0;
+		scene9Line = 0;
 		timer = 0f;
 		SkipToNextText();
 	}
@@ -533,7 +533,7 @@ public class DialogueManager_Scene9 : MonoBehaviour
 	public void OptionB_TextAdvance()
 	{
 		playerInputRequired = false;
-		currentLine = 0;
+		scene9Line = 0;
 		timer = 0f;
 		SkipToNextText();
 	}

@@ -726,7 +726,7 @@ public class DialogueManager_Scene2 : MonoBehaviour
     {
         playerInputRequired = false;
 
-        currentLine = 0;
+        Scene2_Line = 0;
         NewBranch = true;
         timer = 0;
         SkipToNextText();
@@ -750,7 +750,7 @@ public class DialogueManager_Scene2 : MonoBehaviour
     {
         playerInputRequired = false;
 
-        currentLine = 0;
+        Scene2_Line = 0;
         NewBranch = true;
         timer = 0;
         SkipToNextText();

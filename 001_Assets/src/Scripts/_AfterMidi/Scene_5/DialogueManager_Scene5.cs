@@ -831,7 +831,7 @@ public class DialogueManager_Scene5 : MonoBehaviour
 	public void OptionA_TextAdvance()
 	{
 		playerInputRequired = false;
-		currentLine = 0;
+		Scene5_Line = 0;
 		NewBranch = true;
 
 		timer = 0;
@@ -853,7 +853,7 @@ public class DialogueManager_Scene5 : MonoBehaviour
 	public void OptionB_TextAdvance()
 	{
 		playerInputRequired = false;
-		currentLine = 0;
+		Scene5_Line = 0;
 		NewBranch = true;
 
 		timer = 0;

@@ -234,7 +234,7 @@ public class DialogueManager_DreamTheatre : MonoBehaviour
 		DialogueManager_DreamTheatre.DialogueOnScreen = true;
 		this.AllowClicking = true;
 		this.playerInputRequired = false;
-		this.currentLine++;
+		this.dreamLine = this.currentLine + 1;
 		this.timer = 0f;
 		this.SkipToNextText();
 		this.lockClear = false;

@@ -389,7 +389,7 @@ public class DialogueManager_Imaginarium : MonoBehaviour
         DialogueOnScreen = true;
         AllowClicking = true;
         playerInputRequired = false;
-        currentLine++;
+        dreamLine = currentLine + 1;
         timer = 0;
         SkipToNextText();
         lockClear = false;

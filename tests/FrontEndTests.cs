@@ -64,6 +64,10 @@ namespace Tests
             using (var boot = new Boot().ToMainMenu())
             {
                 StatManager.GM = 5000;
+                // An earlier game repaired the memory bank, spoke to the corpse clearer and heard the first day's monologue.
+                RennovationManager.MB_Trigger = false;
+                JobManager.t003_StaffSpokenTo = true;
+                CharacterDialogueManager.EndOfDay1_Monologue = true;
                 SaveLoad.saveload.Save();
                 boot.Run("call MAIN_ELEMENTS.NewGame");
                 Assert.True(Find("OverwritePopUp").activeSelf);
@@ -73,6 +77,9 @@ namespace Tests
                 Assert.False(File.Exists(SaveFile(boot)));
                 Assert.Null(SaveLoad.saveload.GameData);
                 Assert.Equal(350, StatManager.GM);
+                Assert.True(RennovationManager.MB_Trigger);
+                Assert.False(JobManager.t003_StaffSpokenTo);
+                Assert.False(CharacterDialogueManager.EndOfDay1_Monologue);
                 boot.Run("wait 470");
                 Assert.Equal("2_SaveInfoScreen", Boot.Scene);
                 boot.Until("5_TedsRoom", 60);

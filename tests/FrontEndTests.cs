@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The front-end jobs J1–J8, J13, J14, run from the logo scene as a player would.</summary>
+    /// <summary>The front-end jobs, run from the logo scene as a player would.</summary>
     public class FrontEndTests
     {
         static GameObject Find(string name)

@@ -6,7 +6,7 @@ using static Tests.HubTests;
 
 namespace Tests
 {
-    /// <summary>The hub's finance (J38) and staff (J39) screens, run in 5_ControlRoomHub as a player would.</summary>
+    /// <summary>The hub's finance and staff screens, run in 5_ControlRoomHub as a player would.</summary>
     public class HubStaffTests
     {
         /// <summary>A sound that plays from now on (the stand-in's sounds play until stopped).</summary>
@@ -56,7 +56,7 @@ namespace Tests
             return boot.Run("wait 70", "click StaffButton", "wait 5", "click SummonStaff" + card + "Button", "wait 520");
         }
 
-        // ---------------------------------------------------------------- J38 finance
+        // ---------------------------------------------------------------- finance
 
         [Fact]
         public void Finance_TheConcentrationBonusIsBought_GMChargedAndTextsUpdated()
@@ -148,7 +148,7 @@ namespace Tests
             }
         }
 
-        // ---------------------------------------------------------------- J39 staff
+        // ---------------------------------------------------------------- staff
 
         [Fact]
         public void Staff_RosterShown_RogerSummonedTalksAndTakesTheMemoryBankJob_ThenLeaves()

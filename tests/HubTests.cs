@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The control room hub's jobs J35–J37 and its minigames J47–J52, run in 5_ControlRoomHub as a player would.</summary>
+    /// <summary>The control room hub's jobs and its minigames, run in 5_ControlRoomHub as a player would.</summary>
     public class HubTests
     {
         /// <summary>Boots the hub with the saved game's state (set before the scene wakes and again after the boot's reset).</summary>

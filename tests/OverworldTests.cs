@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The overworld jobs J42–J46 and R&amp;D (J34), run as a player walks through the rooms.</summary>
+    /// <summary>The overworld jobs and R&amp;D, run as a player walks through the rooms.</summary>
     public class OverworldTests : System.IDisposable
     {
         /// <summary>The ties, which a new game's reset of the managers leaves as they were: none collected, before and after.</summary>

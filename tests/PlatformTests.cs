@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>J9 save storage over the Steam stand-in, J10 achievements and stats.</summary>
+    /// <summary>Save storage over the Steam stand-in, achievements and stats.</summary>
     public class PlatformTests
     {
         [Fact]

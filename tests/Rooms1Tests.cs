@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Ted's room, Teddy's room and the HR office with its store (J27–J29), run as a player would.</summary>
+    /// <summary>Ted's room, Teddy's room and the HR office with its store, run as a player would.</summary>
     public class Rooms1Tests
     {
         static string Text(string name)
@@ -30,7 +30,7 @@ namespace Tests
             for (int i = 0; i < lines; i++) boot.Run("press Return", "wait 15", "press Return", "wait 15");
         }
 
-        // ---------------------------------------------------------------- J27 Ted's room
+        // ---------------------------------------------------------------- Ted's room
 
         [Fact]
         public void TedsRoom_Day0_PlaysTheChapter0IntroAndStartsTheMainQuest()
@@ -158,7 +158,7 @@ namespace Tests
             }
         }
 
-        // ---------------------------------------------------------------- J28 Teddy's room
+        // ---------------------------------------------------------------- Teddy's room
 
         /// <summary>Presses Submit through a conversation until it is done (at most some presses).</summary>
         static void Talk(Boot boot, Func<bool> done, int presses = 80)
@@ -228,7 +228,7 @@ namespace Tests
             }
         }
 
-        // ---------------------------------------------------------------- J29 the HR office and its store
+        // ---------------------------------------------------------------- the HR office and its store
 
         /// <summary>Clicks a button of the scene: selects it and submits it, as its onClick is wired.</summary>
         static void Click(Boot boot, string button)

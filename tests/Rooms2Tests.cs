@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The staff room, restroom, Reverie bar, Dream Theatre, Imaginarium and memory bank (J30–J33), run as a player would.</summary>
+    /// <summary>The staff room, restroom, Reverie bar, Dream Theatre, Imaginarium and memory bank, run as a player would.</summary>
     public class Rooms2Tests
     {
         /// <summary>Boots, gives the game the state that a saved game would have, and walks into the room.</summary>
@@ -89,7 +89,7 @@ namespace Tests
             get { return Commands.Find("TED_Spine ").GetComponent<SkeletonAnimation>(); }
         }
 
-        // ---------------------------------------------------------------- J30 staff room, restroom
+        // ---------------------------------------------------------------- staff room, restroom
 
         [Fact]
         public void StaffRoomAndRestroom_TalkFixTheRoomsAndLeaveToTheirOverworldRooms()
@@ -141,7 +141,7 @@ namespace Tests
             }
         }
 
-        // ---------------------------------------------------------------- J31 Reverie bar
+        // ---------------------------------------------------------------- Reverie bar
 
         [Fact]
         public void ReverieBar_TessJoinsThreeBeersMakeTedDrunkAndLeavingLoadsTheAtrium()
@@ -226,7 +226,7 @@ namespace Tests
             }
         }
 
-        // ---------------------------------------------------------------- J32 Dream Theatre (scene 9), Imaginarium
+        // ---------------------------------------------------------------- Dream Theatre (scene 9), Imaginarium
 
         [Fact]
         public void DreamTheatre_Scene9_PlaysToItsEndMovesTheStoryOnAndLeavesToTheAtrium()
@@ -325,7 +325,7 @@ namespace Tests
             }
         }
 
-        // ---------------------------------------------------------------- J33 memory bank
+        // ---------------------------------------------------------------- memory bank
 
         [Fact]
         public void MemoryBank_AxiomJoinsMemoriesAreUnlockedAndBrowsedAndLeavingLoadsTheRightHemisphere()

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The story jobs J15–J26: story scenes 1–10 and the epilogue in 5_ControlMainStory2, the chapter screen and the new day.</summary>
+    /// <summary>The story jobs: story scenes 1–10 and the epilogue in 5_ControlMainStory2, the chapter screen and the new day.</summary>
     public class StoryTests : System.IDisposable
     {
         /// <summary>Scene 8 and the new day leave the new-day flag up, which a new game doesn't clear.</summary>

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Tasks, construction and the tablet (J40), stats and the clock (J41), run as a player would.</summary>
+    /// <summary>Tasks, construction and the tablet, stats and the clock, run as a player would.</summary>
     public class TasksTests
     {
         static string Text(string name)
@@ -52,7 +52,7 @@ namespace Tests
             RennovationManager.AtriumTopConstructionTimer = 2 * StaffManager.Staff[0].BuildSpeed;
         }
 
-        // ---------------------------------------------------------------- J40
+        // ---------------------------------------------------------------- tasks, construction and the tablet
 
         [Fact]
         public void Tasks_TabletPagesFastTravelConstructionEndsAndTheCompleteScreenCountsTheCP()
@@ -98,7 +98,7 @@ namespace Tests
             }
         }
     
-        // ---------------------------------------------------------------- J41
+        // ---------------------------------------------------------------- stats and the clock
 
         /// <summary>Day 3 at 7am in the control room, nearly 1000 GM and 50 CP, the achievements for them not yet won.</summary>
         static void MorningNearTheThresholds()

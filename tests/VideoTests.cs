@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>J11 subtitles by video time, J12 video events.</summary>
+    /// <summary>Subtitles by video time, video events.</summary>
     public class VideoTests
     {
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>Ted's room, Teddy's room and the HR office with its store, run as a player would.</summary>
-    public class Rooms1Tests
+    public class BedroomsAndHrOfficeTests
     {
         static string Text(string name)
         {

@@ -14,7 +14,7 @@ namespace Host
         static void StaffRoom()
         {
             Gameplay();
-            var room = new Rooms2.Room("DialogueManager_StaffRoom");
+            var room = new TalkRooms.Room("DialogueManager_StaffRoom");
             room.Manager.Add<DialogueManager_StaffRoom>(d =>
             {
                 d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
@@ -34,7 +34,7 @@ namespace Host
         static void Restroom()
         {
             Gameplay();
-            var room = new Rooms2.Room("DialogueManager_Toilet");
+            var room = new TalkRooms.Room("DialogueManager_Toilet");
             room.Manager.Add<DialogueManager_Toilet>(d =>
             {
                 d.LOCATION_MANAGER = Found<LocationManager>("LocationManager");
@@ -61,7 +61,7 @@ namespace Host
         {
             Gameplay();
             var score = Found<SPDisplay>("SCORE DISPLAY");
-            var room = new Rooms2.Room("DialogueManager_Bar");
+            var room = new TalkRooms.Room("DialogueManager_Bar");
             room.Manager.Add<DialogueManager_Bar>(d =>
             {
                 d.eventSystem = Found<EventSystem>("EventSystem");
@@ -113,7 +113,7 @@ namespace Host
                 v.ID = LevelID.ControlMainStory;
                 v.FullScreenVideo = With<VideoTexture>("FullScreenVideo");
             });
-            var room = new Rooms2.Room("DialogueManager_DreamTheatre");
+            var room = new TalkRooms.Room("DialogueManager_DreamTheatre");
             var scenes = Obj("SCENES");
             scenes.Add<AudioSource>();
             var movie = Obj("MovieManager").Add<MovieManager_DreamTheatre_new>(m =>
@@ -155,10 +155,10 @@ namespace Host
                 d.URGES = Obj("URGES", scenes, active: false);
                 d.URGES_BG = With<Animator>("URGES_BG", scenes).gameObject;
                 d.URGES_BG.SetActive(false);
-                d.OptionA_Button = Rooms2.Urge(d.URGES, "OptionA", out d.UrgeOptionAText, d.UrgeOptionA, movie.OptionA);
-                d.OptionB_Button = Rooms2.Urge(d.URGES, "OptionB", out d.UrgeOptionBText, d.UrgeOptionB, movie.OptionB);
-                d.OptionC_Button = Rooms2.Urge(d.URGES, "OptionC", out d.UrgeOptionCText, d.UrgeOptionC, movie.OptionC);
-                d.OptionD_Button = Rooms2.Urge(d.URGES, "OptionD", out d.UrgeOptionDText, d.UrgeOptionD, null);
+                d.OptionA_Button = TalkRooms.Urge(d.URGES, "OptionA", out d.UrgeOptionAText, d.UrgeOptionA, movie.OptionA);
+                d.OptionB_Button = TalkRooms.Urge(d.URGES, "OptionB", out d.UrgeOptionBText, d.UrgeOptionB, movie.OptionB);
+                d.OptionC_Button = TalkRooms.Urge(d.URGES, "OptionC", out d.UrgeOptionCText, d.UrgeOptionC, movie.OptionC);
+                d.OptionD_Button = TalkRooms.Urge(d.URGES, "OptionD", out d.UrgeOptionDText, d.UrgeOptionD, null);
                 d.YesNoButtons = Obj("Scene9YesNo", scenes, active: false);
                 var yes = With<ButtonControl>("Yes", d.YesNoButtons);
                 Wire(yes.onClick, d.YesClicked);
@@ -170,7 +170,7 @@ namespace Host
         static void Imaginarium()
         {
             Gameplay();
-            var room = new Rooms2.Room("DialogueManager_Imaginarium");
+            var room = new TalkRooms.Room("DialogueManager_Imaginarium");
             room.Manager.Add<DialogueManager_Imaginarium>(d =>
             {
                 d.CHAR_DIAG_MANAGER = Found<CharacterDialogueManager>("Character Dialogue Manager");
@@ -191,7 +191,7 @@ namespace Host
             Gameplay();
             var score = Found<SPDisplay>("SCORE DISPLAY");
             Sound("MemoryMusic");
-            var room = new Rooms2.Room("DialogueManager_MemoryBank");
+            var room = new TalkRooms.Room("DialogueManager_MemoryBank");
             var axiom = Obj("Axiom", tag: "Axiom");
             axiom.Add<SkeletonAnimation>();
             axiom.Add<AudioSource>();
@@ -306,7 +306,7 @@ namespace Host
         }
 
         /// <summary>What these rooms share.</summary>
-        static class Rooms2
+        static class TalkRooms
         {
             /// <summary>
             /// The pieces every room talk has: its manager's object (with its typing sounds), Ted walking in, the room's

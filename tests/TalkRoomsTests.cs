@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>The staff room, restroom, Reverie bar, Dream Theatre, Imaginarium and memory bank, run as a player would.</summary>
-    public class Rooms2Tests
+    public class TalkRoomsTests
     {
         /// <summary>Boots, gives the game the state that a saved game would have, and walks into the room.</summary>
         static Boot Enter(string scene, Action state = null)

@@ -242,7 +242,7 @@ public class PauseHub : MonoBehaviour
 	// Token: 0x0600096F RID: 2415 RVA: 0x00036DF6 File Offset: 0x00034FF6
 	public void SetTextSpeedSliderValue()
 	{
-		this.TextSpeedSlider.value = ((float)OptionManager.textSpeed <= 0.021f) ? 1f : 0f;
+		this.TextSpeedSlider.value = (OptionManager.textSpeed <= 0.021f) ? 1f : 0f;
 	}
 
 	// Token: 0x06000970 RID: 2416 RVA: 0x00036E0C File Offset: 0x0003500C

@@ -9,7 +9,7 @@ public class RatManager : MonoBehaviour
 	// Token: 0x06000990 RID: 2448 RVA: 0x000374CC File Offset: 0x000356CC
 	private void Start()
 	{
-		this.ratSpeed = (float)UnityEngine.Random.Range(14, 18);
+		this.ratSpeed = UnityEngine.Random.Range(14, 18);
 		this.skeletonAnimation = base.GetComponent<SkeletonAnimation>();
 		if ((JobManager.t003_ClearedButNotComplete && (SceneManager.GetActiveScene().name == "6_Atrium" || SceneManager.GetActiveScene().name == "6_Bridge")) || JobManager.t006_PestControl_complete)
 		{

@@ -455,10 +455,10 @@ public class DialogueManagerOverworld : MonoBehaviour {
     {
         RightCharacterNameText.text = "TED";
         RightCharacterNameText.color = new Color(0.71666664f, 226f / 255f, 244f / 255f, 1);
-        RightCharacterDialogueBox.GetComponent<RawImage>().color = (Color32)new Color32(56, 162, 198, 255);
+        RightCharacterDialogueBox.GetComponent<RawImage>().color = new Color32(56, 162, 198, 255);
 
         LeftCharacterNameText.color = new Color(1.0625f, 154f / 255f, 243f / 255f, 1);
-        LeftCharacterDialogueBox.GetComponent<RawImage>().color = (Color32)new Color32(221, 197, 205, 255);
+        LeftCharacterDialogueBox.GetComponent<RawImage>().color = new Color32(221, 197, 205, 255);
 
     }
 
@@ -466,10 +466,10 @@ public class DialogueManagerOverworld : MonoBehaviour {
     {
         LeftCharacterNameText.text = "TED";
         LeftCharacterNameText.color = new Color(0.71666664f, 226f / 255f, 244f / 255f, 1);
-        LeftCharacterDialogueBox.GetComponent<RawImage>().color = (Color32)new Color32(56, 162, 198, 255);
+        LeftCharacterDialogueBox.GetComponent<RawImage>().color = new Color32(56, 162, 198, 255);
 
         RightCharacterNameText.color = new Color(1.0625f, 154f / 255f, 243f / 255f, 1);
-        RightCharacterDialogueBox.GetComponent<RawImage>().color = (Color32)new Color32(221, 197, 205, 255);
+        RightCharacterDialogueBox.GetComponent<RawImage>().color = new Color32(221, 197, 205, 255);
     }
 
     #endregion Variables

@@ -164,8 +164,8 @@ public class DialogueManager_Scene9_DreamTheatre : MonoBehaviour {
 
         AllowClicking = true;
 
-        GameObject g1 = GameObject.Find("Character Dialogue Manager");
-        CHAR_DIAG_MANAGER = g1.GetComponent<CharacterDialogueManager>();
+        GameObject characterDialogue = GameObject.Find("Character Dialogue Manager");
+        CHAR_DIAG_MANAGER = characterDialogue.GetComponent<CharacterDialogueManager>();
 
         GameObject g2 = GameObject.Find("LocationManager");
         LOCATION_MANAGER = g2.GetComponent<LocationManager>();
@@ -292,10 +292,10 @@ public class DialogueManager_Scene9_DreamTheatre : MonoBehaviour {
                 if (playerInputRequired == false && arrowTrigger == false)
                 {
 
-                    GameObject g1 = Instantiate(NextArrow1) as GameObject;
+                    GameObject arrow = Instantiate(NextArrow1) as GameObject;
 
-                    g1.transform.parent = NextTransform.transform;
-                    g1.transform.localPosition = NextTransform.position;
+                    arrow.transform.parent = NextTransform.transform;
+                    arrow.transform.localPosition = NextTransform.position;
 
                     arrowTrigger = true;
                     AllowTalkingAnimation = false;

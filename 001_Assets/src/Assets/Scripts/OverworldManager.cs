@@ -114,8 +114,8 @@ public class OverworldManager : MonoBehaviour {
         GameObject TASK = GameObject.Find("NOTIFICATIONS");
         TASK_MANAGER = TASK.GetComponent<TaskManager>();
 
-        GameObject CAMera = GameObject.Find("Main Camera");
-        CAMERA = CAMera.GetComponent<Camera2DFollow>();
+        GameObject mainCamera = GameObject.Find("Main Camera");
+        CAMERA = mainCamera.GetComponent<Camera2DFollow>();
 
         //Animation object for the overworld dialogue canvas
         OverworldDialogueAni = DialogueCanvas.GetComponent<Animator>();

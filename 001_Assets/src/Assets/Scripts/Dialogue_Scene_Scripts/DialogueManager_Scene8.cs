@@ -213,17 +213,17 @@ public class DialogueManager_Scene8 : MonoBehaviour
             {
                 if (TheoTalking == true && arrowTrigger == false)
                 {
-                    GameObject EPISA = Instantiate(NextArrow1) as GameObject;
-                    EPISA.transform.parent = NextTransform.transform;
-                    EPISA.transform.localPosition = NextTransform.position;
+                    GameObject arrow = Instantiate(NextArrow1) as GameObject;
+                    arrow.transform.parent = NextTransform.transform;
+                    arrow.transform.localPosition = NextTransform.position;
                     arrowTrigger = true;
                 }
 
                 if (TeddyTalking == true && arrowTrigger == false)
                 {
-                    GameObject EPISAz = Instantiate(NextArrow2) as GameObject;
-                    EPISAz.transform.parent = NextTransform2.transform;
-                    EPISAz.transform.localPosition = NextTransform2.position;
+                    GameObject arrow = Instantiate(NextArrow2) as GameObject;
+                    arrow.transform.parent = NextTransform2.transform;
+                    arrow.transform.localPosition = NextTransform2.position;
                     arrowTrigger = true;
                 }
 

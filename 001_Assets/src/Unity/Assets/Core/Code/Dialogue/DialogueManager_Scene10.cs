@@ -165,16 +165,16 @@ public class DialogueManager_Scene10 : MonoBehaviour {
             {
                 if (TheoTalking == true && arrowTrigger == false)
                 {
-                    GameObject tmp = Instantiate(NextArrow1);
-                    tmp.transform.parent = NextTransform.transform;
-                    tmp.transform.localPosition = NextTransform.position;
+                    GameObject arrow = Instantiate(NextArrow1);
+                    arrow.transform.parent = NextTransform.transform;
+                    arrow.transform.localPosition = NextTransform.position;
                     arrowTrigger = true;
                 }
                 if (TeddyTalking == true && arrowTrigger == false)
                 {
-                    GameObject tmp = Instantiate(NextArrow2);
-                    tmp.transform.parent = NextTransform2.transform;
-                    tmp.transform.localPosition = NextTransform2.position;
+                    GameObject arrow = Instantiate(NextArrow2);
+                    arrow.transform.parent = NextTransform2.transform;
+                    arrow.transform.localPosition = NextTransform2.position;
                     arrowTrigger = true;
                 }
                 ArrowSpinAnimation.ArrowOnScreen = true;

@@ -72,10 +72,7 @@ public class MovieManager_Scene5_new : MonoBehaviour
     public void OnDestroy()
     {
         LocalizationSystem.OnLanguageChanged -= RefreshLanguage;
-        if (_VideoManager != null)
-        {
-            _VideoManager.FullScreenVideo.OnFinish -= VideoPlayer1_endReached;
-        }
+        _VideoManager.FullScreenVideo.OnFinish -= VideoPlayer1_endReached;
     }
 
     void Start()

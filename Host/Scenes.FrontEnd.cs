@@ -47,8 +47,8 @@ namespace Host
             var signUp = Obj("Newsletter");
             signUp.Add<MailchimpSignUp>(m =>
             {
-                m.emailInputField = With<InputField>("EmailField", signUp);
                 m.emailInputText = With<Text>("EmailText", signUp);
+                m.emailInputField = With<InputField>("EmailField", signUp, f => f.textComponent = m.emailInputText);
                 m.defaultText = With<Text>("DefaultText", signUp, t => t.text = "ENTER YOUR EMAIL");
                 m.responseText = With<Text>("ResponseText", signUp);
                 m.URL = NewsletterUrl;

@@ -202,7 +202,7 @@ namespace Tests
                 SceneTable.NewsletterUrl = server.Url;
                 using (var boot = new Boot().ToMainMenu())
                 {
-                    boot.Run("call EmailText.set_text player@example.com", "call Newsletter.onClick");
+                    boot.Run("call EmailField.set_text player@example.com", "call Newsletter.onClick");
                     boot.Player.FramesUntil(() => Commands.Text("ResponseText") != "");
 
                     Assert.Equal("SUCESS! PLEASE CHECK YOUR EMAIL TO CONFIRM", Commands.Text("ResponseText"));
@@ -211,7 +211,7 @@ namespace Tests
                 SceneTable.NewsletterUrl = "";
                 using (var boot = new Boot().ToMainMenu())
                 {
-                    boot.Run("call EmailText.set_text player@example.com", "call Newsletter.onClick");
+                    boot.Run("call EmailField.set_text player@example.com", "call Newsletter.onClick");
                     boot.Player.FramesUntil(() => Commands.Text("ResponseText") != "");
 
                     Assert.Equal("ERROR! PLEASE TRY AGAIN", Commands.Text("ResponseText"));

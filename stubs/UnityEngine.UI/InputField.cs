@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UI InputField: keeps its text; focused while it is the selection.
+// Stand-in for the Unity engine's UI InputField: keeps its text and shows it in its label; focused while it is the selection.
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -8,10 +8,17 @@ namespace UnityEngine.UI
         string _Text = "";
         bool _Focused;
 
+        /// <summary>The label that shows the text, as the scene wires it.</summary>
+        public Text textComponent;
+
         public string text
         {
             get { return _Text; }
-            set { _Text = value ?? ""; }
+            set
+            {
+                _Text = value ?? "";
+                if (textComponent != null) textComponent.text = _Text;
+            }
         }
 
         public bool isFocused

@@ -31,8 +31,8 @@ public class MailchimpSignUp : MonoBehaviour {
     public void onClick()
     {
         focusTrigger = false;
-        emailInputField.text = "";
         StartCoroutine(SendToMailChimp());
+        emailInputField.text = "";
         
     }
 

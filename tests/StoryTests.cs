@@ -164,7 +164,7 @@ namespace Tests
             {
                 var dialogue = Find("SCENES").GetComponent<DialogueManager_Scene9>();
                 Assert.Equal("Jack_WindowLoop1", Find("Screen").GetComponent<Renderer>().material.name);
-                Assert.True(dialogue.currentLine > 0);
+                Assert.Equal(1, dialogue.currentLine);   // the opening hands on one line, once
                 Assert.False(Find("TEDDY_Spine").activeSelf);
             }
         }

@@ -144,6 +144,7 @@ public class MovieManager_Scene9 : MonoBehaviour
             rend.material = Theo_WalksOver;
             MovieNumber = 0;
             isTiming = true;
+            playMovie1 = false;
 
         }
 

@@ -256,6 +256,15 @@ namespace Tests
                 boot.Run("press Return");
                 Assert.Equal(1, StatManager.MeditationHighScore);
                 Assert.Equal(0, minigameClickCircle.currentMeditateScore);
+
+                // Missing again and again slows the circles, but they still come.
+                for (int i = 0; i < 6; i++)
+                {
+                    boot.Player.FramesUntil(() => Commands.Find("ClickCircle(Clone)") != null);
+                    boot.Run("press Return");
+                }
+                boot.Run("wait 70");
+                Assert.True(boot.Player.FramesUntil(() => Commands.Find("ClickCircle(Clone)") != null, 600));
             }
         }
 

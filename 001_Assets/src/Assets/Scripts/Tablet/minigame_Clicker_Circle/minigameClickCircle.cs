@@ -46,6 +46,11 @@ public class minigameClickCircle : MonoBehaviour {
             MiniGameValues.instantiateSpeed = 3f;
         }
 
+        if (MiniGameValues.instantiateSpeed <= 1f)
+        {
+            MiniGameValues.instantiateSpeed = 1f;
+        }
+
         if (HS_InputSystem.Submit.WasPressed == true)
         {
             if (MEDITATE_MANAGER.buttonA == true)

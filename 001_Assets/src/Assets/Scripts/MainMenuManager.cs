@@ -91,8 +91,9 @@ public class MainMenuManager : BasePanel
     private TutorialManager TUTORIAL_MANAGER;
 
     private bool _Once = true;
-    private void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         Debug.Log("Running Awake");
         SAVE_LOAD = SaveLoad.saveload;
         _PopUpCanvasGroup = OverwritePopUp.GetComponent<CanvasGroup>();

@@ -19,8 +19,9 @@ public class PausePanel : BasePanel
     #endregion
 
     #region Unity Methods
-    private void Awake()
+    protected override void Awake()
     {
+        base.Awake();
         _PauseButtonAni = MenuElements.GetComponent<Animator>();
     }
     private void Update()

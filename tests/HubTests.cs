@@ -257,7 +257,7 @@ namespace Tests
                 Assert.Equal(1, StatManager.MeditationHighScore);
                 Assert.Equal(0, minigameClickCircle.currentMeditateScore);
 
-                // Missing again and again slows the circles, but they still come.
+                // Missing again and again never stops the circles coming.
                 for (int i = 0; i < 6; i++)
                 {
                     boot.Player.FramesUntil(() => Commands.Find("ClickCircle(Clone)") != null);
